@@ -1,0 +1,90 @@
+/*
+ * Drives the rule-editing form and the wizard screens through their Windows Forms controls, the
+ * way a user clicks and types. Before each test, SetUp reloads the database from the custom path
+ * and opens a fresh edit form, so tests do not share that form's state. Controls are found by
+ * name, searching nested containers too; a missing name makes the [0] indexer throw, which fails
+ * the test.
+ */
+using System.Windows.Forms;
+using System.Drawing.Imaging;
+using NUnit.Framework;
+
+using CYVETO.CodeAuditor.Business;
+using CYVETO.CodeAuditor.Common;
+using CYVETO.CodeAuditor.WindowsUI;
+
+namespace CYVETO.CodeAuditor.UnitTests
+{
+	[TestFixture]
+	public class TorteRiaUITests
+	{
+		/// <summary>
+		/// Replaced with a new, shown instance by SetUp before every test.
+		/// </summary>
+		private Form04RulesEditRuleForm m_Form04Edit;
+
+		[SetUp]
+		public void SetUp()
+		{
+			CodeAuditorApplication.Instance.ReloadDatabase(CodeAuditorConfiguration.Instance.CustomDbPath);
+
+			m_Form04Edit = new Form04RulesEditRuleForm();
+			m_Form04Edit.JobRulePosition = 1;
+			m_Form04Edit.ShowInTaskbar = false;
+
+            // The form must be visible, because PerformClick only raises Click when the button can
+            // be selected, which needs the button and its parents shown and enabled.
+            m_Form04Edit.Show();
+		}
+		
+		/// <summary>
+		/// Passes as long as clicking OK raises no exception; nothing about the saved rule is
+		/// asserted.
+		/// </summary>
+		[Test]
+		public void TestForm04RulesEditRuleFormSave()
+		{
+			// Test if the 'Save' function is working.
+			((Button)m_Form04Edit.Controls.Find("okButton", true)[0]).PerformClick();
+		}
+
+
+        [Test]
+        public void TestModiyTestSearchTextBox()
+        {
+            Button applyButton = ((Button)m_Form04Edit.Controls.Find("applyButton", true)[0]);
+            TextBox searchForTextBox = ((TextBox)m_Form04Edit.Controls.Find("searchForTextBox", true)[0]);
+            TabControl tabControl = (TabControl)m_Form04Edit.Controls.Find("ruleTabControl", true)[0];
+            
+            // verify the 'Apply' button is disable on form load.
+            Assert.IsFalse(applyButton.Enabled, "Unmodified Search Text BoxApply button should be disabled.");
+            
+            // Select 'Search for' tab.
+            tabControl.SelectedIndex = 1;
+            // Setting Text raises TextChanged, which this test expects alone to enable Apply, with
+            // no other call.
+            searchForTextBox.Text = "Search Something For me If Apply button enable which means I am working.";
+            
+            // verify the 'Apply' button enable on modifing 'Search for' TextBox
+            Assert.IsTrue(applyButton.Enabled, "Modified Search TextBox Apply button doesn't enable.");
+        }
+
+        /// <summary>
+        /// Walks the wizard in screen order through each form's static accessor, clicking Next on
+        /// most screens, Skip on the start-process screen and Cancel on the finished screen.
+        /// </summary>
+        [Test]
+        public void TestWizard()
+        {
+            ((Button)Form01WelcomeForm.GetForm01WelcomeForm.Controls.Find("btnNext", true)[0]).PerformClick();
+            ((Button)Form02SelectJobForm.GetForm02SelectJobForm.Controls.Find("btnNext", true)[0]).PerformClick();
+            ((Button)Form03SelectFilesForm.GetForm03SelectFilesForm.Controls.Find("btnNext", true)[0]).PerformClick();
+            ((Button)Form04RulesForm.GetForm04RulesForm.Controls.Find("btnNext", true)[0]).PerformClick();
+            ((Button)Form05EmailAndScheduleForm.GetForm05EmailAndScheduleForm.Controls.Find("btnNext", true)[0]).PerformClick();
+            ((Button)Form06CommandLineForm.GetForm06CommandLineForm.Controls.Find("btnNext", true)[0]).PerformClick();
+            ((Button)Form07StartProcessForm.GetForm07StartProcessForm.Controls.Find("btnSkip", true)[0]).PerformClick();
+            ((Button)Form08ResultsForm.GetForm08ResultsForm.Controls.Find("btnNext", true)[0]).PerformClick();
+            ((Button)Form09FinishedForm.GetForm09FinishedForm.Controls.Find("btnCancel", true)[0]).PerformClick();
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using qualenex.SnippetCompiler.Build;
+
+namespace qualenex.SnippetCompiler.Build
+{
+	public class BuildManager
+	{
+	}
+}

@@ -1,0 +1,83 @@
+/*
+ * Starts compiles of the open snippets through the main form's CompileAndRun, for all editors or
+ * only the current one. The quick builds always make a console program at a new temporary file
+ * name. The to-file builds first let the user pick a path and output kind. Every path casts
+ * ServiceManager.Application to MainForm, so that object must be a MainForm.
+ */
+using System;
+using System.IO;
+using qualenex.SnippetCompiler.Forms;
+using System.Windows.Forms;
+
+namespace qualenex.SnippetCompiler.Services
+{
+    class BuildService
+    {
+        public void BuildAll() {
+            MainForm mainForm = (MainForm)ServiceManager.Application;
+            // Path.GetTempFileName creates an empty file with a unique name on every call, so each
+            // build gets its own output path.
+            mainForm.CompileAndRun(true, Path.GetTempFileName(), CompileType.Console, false);
+        }
+
+        public void BuildCurrent() {
+            MainForm mainForm = (MainForm)ServiceManager.Application;
+            mainForm.CompileAndRun(false, Path.GetTempFileName(), CompileType.Console, false);
+        }
+
+        public void BuildCurrentToFile() {
+            this.ToFile(false);
+        }
+
+        public void BuildAllToFile() {
+            this.ToFile(true);
+        }
+
+        private void ToFile(bool all) {
+            // When all is set, no dialog is shown and these defaults go to CompileAndRun: an empty
+            // file name, the console type and compileAll true.
+            String fileName = "";
+            CompileType compileType = CompileType.Console;
+            bool compileAll = false;
+
+            if (all) {
+                compileAll = true;
+            }
+            else {
+                SaveFileDialog saveFileDialog = new SaveFileDialog();
+
+                saveFileDialog.Filter = "Console EXE (*.exe)|*.exe|WinForms EXE (*.exe)|*.exe|Dynamic Link Library (*.dll)|*.dll";
+                saveFileDialog.Title = "Build";
+                saveFileDialog.FileName = Path.GetFileNameWithoutExtension(ServiceManager.Editor.FileInfo.Name);
+
+                if (saveFileDialog.ShowDialog() == DialogResult.OK) {
+                    fileName = saveFileDialog.FileName;
+
+                    // FilterIndex starts at 1 and follows the order of the Filter string, so
+                    // picking the second entry gives a WinForms program.
+                    switch (saveFileDialog.FilterIndex) {
+                        case 2:
+                            // WinForms EXE
+                            compileType = CompileType.WinFormExe;
+                            break;
+                        case 3:
+                            // Dynamic Link Library (*.dll)
+                            compileType = CompileType.Library;
+                            break;
+                        default: // 1
+                            // Console EXE (*.exe)
+                            compileType = CompileType.Console;
+                            break;
+                    }
+                }
+                else {
+                    // Cancelling the dialog returns here without compiling anything.
+                    return;
+                }
+            }
+
+            MainForm mainForm = (MainForm)ServiceManager.Application;
+            mainForm.CompileAndRun(compileAll, fileName, compileType, false);
+        }
+    }
+}

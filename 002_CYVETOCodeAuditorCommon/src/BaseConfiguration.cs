@@ -155,8 +155,8 @@ namespace CYVETO.CodeAuditor.Common
         {
             get
             {
-                // The trailing backslash lets callers append a file name directly.
-                return Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\My Code Auditor Data" + @"\";
+                // The trailing separator lets callers append a file name directly.
+                return Path.Combine(Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "My Code Auditor Data") + Path.DirectorySeparatorChar;
             }
         }
 

@@ -63,9 +63,10 @@ namespace CYVETO.CodeAuditor.Common
                         if (!File.Exists(DbPath))
                         {
                             // On first use, the file is seeded by copying the database from the
-                            // install folder named in the registry. An existing file is never
+                            // install folder named in the registry, or from the application's
+                            // folder where the registry has no such key. An existing file is never
                             // overwritten.
-                            string installPath = ReadRegistrationKey("InstallationLocation");
+                            string installPath = ReadRegistrationKey("InstallationLocation") ?? BaseConfiguration.ApplicationPath;
                             installPath = Path.Combine(installPath,dbFileName);
                             if (File.Exists(installPath))
                             {
@@ -250,8 +251,8 @@ namespace CYVETO.CodeAuditor.Common
             get 
             {
                 // This is the same folder as the database location above, but without a trailing
-                // backslash.
-                return Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\My Code Auditor Data";
+                // separator.
+                return Path.Combine(Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "My Code Auditor Data");
             }
         }
 

@@ -21,10 +21,10 @@ namespace CYVETO.CodeAuditor.Common
     public static class CommHelper
     {
         /// <summary>
-        /// Documents\My Code Auditor Data with a trailing backslash, so a file name can be appended
+        /// Documents\My Code Auditor Data with a trailing separator, so a file name can be appended
         /// directly. It is computed once, when the class is first used.
         /// </summary>
-        static string _defaultDatabasePath = Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\My Code Auditor Data" + @"\";
+        static string _defaultDatabasePath = Path.Combine(Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "My Code Auditor Data") + Path.DirectorySeparatorChar;
 
         public static string StripIllegalCharacters(string s)
         {
@@ -59,7 +59,7 @@ namespace CYVETO.CodeAuditor.Common
         {
             // Seeds the user's Settings.config from DefaultSettings.config beside the application
             // only when it is missing, so existing user settings are kept.
-            String localSettingAppPath = Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + @"\CYVETO\CYVETO Code Auditor";
+            String localSettingAppPath = Path.Combine(Path.Combine(Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData), "CYVETO"), "CYVETO Code Auditor");
             string localSettingFilePath = Path.Combine(localSettingAppPath, "Settings.config");
             if (!File.Exists(localSettingFilePath))
             {
@@ -70,7 +70,7 @@ namespace CYVETO.CodeAuditor.Common
 
         public static void checksDatabaseFile()
         {
-            String localdbPath = Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\My Code Auditor Data";
+            String localdbPath = Path.Combine(Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "My Code Auditor Data");
             string localSettingFilePath = Path.Combine(localdbPath, "TorteRia2000.mdb");
             // Copies the shipped database into the documents folder only if no copy exists there
             // yet.
@@ -92,7 +92,7 @@ namespace CYVETO.CodeAuditor.Common
         {
             // This is the clean database shipped with the application. Without it no reset is
             // possible, so the method throws before touching the current file.
-            string streamingDB = BaseConfiguration.ApplicationPath + "\\TorteRia2000.mdb";
+            string streamingDB = Path.Combine(BaseConfiguration.ApplicationPath, "TorteRia2000.mdb");
 
             if (!Directory.Exists(_defaultDatabasePath))
             {
@@ -122,7 +122,7 @@ namespace CYVETO.CodeAuditor.Common
             FileInfo fi = new FileInfo(fileName);
             // Keeps the folder and only prefixes the name, so the archive sits beside the
             // original.
-            return fi.DirectoryName + "\\zz" + fi.Name;
+            return Path.Combine(fi.DirectoryName, "zz" + fi.Name);
         }
 
         public static string CreateNewFileName(string filename)
@@ -134,7 +134,7 @@ namespace CYVETO.CodeAuditor.Common
             {
                 FileInfo fi = new FileInfo(filename);
                 string filenamebody = Append(fi.Name);
-                filename = fi.DirectoryName + "\\" + filenamebody;
+                filename = Path.Combine(fi.DirectoryName, filenamebody);
 
                 i++;
             }
@@ -216,7 +216,7 @@ namespace CYVETO.CodeAuditor.Common
             string[] fromFiles = Directory.GetFiles(fromPath);
             foreach (string fromFile in fromFiles)
             {
-                string toFile = toPath + "\\" + Path.GetFileName(fromFile);
+                string toFile = Path.Combine(toPath, Path.GetFileName(fromFile));
                 if (File.Exists(toFile))
                 {
                     // An existing target first gets the given attributes, Normal by default, so a
@@ -266,8 +266,9 @@ namespace CYVETO.CodeAuditor.Common
             foreach (Match m in matches)
             {
                 // A relative entry such as src\a.cs under C:\P becomes C:\P\src\a.cs. An absolute
-                // entry replaces the base folder.
-                string filePath = Path.Combine(baseFolder,m.Groups["FileName"].Value);
+                // entry replaces the base folder. Project files write backslashes, which become
+                // this system's separator.
+                string filePath = Path.Combine(baseFolder,m.Groups["FileName"].Value.Replace('\\', Path.DirectorySeparatorChar));
                 // With checkFileExists false, every matched entry is returned, even if the file is
                 // absent.
                 if (File.Exists(filePath) || !checkFileExists)

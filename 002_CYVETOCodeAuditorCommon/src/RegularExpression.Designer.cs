@@ -48,7 +48,7 @@ namespace CYVETO.CodeAuditor.Common {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to &lt;file path=&quot;(?&lt;FileName&gt;.*)&quot;/&gt;.
+        ///   Looks up a localized string similar to &lt;File\s+RelPath\s*=\s*&quot;(?&lt;FileName&gt;[^&quot;]+)&quot;|&lt;(?:Compile|Content|None|EmbeddedResource)\s+Include\s*=\s*&quot;(?&lt;FileName&gt;[^&quot;]+)&quot;|&lt;FullPath&gt;\s*(?&lt;FileName&gt;[^&lt;]*?)\s*&lt;/FullPath&gt;.
         /// </summary>
         internal static string GetFilesInProject {
             get {

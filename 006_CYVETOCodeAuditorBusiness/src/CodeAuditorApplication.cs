@@ -147,7 +147,7 @@ namespace CYVETO.CodeAuditor.Business
         /// </summary>
         public string ConfigFileName
         {
-            get { return Path.GetFileName(ConfigFilePath); }
+            get { return System.IO.Path.GetFileName(ConfigFilePath); }
         }
 
         /// <summary>
@@ -204,6 +204,8 @@ namespace CYVETO.CodeAuditor.Business
             get { return this._Job; }
             set
             {
+                this._Job = value;
+
                 // Writes into the first Args row only when the shared settings dataset exists and
                 // has at least one row. That row is part of the XML ApplicationExitConfirm later
                 // stores as LastSettings.
@@ -211,8 +213,6 @@ namespace CYVETO.CodeAuditor.Business
                 {
                     CodeAuditorConfiguration.CodeAuditorSettingDataSet.Args.Rows[0]["Job"] = this._Job;
                 }
-
-                this._Job = value;
             }
         }
 
@@ -295,8 +295,8 @@ namespace CYVETO.CodeAuditor.Business
         #endregion
 
         /// <summary>
-        /// Records the path, sets the isCustomSettings flag, then passes ConfigFileName (the name
-        /// without its directory) and the shared settings dataset to ConfigurationHelper. Reaching
+        /// Records the path, sets the isCustomSettings flag, then passes the path and the shared
+        /// settings dataset to ConfigurationHelper. Reaching
         /// this method needs Instance, so the constructor has already run by the time the flag is
         /// set.
         /// </summary>
@@ -304,7 +304,7 @@ namespace CYVETO.CodeAuditor.Business
         {
             ConfigFilePath = configFilePath;
             CodeAuditorConfiguration.Instance.isCustomSettings = true;
-            ConfigurationHelper.ConfigurationDataSet(this.ConfigFileName, CodeAuditorConfiguration.CodeAuditorSettingDataSet);
+            ConfigurationHelper.ConfigurationDataSet(this.ConfigFilePath, CodeAuditorConfiguration.CodeAuditorSettingDataSet);
         }
 
         #region Creating New Rules
@@ -405,7 +405,7 @@ namespace CYVETO.CodeAuditor.Business
             // The name follows the ID, so ID 8 gives "New Rule 8".
             row.RuleName = string.Format("New Rule {0}", row.RuleID);
             row.RuleNote = string.Empty;
-            row.CheckWhat = (int)CheckWhatType.AllRules;
+            row.CheckWhat = (short)RegexSearchType.FileContent;
             row.ShouldExist = false;
             row.ShouldReplace = false;
             row.SearchString = string.Empty;

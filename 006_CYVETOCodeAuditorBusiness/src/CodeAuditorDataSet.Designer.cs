@@ -627,6 +627,7 @@ namespace CYVETO.CodeAuditor.Business {
                 this.columnJobID.AllowDBNull = false;
                 this.columnJobID.Unique = true;
                 this.columnIsShowNote.AllowDBNull = false;
+                this.columnIsShowNote.DefaultValue = ((bool)(false));
                 this.columnMaximumErrors.DefaultValue = ((int)(200));
             }
             

@@ -1,5 +1,5 @@
 /*
- * Persists the shared typed dataset and the scan reports in a local database through one OLE DB
+ * Persists the shared typed dataset and the scan reports in a local SQLite database through one
  * connection. Configuration tables are loaded and saved one by one through adapters whose SQL is
  * built from each table's name, with a command builder supplying the write commands. Reports are
  * written per job inside a transaction that first deletes the job's earlier rows and then inserts
@@ -11,11 +11,13 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data;
-using System.Data.OleDb;
+using System.Data.Common;
+using Mono.Data.Sqlite;
 
+using CYVETO.CodeAuditor.Business;
 using CYVETO.CodeAuditor.Business.Rules;
 
-namespace CYVETO.CodeAuditor.Business
+namespace CYVETO.CodeAuditor.Data
 {	
 	/// <summary>
 	/// The data manipulation class for the postback testing internal database
@@ -26,12 +28,12 @@ namespace CYVETO.CodeAuditor.Business
         /// One connection serves every method, and each method opens and closes it around its own
         /// work.
         /// </summary>
-        private OleDbConnection _DbConnection;
+        private SqliteConnection _DbConnection;
         /// <summary>
         /// Set by SaveReport while its transaction runs; every command from CreateCommand is
         /// attached to it.
         /// </summary>
-        private OleDbTransaction _DbTransaction;
+        private SqliteTransaction _DbTransaction;
 
         /// <summary>
         /// Fixed list and order of the tables that LoadDataSet and SaveDataSet process; the enum
@@ -73,18 +75,36 @@ namespace CYVETO.CodeAuditor.Business
         /// <param name="connectionString">The string to be used</param>
         protected void Init(string connectionString)
         {
-            _DbConnection = new OleDbConnection(connectionString);
+            _DbConnection = new SqliteConnection(GetSqliteConnectionString(connectionString));
+        }
+
+        /// <summary>
+        /// Builds the SQLite connection string from the Data Source of the given one. The native
+        /// open takes the path as it is, so backslashes become slashes, and a missing file is an
+        /// error rather than a new empty database.
+        /// </summary>
+        /// <param name="connectionString">A connection string naming the database file</param>
+        /// <returns>The connection string for <see cref="SqliteConnection"/></returns>
+        public static string GetSqliteConnectionString(string connectionString)
+        {
+            DbConnectionStringBuilder source = new DbConnectionStringBuilder();
+            source.ConnectionString = connectionString;
+            DbConnectionStringBuilder builder = new DbConnectionStringBuilder();
+            builder["Data Source"] = source["Data Source"].ToString().Replace('\\', '/');
+            builder["Version"] = 3;
+            builder["FailIfMissing"] = true;
+            return builder.ConnectionString;
         }
 
         /// <summary>
         /// Creates a command using the connection context
         /// </summary>
         /// <returns>The Database Command</returns>
-        public OleDbCommand CreateCommand()
+        public SqliteCommand CreateCommand()
         {
             // Passing the current transaction means that commands created during SaveReport run
             // inside it.
-            return new OleDbCommand(string.Empty, _DbConnection, _DbTransaction);
+            return new SqliteCommand(string.Empty, _DbConnection, _DbTransaction);
         }
 
         /// <summary>
@@ -92,22 +112,22 @@ namespace CYVETO.CodeAuditor.Business
         /// </summary>
         /// <param name="dt">The table to be manipulated</param>
         /// <returns>The Data Adapter to be used</returns>
-        public OleDbDataAdapter CreateDataAdapter(DataTable dt)
+        public SqliteDataAdapter CreateDataAdapter(DataTable dt)
         {
             // Prepare Command & Adapters
             string SQLCommand = string.Format("SELECT * FROM [{0}]", dt.TableName);
 
             // The table name comes from the DataTable itself and is bracketed so that it is quoted
             // as an identifier in the SQL.
-            OleDbCommand dbcommand = CreateCommand();
+            SqliteCommand dbcommand = CreateCommand();
             dbcommand.CommandType = CommandType.Text;
             dbcommand.CommandText = SQLCommand;
 
-            OleDbDataAdapter adapter = new OleDbDataAdapter(dbcommand);
+            SqliteDataAdapter adapter = new SqliteDataAdapter(dbcommand);
             // Constructing the command builder registers it with the adapter, which then derives
             // INSERT, UPDATE and DELETE commands from the SELECT when Update runs; the local
             // variable is never read.
-            OleDbCommandBuilder builder = new OleDbCommandBuilder(adapter);
+            SqliteCommandBuilder builder = new SqliteCommandBuilder(adapter);
 
             return adapter;
         }
@@ -118,7 +138,7 @@ namespace CYVETO.CodeAuditor.Business
         /// <param name="dt">The Table to be loaded</param>
         public void LoadDataTable(DataTable dt)
         {
-            OleDbDataAdapter adapter = CreateDataAdapter(dt);
+            SqliteDataAdapter adapter = CreateDataAdapter(dt);
             // Fill opens the connection itself when it is closed and closes it again afterwards.
             adapter.Fill(dt);
         }
@@ -151,7 +171,7 @@ namespace CYVETO.CodeAuditor.Business
         /// <param name="dt">The Table to be saved</param>
         public void SaveDataTable(DataTable dt)
         {
-            OleDbDataAdapter adapter = CreateDataAdapter(dt);
+            SqliteDataAdapter adapter = CreateDataAdapter(dt);
             // Update writes only the rows that were added, changed or deleted since the table's
             // changes were last accepted.
             adapter.Update(dt);
@@ -177,16 +197,15 @@ namespace CYVETO.CodeAuditor.Business
         /// <param name="dt">The report datatable to load into</param>
         public void LoadReport(int jobID, CodeAuditorDataSet.ReportDataTable dt)
         {
-            // OLE DB binds parameters by position, so the named placeholder simply takes the
-            // single value added below.
+            // The named placeholder takes the single value added below.
             string SQLCommand = string.Format("SELECT * FROM [Report] WHERE JobID=@JobID");
 
-            OleDbCommand cmd = CreateCommand();
+            SqliteCommand cmd = CreateCommand();
             cmd.CommandType = CommandType.Text;
             cmd.CommandText = SQLCommand;
-            cmd.Parameters.Add("@JobID", jobID);
+            cmd.Parameters.AddWithValue("@JobID", jobID);
 
-            OleDbDataAdapter da = new OleDbDataAdapter(cmd);
+            SqliteDataAdapter da = new SqliteDataAdapter(cmd);
             da.Fill(dt);
         }
 
@@ -203,7 +222,7 @@ namespace CYVETO.CodeAuditor.Business
             {
                 if (connOpenByRequest) _DbConnection.Open();
 
-                OleDbCommand cmd = CreateCommand();
+                SqliteCommand cmd = CreateCommand();
                 cmd.CommandType = CommandType.Text;
                 cmd.CommandText = "DELETE FROM Report WHERE JobID=@JobID";
                 cmd.Parameters.AddWithValue("@JobID", jobID);
@@ -317,7 +336,18 @@ namespace CYVETO.CodeAuditor.Business
                 _DbTransaction = _DbConnection.BeginTransaction();
 
                 // Created after the transaction begins so that its commands are attached to it.
-                OleDbDataAdapter da = CreateDataAdapter(dt);
+                SqliteDataAdapter da = CreateDataAdapter(dt);
+                // The database numbers the inserted rows; each row takes its number, so that a
+                // later delete of the row (Job.Delete) finds it.
+                da.RowUpdated += delegate(object sender, RowUpdatedEventArgs e)
+                {
+                    if (e.StatementType == StatementType.Insert)
+                    {
+                        SqliteCommand cmd = CreateCommand();
+                        cmd.CommandText = "SELECT last_insert_rowid()";
+                        e.Row["ReportID"] = cmd.ExecuteScalar();
+                    }
+                };
                 // Deleting the job's old rows and inserting the new ones in the same transaction
                 // replaces the report as a whole; a failure rolls back both steps.
                 DeleteReport(jobID);
@@ -332,6 +362,8 @@ namespace CYVETO.CodeAuditor.Business
             }
             finally
             {
+                // Later commands must not join the finished transaction.
+                _DbTransaction = null;
                 _DbConnection.Close();
             }
         }
@@ -346,7 +378,7 @@ namespace CYVETO.CodeAuditor.Business
             // Connect to Report Database
             try
             {
-                OleDbCommand cmd = CreateCommand();
+                SqliteCommand cmd = CreateCommand();
                 cmd.CommandType = CommandType.Text;
                 // Access SQL has no COUNT(DISTINCT ...), so distinct file names are selected in a
                 // subquery and counted outside it; every row of the job counts, ignored or not.
@@ -380,7 +412,7 @@ namespace CYVETO.CodeAuditor.Business
             // Connect to Report Database
             try
             {
-                OleDbCommand cmd = CreateCommand();
+                SqliteCommand cmd = CreateCommand();
                 cmd.CommandType = CommandType.Text;
                 // Counts distinct rule IDs above zero that have at least one row not ignored; null
                 // and negative rule IDs are left out.
@@ -414,7 +446,7 @@ namespace CYVETO.CodeAuditor.Business
             // Connect to Report Database
             try
             {
-                OleDbCommand cmd = CreateCommand();
+                SqliteCommand cmd = CreateCommand();
                 cmd.CommandType = CommandType.Text;
                 // Counts every row of the job that is not ignored, with no distinct step and
                 // regardless of rule ID, so one file failing three rules counts three times.
@@ -448,7 +480,7 @@ namespace CYVETO.CodeAuditor.Business
             // Connect to Report Database
             try
             {
-                OleDbCommand cmd = CreateCommand();
+                SqliteCommand cmd = CreateCommand();
                 cmd.CommandType = CommandType.Text;
                 // Counts the rules whose rows for this job are all ignored: a rule ignored in one
                 // file but failing in another is not counted.
@@ -489,7 +521,7 @@ namespace CYVETO.CodeAuditor.Business
             // Connect to Report Database
             try
             {
-                OleDbCommand cmd = CreateCommand();
+                SqliteCommand cmd = CreateCommand();
                 cmd.CommandType = CommandType.Text;
                 // Counts distinct files with at least one ignored row for a rule ID above zero;
                 // such a file may also be counted by FailedFiles.

@@ -33,7 +33,7 @@ namespace CYVETO.CodeAuditor.Business
 
 			if(strExe.Length == 0)
 			{
-				strExe = Path.Combine(strPath, @"Tidy.exe");
+				strExe = System.IO.Path.Combine(strPath, @"Tidy.exe");
 				CodeAuditorConfiguration.Instance.ValidatorExecutable = strExe;
 			}
 			

@@ -331,15 +331,15 @@ namespace CYVETO.CodeAuditor.Business
             {
                 switch (_jobRow.ProjectType)
                 {
-                    case (int)ProjectType.LocalPath:
-                    case (int)ProjectType.LocalUrl:
-                    case (int)ProjectType.FtpUrl:
-                    case (int)ProjectType.FtpAnonymous:
-                    case (int)ProjectType.HttpUrl:
-                    case (int)ProjectType.SourceSafe:
-                    case (int)ProjectType.Subversion:
-                    case (int)ProjectType.Concurrent:
-                    case (int)ProjectType.HttpCrawl:
+                    case (int)ProjectType.All:
+                    case (int)ProjectType.AllNet:
+                    case (int)ProjectType.WindowsForm:
+                    case (int)ProjectType.WebForm:
+                    case (int)ProjectType.ASPNetUpgrade:
+                    case (int)ProjectType.SqlReportingServices:
+                    case (int)ProjectType.SqlScript:
+                    case (int)ProjectType.Access:
+                    case (int)ProjectType.VB6:
                         return (ProjectType)_jobRow.ProjectType;
                     default:
                         throw new NotSupportedException(String.Format("Project type '{0}' is not supported.", _jobRow.ProjectType));
@@ -358,10 +358,10 @@ namespace CYVETO.CodeAuditor.Business
             {
                 switch (_jobRow.ProjectLanguage)
                 {
-                    case (int)ProjectLanguage.AspNet:
-                    case (int)ProjectLanguage.Csharp:
-                    case (int)ProjectLanguage.VfpDataBase:
-                    case (int)ProjectLanguage.Vb:
+                    case (int)ProjectLanguage.All:
+                    case (int)ProjectLanguage.CSharp:
+                    case (int)ProjectLanguage.VisualBasic:
+                    case (int)ProjectLanguage.Web:
                         return (ProjectLanguage)_jobRow.ProjectLanguage;
                     default:
                         throw new NotSupportedException(String.Format("Project type '{0}' is not supported.", _jobRow.ProjectLanguage));
@@ -379,9 +379,9 @@ namespace CYVETO.CodeAuditor.Business
             {
                 switch (_jobRow.ProjectVersion)
                 {
-                    case (int)ProjectVersion.Netframework10:
-                    case (int)ProjectVersion.Netframework11:
-                    case (int)ProjectVersion.Netframework20:
+                    case (int)ProjectVersion.All:
+                    case (int)ProjectVersion.NET1x:
+                    case (int)ProjectVersion.NET20:
                         return (ProjectVersion)_jobRow.ProjectVersion;
                     default:
                         throw new NotSupportedException(String.Format("Project type '{0}' is not supported.", _jobRow.ProjectVersion));
@@ -853,7 +853,7 @@ namespace CYVETO.CodeAuditor.Business
         /// </summary>
         private void removeEventHandlersOnRules(List<IRule> rules)
         {
-            foreach (Rule rule in rules)
+            foreach (IRule rule in rules)
             {
                 if (rule is RegexRule)
                 {
@@ -886,6 +886,10 @@ namespace CYVETO.CodeAuditor.Business
             }
             else
             {
+                // Regex rules in folder search mode scan no file targets.
+                if (rule is RegexRule && ((RegexRule)rule).SearchType == RegexSearchType.Folder)
+                    return false;
+
                 // A name test runs before CheckRule reads content, so unmatched files are skipped
                 // without loading them.
                 if (!rule.CanCheckByName(target))
@@ -901,7 +905,7 @@ namespace CYVETO.CodeAuditor.Business
         /// </summary>
         private void addEventHandlersOnRules(List<IRule> rules)
         {
-            foreach (Rule rule in rules)
+            foreach (IRule rule in rules)
             {
                 if (rule is RegexRule)
                 {
@@ -994,11 +998,13 @@ namespace CYVETO.CodeAuditor.Business
                                 {
                                     lo.IsIgnored = true;
                                     ignoredLineCount++;
+                                    // A line inside several ignore sets counts once.
+                                    break;
                                 }
                             }
                         }
 
-                        // Each match of a line against an ignore set adds one to the count. When
+                        // Each ignored line adds one to the count. When
                         // the count equals the number of reported lines, the whole result becomes
                         // FileIgnored. Example: 3 lines all inside one ignore set give 3 and
                         // FileIgnored, while 2 of 3 keeps the rule's code and only marks those
@@ -1204,9 +1210,9 @@ namespace CYVETO.CodeAuditor.Business
         public void CreateBatchFile(string batchFileFolder)
         {
             string folder=System.IO.Path.GetFullPath(batchFileFolder);
-            string fullName= string.Format(@"{0}\TorteRia_{1}.TorteRia", folder, CodeAuditorApplication.Instance.SelectedJob);
+            string fullName= System.IO.Path.Combine(folder, string.Format("TorteRia_{0}.TorteRia", CodeAuditorApplication.Instance.SelectedJob));
             CodeAuditorApplication.Instance.WriteConfig(fullName);
-            StreamWriter sw = File.CreateText(string.Format(@"{0}\TorteRia_{1}.bat", folder, CodeAuditorApplication.Instance.SelectedJob)); 
+            StreamWriter sw = File.CreateText(System.IO.Path.Combine(folder, string.Format("TorteRia_{0}.bat", CodeAuditorApplication.Instance.SelectedJob))); 
             string s = BuildArgument(fullName);
             sw.WriteLine(s);
             sw.Close();
@@ -1219,7 +1225,7 @@ namespace CYVETO.CodeAuditor.Business
         public string MakeCommandLine(string batchFileFolder)
         {
             string folder=System.IO.Path.GetFullPath(batchFileFolder);
-            string fullName= string.Format(@"{0}\TorteRia_{1}.TorteRia", folder, CodeAuditorApplication.Instance.SelectedJob);
+            string fullName= System.IO.Path.Combine(folder, string.Format("TorteRia_{0}.TorteRia", CodeAuditorApplication.Instance.SelectedJob));
             CodeAuditorApplication.Instance.WriteConfig(fullName);
             return BuildArgument(fullName);
         }

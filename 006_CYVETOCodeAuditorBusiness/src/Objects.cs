@@ -7,9 +7,7 @@ using System.Xml;
 using System.Xml.Serialization;
 using System.ComponentModel;
 using CYVETO.CodeAuditor.Data;
-using CYVETO.CodeAuditor.Data.CodeAuditorDataSetTableAdapters;
 using CYVETO.CodeAuditor.Common;
-using AttributeException = CYVETO.CodeAuditor.Common.AttributeException;
 
 namespace CYVETO.CodeAuditor.Business
 {

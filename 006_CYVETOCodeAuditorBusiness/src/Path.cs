@@ -1,7 +1,7 @@
 /*
  * Wraps one scan-location row of the shared dataset and lists the files or folders under that
  * location. The stored location is kept relative to the program folder with a leading tilde and
- * expanded on read, and directory-type paths get a trailing backslash. An optional path-exception
+ * expanded on read, and directory-type paths get a trailing separator. An optional path-exception
  * pattern, compiled lazily, decides which files and subfolders are skipped. GetFiles and
  * GetFolders walk directories breadth-first and consult Filter for every entry. GetFiles adds
  * missing or unreadable folders to the caller's result list as results instead of throwing.
@@ -80,6 +80,9 @@ namespace CYVETO.CodeAuditor.Business
 			return myPaths;
 		}
 
+        /// <summary>The folder separator of this system.</summary>
+        private static readonly string Separator = System.IO.Path.DirectorySeparatorChar.ToString();
+
         /// <summary>Internal Storage.</summary>
         public int PathId
         {
@@ -104,10 +107,10 @@ namespace CYVETO.CodeAuditor.Business
                         // C:\Tool\Samples.
                         loc = System.Windows.Forms.Application.StartupPath + loc.Substring(1);
                     }
-                    // Directory-like types always end with a backslash so that Filter can cut the
+                    // Directory-like types always end with a separator so that Filter can cut the
                     // location off a full path by its length.
-                    if(PathType != PathTypes.File && PathType != PathTypes.VSFile && PathType != PathTypes.SingleUrl && loc.EndsWith("\\") == false)
-                    {loc += "\\";}
+                    if(PathType != PathTypes.File && PathType != PathTypes.VSFile && PathType != PathTypes.SingleUrl && loc.EndsWith(Separator) == false)
+                    {loc += Separator;}
                     return loc;
                 }
             }
@@ -225,11 +228,11 @@ namespace CYVETO.CodeAuditor.Business
                 }
                 else
                 {
-                    // For a folder the location ends with a backslash, so C:\src\ and
+                    // For a folder the location ends with a separator, so C:\src\ and
                     // C:\src\web\bin give web\bin; sPath must be at least as long as the location.
                     subLocation = sPath.Substring(PathLocation.Length);
                 }
-                int pos = subLocation.IndexOf("\\");
+                int pos = subLocation.IndexOf(Separator);
 
                 //case: no sub folders, search through the file;
                 //case: eg. PathLocation = D:\subLocation;
@@ -252,7 +255,7 @@ namespace CYVETO.CodeAuditor.Business
                     {
                         // Trying the last segment on its own lets anchored patterns work: ^bin$
                         // fails on web\bin but matches bin, so that folder is skipped.
-                        string lastPath = subLocation.Substring(subLocation.LastIndexOf("\\") + 1);
+                        string lastPath = subLocation.Substring(subLocation.LastIndexOf(Separator) + 1);
                         bfilter = m_rePathException.IsMatch(lastPath);
                     }
                 }                
@@ -394,10 +397,10 @@ namespace CYVETO.CodeAuditor.Business
                     // from Directory.GetDirectories reach the caller.
                     foreach (string subdir in Directory.GetDirectories(folder))
                     {
-                        // Queued subfolders get a trailing backslash, matching the form that
+                        // Queued subfolders get a trailing separator, matching the form that
                         // PathLocation returns for folders.
                         if (subdir.IndexOf("_vti") == -1 && !Filter(subdir))
-                            directory.Add(subdir + "\\");
+                            directory.Add(subdir + Separator);
                     }
                 }
             }

@@ -48,8 +48,7 @@ namespace CYVETO.CodeAuditor.Business {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to (?snx-inm:(?'end'\*/[ \t]*)|(((?'start'/\*)(?&lt;CommentText&gt;.*?(?s:.)))+?)(?(start)(?!)))
-        ///(?/\.(cs)$)|(?m:(?'start'(?&lt;lineStart&gt;(?'firstchar'//|#)+(?'precommentspace'([ \t]*))))(?&lt;CommentText&gt;((?(precommentspace)([ \t]+)|)(?!(?&lt;firstchar&gt;//|#)+(?&lt;precommentspace&gt;([ \t]*(?m:$))))([^\n]*)|((?'precommentspace')[ \t]*))(((?P&lt;/(?m:$))+\n[ \t]*(?&lt;firstchar&gt;//|#)+(([ \t]+)(?!(?&lt;firstchar&gt;//|#)+(?&lt;precommentspace&gt;([ \t]*(?m:$))))([^\n]*)|))*)?)).
+        ///   Looks up a localized string similar to (?m)(?&lt;ignore&gt;//(?&lt;=^(?:[^&quot;\r\n]|&quot;(?:[^&quot;\\\r\n]|\\.)*&quot;)*//)[^\r\n]*|/\*(?s:.*?)\*/).
         /// </summary>
         internal static string CSComment {
             get {
@@ -58,7 +57,7 @@ namespace CYVETO.CodeAuditor.Business {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to ^.*/(?&lt;slnName&gt; *[^/\."*:&lt;&gt;?|]+\.sln)$|^.*/(?&lt;projName&gt;\[^/\."*:&lt;&gt;?|]+)\.(?&lt;projFile&gt;.+proj)\&quot; *,.+$.
+        ///   Looks up a localized string similar to (?m)^Project\(&quot;\{[^}]*\}&quot;\)\s*=\s*&quot;(?&lt;ProjectName&gt;[^&quot;]*)&quot;\s*,\s*&quot;(?&lt;ProjectPath&gt;[^&quot;]*)&quot;\s*,\s*&quot;\{[^}]*\}&quot;(?:(?:(?!^EndProject)[\s\S])*?(?:SlnRelativePath|PhysicalPath)\s*=\s*&quot;(?&lt;WebProjectPath&gt;[^&quot;]*)&quot;)?.
         /// </summary>
         internal static string GetProjectsInSolution {
             get {
@@ -67,7 +66,7 @@ namespace CYVETO.CodeAuditor.Business {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to &lt;!--.*?--\s*&gt;.
+        ///   Looks up a localized string similar to (?s)(?&lt;ignore&gt;&lt;!--.*?--&gt;).
         /// </summary>
         internal static string HtmlComment {
             get {
@@ -76,7 +75,7 @@ namespace CYVETO.CodeAuditor.Business {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to (?&lt;FileName&gt;[^\\/]+)(?&lt;!AssemblyInfo\.(cs|vb))\.(aspx(\.(cs|vb))?|vb|cs).
+        ///   Looks up a localized string similar to (?&lt;ignore&gt;(?&lt;FileName&gt;[^\\/\r\n]+)(?&lt;!AssemblyInfo)\.(aspx(\.(cs|vb))?|vb|cs))\b.
         /// </summary>
         internal static string IgnoreFile {
             get {
@@ -85,7 +84,7 @@ namespace CYVETO.CodeAuditor.Business {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to .*ignore[ \t]+line.*.
+        ///   Looks up a localized string similar to (?im)(?&lt;ignore&gt;^[^\r\n]*\bignore[ \t]+line\b[^\r\n]*).
         /// </summary>
         internal static string IgnoreLine {
             get {
@@ -94,8 +93,7 @@ namespace CYVETO.CodeAuditor.Business {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to -- Comment
-        ///-- --.*\s*.
+        ///   Looks up a localized string similar to (?m)(?&lt;ignore&gt;--[^\r\n]*|/\*(?s:.*?)\*/).
         /// </summary>
         internal static string SqlComment {
             get {
@@ -104,7 +102,7 @@ namespace CYVETO.CodeAuditor.Business {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to (?m:'(?![^\n]*IgnoreLine[^\n]*$).*)|(?s:/\*.*?\*/)|(?&lt;/(?mi:rem(ark)?([ \t]+.*)?$))*.
+        ///   Looks up a localized string similar to (?im)(?&lt;ignore&gt;'(?&lt;=^[^&quot;\r\n]*(?:&quot;[^&quot;\r\n]*&quot;[^&quot;\r\n]*)*')[^\r\n]*|(?&lt;=(?:^|:)[ \t]*)\brem\b[^\r\n]*).
         /// </summary>
         internal static string VBComment {
             get {

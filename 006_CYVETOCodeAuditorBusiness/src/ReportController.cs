@@ -1,7 +1,7 @@
 /*
  * Turns one finished JobResult into report output. GenerateReport gets the report object and its
  * XML and stylesheet names from GetReportGenerator and writes the XML into the configured report
- * folder. In Local mode it also hands the Images and Xsl folders of the application's Reports
+ * folder. In Relative mode it also hands the Images and Xsl folders of the application's Reports
  * folder to CommHelper.MoveDirectory for the report folder. It can then e-mail a summary, built by
  * transforming the results with the e-mail template and filling $...$ placeholders with run
  * statistics, optionally adding the images and a full HTML report. Finally it logs run counts. All
@@ -40,6 +40,20 @@ namespace CYVETO.CodeAuditor.Business
         }
 
         /// <summary>
+        /// The folder holding the Images and Xsl folders for the reports: the report folder in
+        /// Relative mode, where CopyNeededFilesTo puts them, otherwise the application's Reports
+        /// folder.
+        /// </summary>
+        private string ReportResourcePath
+        {
+            get
+            {
+                return Settings.Default.ReportPathType == LocationType.Relative ? this.GetReportPath() :
+                    Settings.Default.ResolvedReportPath;
+            }
+        }
+
+        /// <summary>
         /// Gets the report path of the last job including the actual report file name.
         /// </summary>
         /// <param name="withFileName"></param>
@@ -49,7 +63,7 @@ namespace CYVETO.CodeAuditor.Business
             // The file name must match the one GetReportGenerator gives the standard report. A job
             // named "Nightly" gives "Nightly - Standard Report.xml" in ReportDirectory, after
             // StripIllegalCharacters.
-            return withFileName ? Path.Combine(this.ReportDirectory, 
+            return withFileName ? System.IO.Path.Combine(this.ReportDirectory, 
                 CommHelper.StripIllegalCharacters(this._execution.Job.JobName) + " - Standard Report.xml") : 
                 this.ReportDirectory;
         }
@@ -95,12 +109,12 @@ namespace CYVETO.CodeAuditor.Business
             string xmlFile;
             string xsltFile;
             Report report = null;
-            // xsltFile stays relative (Xsl\StandardReport.xslt), matching the Xsl folder created
-            // under the report folder in Local mode.
+            // xsltFile stays relative (Xsl/StandardReport.xslt), matching the Xsl folder created
+            // under the report folder in Relative mode.
             GetReportGenerator(type, out report, out xmlFile, out xsltFile);
             // Joined with the report folder, then replaced by the path ToXml returns; that
             // returned path is the one mailed, logged and returned.
-            xmlFile = Path.Combine(reportPath, xmlFile);
+            xmlFile = System.IO.Path.Combine(reportPath, xmlFile);
 
             // Tell the result to save itself to the xml file.
             xmlFile = report.ToXml(xmlFile, xsltFile);
@@ -110,11 +124,11 @@ namespace CYVETO.CodeAuditor.Business
             {
                 // generate the local report. if the report path is the exactly same as the application dir, 
                 // it doesn't copy any file. the default report path is the application dir's Reports directory.
-                case LocationType.Local:
+                case LocationType.Relative:
                     CopyNeededFilesTo(GetReportPath());
                     break;
                     // do not create report files. but keeps the path
-                case LocationType.Network:
+                case LocationType.Fixed:
                     break;
             }
 
@@ -181,7 +195,7 @@ namespace CYVETO.CodeAuditor.Business
 
             // GUI runs take statistics from the current job's last result; other run types read
             // them back from the XML just written.
-            if (CodeAuditorApplication.Instance.RunType == RunType.GUI)
+            if (CodeAuditorApplication.Instance.RunType == RunType.WindowsApplication)
             {
                 stats = Job.GetCurrentJob().LastResult.Statistics;
             }
@@ -244,13 +258,13 @@ namespace CYVETO.CodeAuditor.Business
                 GetReportGenerator(ReportType.SummaryReport, out report, out xmlFile, out xsltFile);
                 // The summary template is resolved under the application's startup folder, whereas
                 // FullReportAttachment resolves its stylesheet under the report folder.
-                xsltFile = Path.Combine(Application.StartupPath, xsltFile);
+                xsltFile = System.IO.Path.Combine(Application.StartupPath, xsltFile);
                 string sContent = report.TransformReport(xsltFile);
 
                 // statistic
-                JobResultStatistics stats = Job.GetCurrentJob().LastResult.Statistics;
-                // The counts come from the current job, not from _execution. With 12 rules, 10
-                // executed and 3 failed, disabled is 12 - 10 = 2 and passed is 10 - 3 = 7.
+                JobResultStatistics stats = _execution.Statistics;
+                // With 12 rules, 10 executed and 3 failed, disabled is 12 - 10 = 2 and passed is
+                // 10 - 3 = 7.
                 sContent = sContent.Replace("$TotalRuleCount$", stats.RuleCount.ToString());
                 sContent = sContent.Replace("$EnabledRuleCount$", stats.ExecutedRules.ToString());
                 sContent = sContent.Replace("$DisabledRuleCount$", (stats.RuleCount - stats.ExecutedRules).ToString());
@@ -329,16 +343,16 @@ namespace CYVETO.CodeAuditor.Business
                         msgEmail.Body = emailBody;
 
                         bool isDetailReport = CodeAuditorConfiguration.CodeAuditorSettingDataSet.EmailDetails[0].isDetailReport;
-                        // The images are read from the report folder's Images directory, the
-                        // destination CopyNeededFilesTo uses in Local mode. A missing file makes
-                        // Attachment throw, which is not an SmtpException.
+                        // The images are read from the Images directory of ReportResourcePath. A
+                        // missing file makes Attachment throw, which is not an SmtpException.
                         if (isDetailReport)
                         {
                             // add attachment
-                            msgEmail.Attachments.Add(new Attachment(reporPath + @"\Images\ft_cyveto.gif"));
-                            msgEmail.Attachments.Add(new Attachment(reporPath + @"\Images\reportCyvetoLogo.gif"));
-                            msgEmail.Attachments.Add(new Attachment(reporPath + @"\Images\plus.gif"));
-                            msgEmail.Attachments.Add(new Attachment(reporPath + @"\Images\minus.gif"));
+                            string imagesPath = System.IO.Path.Combine(ReportResourcePath, "Images");
+                            msgEmail.Attachments.Add(new Attachment(System.IO.Path.Combine(imagesPath, "ft_cyveto.gif")));
+                            msgEmail.Attachments.Add(new Attachment(System.IO.Path.Combine(imagesPath, "reportCyvetoLogo.gif")));
+                            msgEmail.Attachments.Add(new Attachment(System.IO.Path.Combine(imagesPath, "plus.gif")));
+                            msgEmail.Attachments.Add(new Attachment(System.IO.Path.Combine(imagesPath, "minus.gif")));
 
                             // Detail Report
                             // add attachment
@@ -383,9 +397,9 @@ namespace CYVETO.CodeAuditor.Business
         }
 
         /// <summary>
-        /// Transforms the standard report with Xsl\StandardReport.xslt from the report folder, so
-        /// that stylesheet must already be there. The result is written as UTF-8 to the name
-        /// CreateNewFileName returns.
+        /// Transforms the standard report with Xsl/StandardReport.xslt from ReportResourcePath.
+        /// The result is written as UTF-8 to the report folder, under the name CreateNewFileName
+        /// returns.
         /// </summary>
         private void FullReportAttachment(out string fileReport, string sReportPath)
         {
@@ -395,11 +409,11 @@ namespace CYVETO.CodeAuditor.Business
             Report report;
             GetReportGenerator(ReportType.StandardReport, out report, out xmlFile, out xsltFile);
 
-            xsltFile = Path.Combine(sReportPath, xsltFile);
+            xsltFile = System.IO.Path.Combine(ReportResourcePath, xsltFile);
             string sTransformReport = report.TransformReport(xsltFile);
             // FileMode.CreateNew throws IOException if this file already exists, so an existing
             // file is never overwritten.
-            fileReport = CommHelper.CreateNewFileName(sReportPath + @"\TorteRiaReport.htm");
+            fileReport = CommHelper.CreateNewFileName(System.IO.Path.Combine(sReportPath, "TorteRiaReport.htm"));
 
             //check whether this file will be created successfully
             FileStream fshtml = new FileStream(fileReport, FileMode.CreateNew);
@@ -427,12 +441,12 @@ namespace CYVETO.CodeAuditor.Business
                     defaultXml = CommHelper.StripIllegalCharacters(_execution.Job.JobName) + " - Standard Report.xml";
                     // This path is relative to the report folder, while the summary template's
                     // path is relative to the application folder.
-                    defaultXslt = @"Xsl\StandardReport.xslt";
+                    defaultXslt = "Xsl/StandardReport.xslt";
                     break;
                 case ReportType.SummaryReport:
                     generator = ReportFactory.Create(ReportType.SummaryReport, _execution);
                     defaultXml = CommHelper.StripIllegalCharacters(_execution.Job.JobName) + " Summary.xml";
-                    defaultXslt = @"Reports\Xsl\EmailTemplate.xslt";
+                    defaultXslt = "Reports/Xsl/EmailTemplate.xslt";
                     break;
                 default:
                     throw new ApplicationException("A request for an unsupported type of report is made.");
@@ -449,14 +463,14 @@ namespace CYVETO.CodeAuditor.Business
             string startPath = System.IO.Path.GetDirectoryName(Application.ExecutablePath);
             // CreateDirectory does nothing when the folder exists, so repeated reports reuse the
             // same Images and Xsl folders.
-            Directory.CreateDirectory(Path + "\\Images");
-            Directory.CreateDirectory(Path + "\\Xsl");
+            Directory.CreateDirectory(System.IO.Path.Combine(Path, "Images"));
+            Directory.CreateDirectory(System.IO.Path.Combine(Path, "Xsl"));
             // move image directory
-            string sourceDirName = System.IO.Path.Combine(startPath, "Reports\\Images");
+            string sourceDirName = System.IO.Path.Combine(System.IO.Path.Combine(startPath, "Reports"), "Images");
             string destDirName = System.IO.Path.Combine(Path, "Images");
             CYVETO.CodeAuditor.Common.CommHelper.MoveDirectory(sourceDirName, destDirName);
             // move XLS directory
-            sourceDirName = System.IO.Path.Combine(startPath, "Reports\\Xsl");
+            sourceDirName = System.IO.Path.Combine(System.IO.Path.Combine(startPath, "Reports"), "Xsl");
             destDirName = System.IO.Path.Combine(Path, "Xsl");
             CYVETO.CodeAuditor.Common.CommHelper.MoveDirectory(sourceDirName, destDirName);
         }

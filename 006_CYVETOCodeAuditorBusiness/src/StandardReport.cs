@@ -8,7 +8,7 @@
 using System.Xml;
 using System.Xml.Xsl;
 using System.Data;
-using System.Data.OleDb;
+using Mono.Data.Sqlite;
 using System.IO;
 using CYVETO.CodeAuditor.Common;
 using System;
@@ -34,20 +34,20 @@ namespace CYVETO.CodeAuditor.Business
         public StandardReport(JobResult result) : base(result)
         {
             // The connection is closed in the finally block whether or not loading fails.
-            OleDbConnection myConnect = new OleDbConnection();
+            SqliteConnection myConnect = new SqliteConnection();
             try
             {
-                myConnect.ConnectionString = CodeAuditorConfiguration.Instance.GetDbConnectionString();
+                myConnect.ConnectionString = CYVETO.CodeAuditor.Data.Data.GetSqliteConnectionString(CodeAuditorConfiguration.Instance.GetDbConnectionString());
                 myConnect.Open();
 
-                // OleDb binds '?' placeholders by position, so parameters must be added in
+                // '?' placeholders bind by position, so parameters must be added in
                 // placeholder order. The tabs are only whitespace.
                 String strSQL = "SELECT\tFileName, LineNumber, \t\tReplacedLines, Notes, \t\tIsIgnored, RuleID, PathID " +
                     "FROM\tReport " +
                     "WHERE\tJobID = ?" +
                     " ORDER BY FileName";
 
-                OleDbDataAdapter myReportAdaptor = new OleDbDataAdapter(strSQL, myConnect);
+                SqliteDataAdapter myReportAdaptor = new SqliteDataAdapter(strSQL, myConnect);
                 myReportAdaptor.SelectCommand.Parameters.AddWithValue("JobID", Result.Job.JobId);
 
                 _codeAuditorData = new CodeAuditorDataSet();
@@ -57,7 +57,7 @@ namespace CYVETO.CodeAuditor.Business
 
                 // Only relevent execution
                 myReportAdaptor.Fill(_codeAuditorData, "Report");
-                myReportAdaptor = new OleDbDataAdapter("SELECT * FROM Job WHERE JobID=?", myConnect);
+                myReportAdaptor = new SqliteDataAdapter("SELECT * FROM Job WHERE JobID=?", myConnect);
                 myReportAdaptor.SelectCommand.Parameters.AddWithValue("JobID", Result.Job.JobId);
                 myReportAdaptor.Fill(_codeAuditorData, "Job");
 
@@ -65,7 +65,7 @@ namespace CYVETO.CodeAuditor.Business
                 // enabled Path row is built per directory.
                 if (ReportFactory.DirectoryToScan == null)
                 {
-                    myReportAdaptor = new OleDbDataAdapter("SELECT * FROM Path WHERE JobID=?", myConnect);
+                    myReportAdaptor = new SqliteDataAdapter("SELECT * FROM Path WHERE JobID=?", myConnect);
                     myReportAdaptor.SelectCommand.Parameters.AddWithValue("JobID", Result.Job.JobId);
                     myReportAdaptor.Fill(_codeAuditorData, "Path");
                 }
@@ -78,7 +78,7 @@ namespace CYVETO.CodeAuditor.Business
                         cRow["PathEnabled"] = "true";
                         if (ReportFactory.isVSAddin)
                         {
-                            cRow["PathType"] = PathTypes.VSSolution;
+                            cRow["PathType"] = PathTypes.VSFile;
                             // Add-in rows get IDs -10, -11, -12 for i = 0, 1, 2. Outside add-in
                             // mode, PathType and PathID stay at their column defaults.
                             cRow["PathID"] = -10 - i;
@@ -159,7 +159,7 @@ namespace CYVETO.CodeAuditor.Business
             String xslFileDir = System.IO.Path.Combine(Settings.Default.ResolvedReportPath, xslFile);
 
             // try to get URI from abosulte path (if relative path specified, set relative path)
-            if (Settings.Default.ReportPathType == LocationType.Absolute)
+            if (Settings.Default.ReportPathType == LocationType.Fixed)
             {
                 // An absolute report path becomes a file URI. A relative one is kept as a path.
                 xslFileDir = new Uri(xslFileDir).ToString();
@@ -176,7 +176,7 @@ namespace CYVETO.CodeAuditor.Business
             {
                 try
                 {
-                    string dirName = Path.GetDirectoryName(targetFile);
+                    string dirName = System.IO.Path.GetDirectoryName(targetFile);
                     if (!Directory.Exists(dirName))
                     {
                         Directory.CreateDirectory(dirName);

@@ -27,7 +27,7 @@ namespace CYVETO.CodeAuditor.Business.PathHandlers
 				targets.Add(new Target(path, path.PathLocation, TargetType.Folder));
 
                 IList<string> urlResults = path.GetFiles(results);
-                Uri baseUri		= new Uri(path.PathLocation + "/");
+                Uri baseUri		= new Uri(path.PathLocation); // PathLocation ends with a separator
                 Uri baseUrl		= new Uri(path.RootUrl + "/");
 
                 foreach (string url in urlResults)

@@ -15,7 +15,6 @@ using CYVETO.CodeAuditor.Business;
 using CYVETO.CodeAuditor.Business.Targets;
 using CYVETO.CodeAuditor.Common;
 using CYVETO.CodeAuditor.Data;
-using CYVETO.CodeAuditor.Data.CodeAuditorDataSetTableAdapters;
 
 namespace CYVETO.CodeAuditor.Business.PathHandlers
 {
@@ -67,7 +66,8 @@ namespace CYVETO.CodeAuditor.Business.PathHandlers
                         if (e.Cancel)
                             break;
 
-                        // VSWebSite consist of http as Project path 
+                        // VSWebSite consist of http as Project path; solution files write local paths
+                        // with backslashes.
                         string pPath = m.Groups["ProjectPath"].Value;
                         string target_path;
 
@@ -75,12 +75,12 @@ namespace CYVETO.CodeAuditor.Business.PathHandlers
                         {
                             // The local location of such an entry comes from the WebProjectPath
                             // group, because its ProjectPath is a URL rather than a file path.
-                            string webProjectPath = m.Groups["WebProjectPath"].Value;
+                            string webProjectPath = m.Groups["WebProjectPath"].Value.Replace('\\', System.IO.Path.DirectorySeparatorChar);
                             target_path = System.IO.Path.Combine(base_path, webProjectPath);
                         }
                         else
                         {
-                            target_path = System.IO.Path.Combine(base_path, pPath);
+                            target_path = System.IO.Path.Combine(base_path, pPath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         }
 
                         if (projects.Contains(m.Groups["ProjectName"].Value))

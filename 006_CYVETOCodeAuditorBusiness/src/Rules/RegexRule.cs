@@ -182,11 +182,11 @@ namespace CYVETO.CodeAuditor.Business.Rules
             }
             else
             {
-                // Lists only direct children, subfolders with a trailing backslash and then files,
+                // Lists only direct children, subfolders with a trailing separator and then files,
                 // and tests each full path against the regex.
                 List<String> list = new List<string>();
                 foreach (String subFolder in Directory.GetDirectories(primaryTarget.FolderPath))
-                    list.Add(subFolder + @"\");
+                    list.Add(subFolder + System.IO.Path.DirectorySeparatorChar);
                 foreach (String file in Directory.GetFiles(primaryTarget.FolderPath))
                     list.Add(file);
                 StringBuilder notes = new StringBuilder();

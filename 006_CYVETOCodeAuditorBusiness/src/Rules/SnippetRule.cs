@@ -98,9 +98,8 @@ namespace CYVETO.CodeAuditor.Business.Rules
                 compilerParam.ReferencedAssemblies.Add("System.Drawing.dll");
                 compilerParam.ReferencedAssemblies.Add("System.Data.dll");
                 compilerParam.ReferencedAssemblies.Add("System.Xml.dll");
-                // Lets snippets use this assembly's types; the CodeBase file URI has its scheme
-                // prefix removed and slashes turned into backslashes to give a local path.
-                compilerParam.ReferencedAssemblies.Add(typeof(SnippetRule).Assembly.CodeBase.Replace("file:///", "").Replace("/", "\\")); // Code Auditor binary file
+                // Lets snippets use this assembly's types, referenced by its local path.
+                compilerParam.ReferencedAssemblies.Add(typeof(SnippetRule).Assembly.Location); // Code Auditor binary file
 
                 // Compile
                 result = codeProvider.CompileAssemblyFromSource(compilerParam, this.SourceCode);

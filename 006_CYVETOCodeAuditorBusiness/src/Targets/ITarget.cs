@@ -4,7 +4,6 @@ using System.IO;
 using System.Web;
 using System.Drawing;
 using CYVETO.CodeAuditor.Data;
-using CYVETO.CodeAuditor.Data.CodeAuditorDataSetTableAdapters;
 using CYVETO.CodeAuditor.Common;
 using CYVETO.CodeAuditor.Business;
 using CYVETO.CodeAuditor.Business.Rules;

@@ -276,6 +276,10 @@ namespace CYVETO.CodeAuditor.Business.Targets
         {
             try
             {
+                // Local files are written directly: on Mono a file upload through WebClient only
+                // returns after the request's timeout.
+                if (uri.IsFile)
+                    return new FileStream(uri.LocalPath, FileMode.Create, FileAccess.Write);
                 return WebClient.OpenWrite(uri);
             }
             catch (WebException ex)

@@ -105,7 +105,7 @@ namespace CYVETO.CodeAuditor.Business.Rules.UnitTests
         [Test]
         public void TestWildcardRules()
         {
-            TestRegexRules(RuleType.Wildcard);
+            TestRegexRules(RuleType.WildcardRule);
         }
 
         [Test]

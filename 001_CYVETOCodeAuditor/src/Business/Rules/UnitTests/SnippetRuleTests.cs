@@ -19,7 +19,8 @@ namespace CYVETO.CodeAuditor.Business.Rules.UnitTests
         [Test]
         public void TestRules()
         {
-            List<Rule> rules = GetRules(RuleType.CompileCheck);
+            List<Rule> rules = GetRules(RuleType.SnippetCSharp);
+            rules.AddRange(GetRules(RuleType.SnippetVisualBasicRule));
 
             // The foreach casts each item to SnippetRule, so a compile-check rule of any other
             // class throws InvalidCastException.
@@ -85,7 +86,7 @@ namespace CYVETO.CodeAuditor.Business.Rules.UnitTests
         public void TestRegexRules()
         {
             // Runs the shared sample-case check on regular-expression rules.
-            TestRegexRules(RuleType.RegularExpression);
+            TestRegexRules(RuleType.RegexRule);
         }
     }
 }

@@ -28,9 +28,9 @@ namespace CYVETO.HealthAuditor.DataRetrieval
 		{
 			switch (Configuration.DataConnectionMethod)
 			{
-				case Factory.ConnectionMethod.WebService:
+				case Factory.ConnectionMethod.WebServices:
 					return new DataRetrievalWebService(Configuration.WebServiceRootUrl);
-				case Factory.ConnectionMethod.DatabaseConnection:
+				case Factory.ConnectionMethod.LocalAreaNetwork:
 					return new DataRetrievalSqlConnection();
 				default:
 					// Any ConnectionMethod value other than the two handled above throws here, so

@@ -255,8 +255,9 @@ namespace CYVETO.HealthAuditor.NUnitVSAddIn
 
 			// With options s, i and x, the match ignores case and pattern whitespace. It needs a
 			// Reference element whose Name and AssemblyName are both nunit.framework, with exactly
-			// one whitespace character on each side of each equals sign.
-			Regex regex = new Regex(@"(?six-mn:<Reference\s*Name\s=\s\""nunit\.framework\""\s*AssemblyName\s=\s\""nunit\.framework\"")");
+			// one whitespace character on each side of each equals sign (VS 2003 projects), or a
+			// Reference whose Include starts with nunit.framework (MSBuild projects).
+			Regex regex = new Regex(@"(?six-mn:<Reference\s*Name\s=\s\""nunit\.framework\""\s*AssemblyName\s=\s\""nunit\.framework\""|<Reference\s+Include\s*=\s*\""nunit\.framework\b)");
 			Match match = regex.Match(projXmlCode);
 			
 			if(match.Success)

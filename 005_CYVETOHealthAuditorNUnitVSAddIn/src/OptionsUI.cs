@@ -191,6 +191,7 @@ namespace CYVETO.HealthAuditor.NUnitVSAddIn
 			}
 			set
 			{
+				txtNUnitPath.Text = value["NUnitPath"];
 			}
 		}
 		private void checkDirectoryExists(System.Windows.Forms.TextBox textBox)

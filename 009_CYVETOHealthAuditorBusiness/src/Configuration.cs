@@ -274,6 +274,21 @@ namespace CYVETO.HealthAuditor.Business
 			}
 		}
 
+		/// <summary>
+		/// Number of times the add-in has been loaded; a missing column yields 0.
+		/// </summary>
+		public static int ActivationTrackingLoad
+		{
+			get
+			{
+				return int.Parse(ReadXml(AddinXmlFilename, Configuration.AddinDataTableName, "ActivationTrackingLoad", "0"));
+			}
+			set
+			{
+				WriteXml(AddinXmlFilename, Configuration.AddinDataTableName, "ActivationTrackingLoad", value.ToString());
+			}
+		}
+
 		public static bool ShouldShowProjectsToScan
 		{
 			get

@@ -19,6 +19,8 @@ using System.Text.RegularExpressions;
 using Microsoft.Win32;
 using CYVETO.HealthAuditor.Common;
 
+using ListViewEx = CYVETO.CodeAuditor.WindowsUI.ListViewEx;
+
 namespace CYVETO.HealthAuditor.WindowsUI
 {
     /// <summary>

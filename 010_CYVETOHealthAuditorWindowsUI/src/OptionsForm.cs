@@ -490,7 +490,8 @@ namespace CYVETO.HealthAuditor.WindowsUI
                 loadOptionsTabUI();
                 alwaysShowCheckBox.Checked = Configuration.ShouldShowProjectsToScan;
                 checkUpdatesCheckBox.Checked = Configuration.ShouldAutomaticCheckForUpdates;
-                if (VSVersion == VSVersion.VS2008) // automatically fire mainTabControl SelectedIndexChanged when VS2008
+                // Showing the Options tab once creates the tool list (ApplicableTools builds its
+                // rows on Load), which CheckAll below fills in.
                 {
                     mainTabControl.SelectedTab = tabPageOptions;
                     mainTabControl.SelectedTab = tabPageProjectsToScan;

@@ -15,6 +15,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using CYVETO.HealthAuditor.Common;
 using CYVETO.HealthAuditor.Business;
+using ListViewEx = CYVETO.CodeAuditor.WindowsUI.ListViewEx;
 
 namespace CYVETO.HealthAuditor.WindowsUI
 {
@@ -100,7 +101,7 @@ namespace CYVETO.HealthAuditor.WindowsUI
 		private void InitializeComponent() {
             this.components = new System.ComponentModel.Container();
             this.solutionLabel = new System.Windows.Forms.Label();
-            this.projectsListViewEx = new CYVETO.HealthAuditor.WindowsUI.ListViewEx();
+            this.projectsListViewEx = new CYVETO.CodeAuditor.WindowsUI.ListViewEx();
             this.projectsColumnHeader = new System.Windows.Forms.ColumnHeader();
             this.heightControlImageList = new System.Windows.Forms.ImageList(this.components);
             this.solutionNameLabel = new System.Windows.Forms.Label();
@@ -137,7 +138,7 @@ namespace CYVETO.HealthAuditor.WindowsUI
             this.projectsListViewEx.SmallImageList = this.heightControlImageList;
             this.projectsListViewEx.TabIndex = 16;
             this.projectsListViewEx.View = System.Windows.Forms.View.Details;
-            this.projectsListViewEx.ColumnsResized += new CYVETO.HealthAuditor.WindowsUI.ListViewEx.ColumnsResizedEventHandler(this.projectsListViewEx_ColumnsResized);
+            this.projectsListViewEx.ColumnsResized += new CYVETO.CodeAuditor.WindowsUI.ListViewEx.ColumnsResizedEventHandler(this.projectsListViewEx_ColumnsResized);
             // 
             // projectsColumnHeader
             // 
@@ -249,6 +250,17 @@ namespace CYVETO.HealthAuditor.WindowsUI
 
             }
 		}
+
+        /// <summary>
+        /// Set before the list is built, so the start dialog shows the checkboxes disabled.
+        /// </summary>
+        public bool ReadOnly
+        {
+            set
+            {
+                this.readOnly = value;
+            }
+        }
 
         public Project[] Projects
         {

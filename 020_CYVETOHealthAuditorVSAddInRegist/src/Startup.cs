@@ -111,10 +111,24 @@ namespace CYVETO.HealthAuditor.VSAddInRegistration
 				}
 			}
 
-			// Only /vs2005 and /auto have cases here. /vs2003 passes the check above and reaches
-			// the default, which shows help.
+			// Each IDE switch goes to its own registration class; /auto picks by detection.
 			switch (argv[0])
 			{
+				case "/vs2003":
+					if (!Common.IsUnregister)
+					{
+						bool isSuccess = VS2003.Install();
+
+						showRegisterMessage(isSuccess);
+					}
+					else
+					{
+						bool isSuccess = VS2003.Uninstall();
+
+						showUnregisterMessage(isSuccess);
+					}
+					break;
+
 				case "/vs2005":
 					if (!Common.IsUnregister)
 					{

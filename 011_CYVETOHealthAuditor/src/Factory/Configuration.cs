@@ -1,7 +1,10 @@
 /*
- * Supplies fixed settings rather than reading configuration: the web-service root address, and a
- * connection method that is always WebServices.
+ * Supplies the settings of the ranking services: the web-service root address, read from the
+ * WebServiceRootUrl application setting with the fixed address as its default, and a connection
+ * method that is always WebServices.
  */
+using System.Configuration;
+
 namespace CYVETO.HealthAuditor.Factory
 {
 	/// <summary>
@@ -22,7 +25,12 @@ namespace CYVETO.HealthAuditor.Factory
 			get
 			{
 				// The trailing slash lets relative service names be appended directly.
-				return "http://webservices.internal.example:81/CYVETOHealthAuditor/";
+				string rootUrl = ConfigurationManager.AppSettings["WebServiceRootUrl"];
+				if (string.IsNullOrEmpty(rootUrl))
+				{
+					rootUrl = "http://webservices.internal.example:81/CYVETOHealthAuditor/";
+				}
+				return rootUrl;
 			}
 		}
 

@@ -256,9 +256,9 @@ namespace CYVETO.CodeAuditor.Business
 
                 // Get the summary report.
                 GetReportGenerator(ReportType.SummaryReport, out report, out xmlFile, out xsltFile);
-                // The summary template is resolved under the application's startup folder, whereas
+                // The summary template is resolved under the application's folder, whereas
                 // FullReportAttachment resolves its stylesheet under the report folder.
-                xsltFile = System.IO.Path.Combine(Application.StartupPath, xsltFile);
+                xsltFile = System.IO.Path.Combine(BaseConfiguration.ApplicationPath, xsltFile);
                 string sContent = report.TransformReport(xsltFile);
 
                 // statistic
@@ -460,7 +460,7 @@ namespace CYVETO.CodeAuditor.Business
         private void CopyNeededFilesTo(string Path)
         {
             // The parameter named Path hides System.IO.Path, hence the fully qualified calls.
-            string startPath = System.IO.Path.GetDirectoryName(Application.ExecutablePath);
+            string startPath = BaseConfiguration.ApplicationPath;
             // CreateDirectory does nothing when the folder exists, so repeated reports reuse the
             // same Images and Xsl folders.
             Directory.CreateDirectory(System.IO.Path.Combine(Path, "Images"));

@@ -105,7 +105,12 @@ namespace qualenex.SnippetCompiler
 
             // Runtimes are looked up under %windir%\Microsoft.NET\Framework. If that folder is
             // missing, the method returns an empty array.
-            String frameworkFolder = Path.Combine(Environment.GetEnvironmentVariable("windir"), @"Microsoft.NET\Framework");
+            // Without %windir% (Mono on Unix) there is no such folder and no runtime to list.
+            String windir = Environment.GetEnvironmentVariable("windir");
+            if (windir == null) {
+                return new String[0];
+            }
+            String frameworkFolder = Path.Combine(windir, @"Microsoft.NET\Framework");
             DirectoryInfo dir = new DirectoryInfo(frameworkFolder);
 
             if (dir.Exists) {

@@ -115,6 +115,11 @@ namespace qualenex.SnippetCompiler
 		public static DirectoryInfo GetFrameworkDirectory()
 		{
 			string windir = Environment.GetEnvironmentVariable("windir");
+			// Without %windir% (Mono on Unix) the running runtime's own folder holds the framework.
+			if (windir == null)
+			{
+				return new DirectoryInfo(System.Runtime.InteropServices.RuntimeEnvironment.GetRuntimeDirectory());
+			}
 			windir = Path.Combine(windir, @"Microsoft.NET\Framework");
 			Version version = Environment.Version;
 			// For example, a runtime version of 4.0.30319.42000 yields the folder name v4.0.30319,

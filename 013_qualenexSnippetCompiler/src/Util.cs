@@ -54,6 +54,22 @@ namespace qualenex.SnippetCompiler
 		}
 		
 		/// <summary>
+		/// Opens a web address or folder with the program the desktop has for it. Mono on Unix
+		/// does not find that program itself, so it is asked for through xdg-open there.
+		/// </summary>
+		public static void StartWithShell(string target)
+		{
+			if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+			{
+				Process.Start(target);
+			}
+			else
+			{
+				Process.Start("xdg-open", '"' + target + '"');
+			}
+		}
+
+		/// <summary>
 		/// Shows the help found under the /help folder
 		/// </summary>
 		public static void StartHelp()
@@ -75,6 +91,12 @@ namespace qualenex.SnippetCompiler
 			{
 				// Starts Internet Explorer by executable name, with the file path and anchor as
 				// its argument. A launch failure is shown in an error box instead of propagating.
+				// Without Internet Explorer (Mono on Unix) the page goes to the desktop's browser.
+				if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+				{
+					StartWithShell(new Uri(helpFile).AbsoluteUri + anchorPart);
+					return;
+				}
 				Process.Start("iexplore", helpFile + anchorPart);
 			}
 			catch (Exception ex)

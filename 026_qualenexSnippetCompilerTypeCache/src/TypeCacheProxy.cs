@@ -170,6 +170,9 @@ namespace qualenex.SnippetCompiler.TypeCacheProxy
 			}
 			
 			form.Close();
+			// Lets the closed window go away before its domain is unloaded (Mono keeps it on
+			// screen otherwise).
+			System.Windows.Forms.Application.DoEvents();
 		}
 	}
 }

@@ -29,6 +29,11 @@ namespace qualenex.SnippetCompiler.Languages
 			Stream stream = null;
 			foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
 			{
+				// Assemblies made at run time (e.g. by XmlSerializer) hold no resources and throw
+				// when asked for one.
+				if (assembly.IsDynamic)
+					continue;
+
 				stream = assembly.GetManifestResourceStream(resourceName);
 
 				// The first assembly that has the resource wins; if none has it, or its assembly

@@ -19,7 +19,7 @@ namespace qualenex.SnippetCompiler.Commands
         #region Overrides
         public override void Execute()
         {
-            System.Diagnostics.Process.Start("http://www.snippettools.example/dotnet/");
+            Util.StartWithShell("http://www.snippettools.example/dotnet/");
         }
 
         public override string Text

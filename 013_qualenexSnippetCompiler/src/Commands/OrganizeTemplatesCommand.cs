@@ -26,9 +26,8 @@ namespace qualenex.SnippetCompiler.Commands
 
 		public override void Execute()
 		{
-			// Process.Start(string) uses shell execution under .NET Framework, so the path opens
-			// with whatever program the system associates with it.
-			Process.Start(ServiceManager.Settings.TemplatesPath);
+			// The path opens with whatever program the system associates with folders.
+			Util.StartWithShell(ServiceManager.Settings.TemplatesPath);
 		}
 	}
 }

@@ -22,7 +22,7 @@ namespace qualenex.SnippetCompiler.Commands
 
         public override void Execute() {
             MainForm mainForm = (MainForm)ServiceManager.Application;
-            mainForm.CompileAndRun(true, null, CompileType.WinFormExe, true);
+            mainForm.CompileAndRun(true, null, CompileType.WinFormsExe, true);
         }
     }
 }

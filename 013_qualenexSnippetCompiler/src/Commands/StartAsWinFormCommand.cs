@@ -26,7 +26,7 @@ namespace qualenex.SnippetCompiler.Commands
 		public override void Execute()
 		{
 			MainForm form = (MainForm)ServiceManager.Application;
-			form.CompileAndRun( false, null, CompileType.WinFormApplication, true );
+			form.CompileAndRun( false, null, CompileType.WinFormsExe, true );
 		}
 	}
 }

@@ -32,9 +32,9 @@ namespace qualenex.SnippetCompiler.Commands
 		/// </summary>
 		public override void Execute()
 		{
-			// The compile type is fixed to Debug; the other arguments are the same on every run,
+			// The compile type is fixed to a console program; the other arguments are the same on every run,
 			// and the registered IApplication must be a MainForm for the cast to succeed.
-			CompileType compileType = CompileType.Debug;
+			CompileType compileType = CompileType.ConsoleExe;
 
 			((MainForm) Services.ServiceManager.Application).CompileAndRun(false, null, compileType, true);
 		}

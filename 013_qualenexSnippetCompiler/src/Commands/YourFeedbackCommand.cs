@@ -24,6 +24,8 @@ namespace qualenex.SnippetCompiler.Commands
             SendEmailForm form = new SendEmailForm();
             form.Subject = "Snippet Compiler feedback";
             form.ShowDialog();
+            // Disposed here: on Mono a dialog left to the finalizer fails when it leaves its owner.
+            form.Dispose();
         }
 
         public override Image SmallImage {

@@ -38,8 +38,21 @@ namespace qualenex.SnippetCompiler.Controls
 
 		public ClipboardChangeNotifier( Form form )
 		{
+			// The clipboard viewer chain is Win32 only; elsewhere no change is reported.
+			if( Environment.OSVersion.Platform != PlatformID.Win32NT )
+			{
+				return;
+			}
+
 			form.HandleCreated += new EventHandler(form_HandleCreated);
 			form.HandleDestroyed += new EventHandler(form_HandleDestroyed);
+
+			// The main window creates the notifier after its handle exists, so it joins the chain
+			// at once.
+			if( form.IsHandleCreated )
+			{
+				form_HandleCreated( form, EventArgs.Empty );
+			}
 		}
 
 		protected void OnClipboardChanged()

@@ -344,8 +344,9 @@ namespace qualenex.SnippetCompiler.Controls
 		{
 			bool cancel = false;
 			// Every tab is offered a close even after one is cancelled; the result is false if any
-			// close was cancelled.
-			foreach( CodeTabPage item in TabPages )
+			// close was cancelled. The pages are copied first, because closing removes them from
+			// TabPages (whose enumerator is live on Mono).
+			foreach( CodeTabPage item in new System.Collections.ArrayList( TabPages ) )
 			{
 				if( ((IEditorContainer)this).Close( item ) == false )
 				{

@@ -121,6 +121,7 @@ namespace qualenex.SnippetCompiler.Controls {
 			_editor.Trigger += new TriggerEventHandler(Editor_Trigger);
 			_editor.TokenMouseHover += new TokenMouseEventHandler(Editor_TokenMouseHover);
 			_editor.SelectionChanged += new SelectionEventHandler(Editor_SelectionChanged);
+			_editor.ContextMenuStrip = (ContextMenuStrip) ServiceManager.Application.EditorContextMenu;
 
 			// Each Set helper copies one user setting onto the editor; HandleChangedSetting calls
 			// the same helpers later, so startup and live changes go through identical code.
@@ -496,7 +497,12 @@ namespace qualenex.SnippetCompiler.Controls {
 				// The buffer holds maxSize characters plus one, which leaves room for the
 				// terminator; a deep path comes back with its middle folders replaced by an
 				// ellipsis.
-				PathCompactPathEx(sb, FileInfo.FullName, maxSize, 0);
+				if (Environment.OSVersion.Platform == PlatformID.Win32NT) {
+					PathCompactPathEx(sb, FileInfo.FullName, maxSize, 0);
+				}
+				else {
+					sb.Append(CompactPath(FileInfo.FullName, maxSize));
+				}
 			
 				// set that as the text
 				
@@ -515,6 +521,23 @@ namespace qualenex.SnippetCompiler.Controls {
 			base.Text = tabText;
 		}
 		
+		/// <summary>
+		/// What PathCompactPathEx does where shlwapi is missing (Mono on Unix): the path fits in
+		/// maxSize - 1 characters, its start kept and the folders before the file name replaced by
+		/// an ellipsis.
+		/// </summary>
+		private static string CompactPath(string path, int maxSize) {
+			int max = maxSize - 1;
+			if (path.Length <= max) {
+				return path;
+			}
+			string tail = "..." + Path.DirectorySeparatorChar + Path.GetFileName(path);
+			if (tail.Length >= max) {
+				return tail.Substring(tail.Length - max);
+			}
+			return path.Substring(0, max - tail.Length) + tail;
+		}
+
 		/// <summary>
 		/// Adds or removes only the trailing " *" without rebuilding the caption: "Program.cs"
 		/// becomes "Program.cs *" when modified, and cutting the last two characters restores
@@ -1450,29 +1473,29 @@ namespace qualenex.SnippetCompiler.Controls {
 		private void HandleChangedSetting(string name) {
 			SettingName settingName = (SettingName) Enum.Parse(typeof(SettingName), name);
 			switch (settingName) {
-				case SettingName.EditorShowLineNumbers:
+				case SettingName.ShowLineNumbers:
 					SetLineNumberMarginVisibility();
 					break;
-				case SettingName.EditorAsteriskOnTab:
+				case SettingName.AsteriskOnTab:
 					SetTabText();
 					break;
-				case SettingName.EditorConvertTabsToSpaces:
+				case SettingName.ConvertTabsToSpaces:
 					SetConvertTabsToSpaces();
 					break;
-				case SettingName.EditorEnableBraceMatching:
+				case SettingName.EnableBraceMatching:
 					SetBraceMatching();
 					break;
-				case SettingName.EditorWhitespaceVisible:
+				case SettingName.WhitespaceVisible:
 					SetWhitespaceVisibility();
 					break;
 				case SettingName.EditorFontName:
 				case SettingName.EditorFontSize:
 					SetEditorFont();
 					break;
-				case SettingName.EditorShowPathOnTab:
+				case SettingName.ShowPathOnTab:
 					SetTabText();
 					break;
-				case SettingName.EditorSpacesPerTab:
+				case SettingName.SpacesPerTab:
 					SetSpacesPerTab();
 					break;
 			}

@@ -70,6 +70,13 @@ namespace qualenex.SnippetCompiler.Controls
 		/// </summary>
 		protected override void OnTextChanged(EventArgs e)
 		{
+			// The window messages below are Win32 only; elsewhere the text changes as it is.
+			if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+			{
+				base.OnTextChanged(e);
+				return;
+			}
+
 			int scroll = 0;
 			IntPtr hWnd = this.Handle;
 

@@ -74,7 +74,7 @@ namespace qualenex.SnippetCompiler.Controls
         #region IToolBarButton Members
         ICommand IToolBarButton.Command {
 			get {
-				throw new Exception("The method or operation is not implemented.");
+				return _command;
 			}
 		}
 

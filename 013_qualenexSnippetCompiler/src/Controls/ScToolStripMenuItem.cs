@@ -31,6 +31,14 @@ namespace qualenex.SnippetCompiler.Controls
 		#region Constructors
 		public ScToolStripMenuItem(string text) : base(text)
 		{
+			// Popup is raised before the drop-down opens, so handlers can refill it first.
+			DropDownOpening += delegate(object sender, EventArgs e)
+			{
+				if(Popup != null)
+				{
+					Popup(this, EventArgs.Empty);
+				}
+			};
 		}
 
 		public ScToolStripMenuItem(ICommand command) : this(command, Keys.None)
@@ -45,6 +53,8 @@ namespace qualenex.SnippetCompiler.Controls
 			_command = command;
 			_command.EnabledChanged += new EventHandler(Command_EnabledChanged);
 			ShortcutKeys = shortcutKeys;
+			// Items made after their command was disabled start out disabled too.
+			Enabled = command.Enabled;
 			if(command.SmallImage != null)
 			{
 				// The image is drawn into a new Bitmap, so the item holds its own bitmap instead

@@ -193,7 +193,6 @@ namespace qualenex.SnippetCompiler.Forms
             this.lblDonators.Size = new System.Drawing.Size(228, 70);
             this.lblDonators.TabIndex = 17;
             this.lblDonators.Text = resources.GetString("lblDonators.Text");
-            this.lblDonators.UseCompatibleTextRendering = true;
             this.lblDonators.HtmlLinkClicked += new qualenex.SnippetCompiler.Controls.HtmlLinkClickedEventHandler(this.lblDonators_HtmlLinkClicked);
             // 
             // bitnessLabel

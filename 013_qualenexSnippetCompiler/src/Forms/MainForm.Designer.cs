@@ -544,6 +544,7 @@ namespace qualenex.SnippetCompiler.Forms
 
             // Hook in the event listener for the UserSettings changed
             ServiceManager.Settings.PropertyChanged += delegate(object sender, PropertyChangedEventArgs propChangedEventArgs) { HandleChangedSetting(propChangedEventArgs.PropertyName); };
+            ServiceManager.Settings.ValueChanged += new SettingValueChangedEventHandler(UserSettings_ValueChanged);
         }
 
         public void RegisterEditorService()
@@ -1032,7 +1033,8 @@ namespace qualenex.SnippetCompiler.Forms
                 // and switch to the errors tab
                 if (results.Errors.HasErrors)
                 {
-                    ServiceManager.CommandManager[typeof(ViewOutputCommand)].Selected = true;
+                    bottomTabControl.SelectedTab = bottomTabControl.TabPages[0];
+                    ServiceManager.Settings.ShowErrorsOutput = true;
                     return;
                 }
             }
@@ -1095,13 +1097,24 @@ namespace qualenex.SnippetCompiler.Forms
 
             try
             {
-                string startupFilename = ServiceManager.Settings.RunFromCommandPrompt ? Environment.GetEnvironmentVariable("comspec") : tempAssemblyCodeFilename;
-                string arguments = ServiceManager.Settings.RunFromCommandPrompt ? "/k " + '"' + tempAssemblyCodeFilename + '"' : "";
+                string commandPrompt = Environment.GetEnvironmentVariable("comspec");
+                string commandPromptArguments = "/k " + '"' + tempAssemblyCodeFilename + '"';
 
-                CompilerUtil.CopyReferences(new FileInfo(startupFilename).Directory);
+                // Without a Windows command prompt (Mono on Unix) the shell runs the program.
+                if (commandPrompt == null)
+                {
+                    commandPrompt = "/bin/sh";
+                    commandPromptArguments = "-c \"mono \\\"" + tempAssemblyCodeFilename + "\\\"\"";
+                }
+
+                string startupFilename = ServiceManager.Settings.RunFromCommandPrompt ? commandPrompt : tempAssemblyCodeFilename;
+                string arguments = ServiceManager.Settings.RunFromCommandPrompt ? commandPromptArguments : "";
+
+                // The references go beside the compiled program, which also runs in its folder.
+                CompilerUtil.CopyReferences(new FileInfo(tempAssemblyCodeFilename).Directory);
 
                 ProcessStartInfo psi = new ProcessStartInfo(startupFilename);
-                psi.WorkingDirectory = Path.GetDirectoryName(startupFilename);
+                psi.WorkingDirectory = Path.GetDirectoryName(tempAssemblyCodeFilename);
                 psi.Arguments = arguments;
 
                 // If necessary, redirect output
@@ -1122,7 +1135,7 @@ namespace qualenex.SnippetCompiler.Forms
 
                     // Switch the output tab
                     bottomTabControl.SelectedTab = bottomTabControl.TabPages[1];
-                    ServiceManager.CommandManager[typeof(ViewOutputCommand)].Selected = true;
+                    ServiceManager.Settings.ShowErrorsOutput = true;
                 }
                 else
                 {
@@ -1225,7 +1238,7 @@ namespace qualenex.SnippetCompiler.Forms
 
                 System.CodeDom.Compiler.CompilerError error = item.CompilerError;
 
-                if (error.Line <= 0)
+                if (error.Line < 0)
                 {
                     return;
                 }

@@ -17,12 +17,12 @@ namespace qualenex.SnippetCompiler.Services
             MainForm mainForm = (MainForm)ServiceManager.Application;
             // Path.GetTempFileName creates an empty file with a unique name on every call, so each
             // build gets its own output path.
-            mainForm.CompileAndRun(true, Path.GetTempFileName(), CompileType.Console, false);
+            mainForm.CompileAndRun(true, Path.GetTempFileName(), CompileType.ConsoleExe, false);
         }
 
         public void BuildCurrent() {
             MainForm mainForm = (MainForm)ServiceManager.Application;
-            mainForm.CompileAndRun(false, Path.GetTempFileName(), CompileType.Console, false);
+            mainForm.CompileAndRun(false, Path.GetTempFileName(), CompileType.ConsoleExe, false);
         }
 
         public void BuildCurrentToFile() {
@@ -34,16 +34,13 @@ namespace qualenex.SnippetCompiler.Services
         }
 
         private void ToFile(bool all) {
-            // When all is set, no dialog is shown and these defaults go to CompileAndRun: an empty
-            // file name, the console type and compileAll true.
+            // Both kinds ask for the output file and its type; all only decides whether every open
+            // snippet goes into it.
             String fileName = "";
-            CompileType compileType = CompileType.Console;
-            bool compileAll = false;
+            CompileType compileType = CompileType.ConsoleExe;
+            bool compileAll = all;
 
-            if (all) {
-                compileAll = true;
-            }
-            else {
+            {
                 SaveFileDialog saveFileDialog = new SaveFileDialog();
 
                 saveFileDialog.Filter = "Console EXE (*.exe)|*.exe|WinForms EXE (*.exe)|*.exe|Dynamic Link Library (*.dll)|*.dll";
@@ -58,15 +55,15 @@ namespace qualenex.SnippetCompiler.Services
                     switch (saveFileDialog.FilterIndex) {
                         case 2:
                             // WinForms EXE
-                            compileType = CompileType.WinFormExe;
+                            compileType = CompileType.WinFormsExe;
                             break;
                         case 3:
                             // Dynamic Link Library (*.dll)
-                            compileType = CompileType.Library;
+                            compileType = CompileType.Dll;
                             break;
                         default: // 1
                             // Console EXE (*.exe)
-                            compileType = CompileType.Console;
+                            compileType = CompileType.ConsoleExe;
                             break;
                     }
                 }

@@ -1,0 +1,9 @@
+using System;
+
+public class Snippet
+{
+	public static void Main()
+	{
+		Console.WriteLine("Hello from Snippet Compiler");
+	}
+}

@@ -1,0 +1,3 @@
+import System;
+
+Console.WriteLine("Hello from Snippet Compiler");

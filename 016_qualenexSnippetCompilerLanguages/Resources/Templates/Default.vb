@@ -1,0 +1,7 @@
+Imports System
+
+Public Module Snippet
+	Public Sub Main()
+		Console.WriteLine("Hello from Snippet Compiler")
+	End Sub
+End Module

@@ -28,7 +28,7 @@ using qualenex.SnippetCompiler.Services;
 namespace qualenex.SnippetCompiler.Tests
 {
 	[TestFixture]
-	public class SnippetCompilerTests
+	public partial class SnippetCompilerTests
 	{
 		private static string _temp;
 		private static MainForm _mainForm;

@@ -55,5 +55,14 @@ namespace CYVETO.CodeAuditor {
                 return ResourceManager.GetString("HelpFormat", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Usage: TorteRia.exe [settings file] | [/job:name] [/directorytoscan:folder] ....
+        /// </summary>
+        internal static string Usage {
+            get {
+                return ResourceManager.GetString("Usage", resourceCulture);
+            }
+        }
     }
 }

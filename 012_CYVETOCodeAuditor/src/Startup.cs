@@ -5,8 +5,8 @@
  * RunType. With no arguments, or a config file as the first argument, the welcome form and its
  * message loop start. Otherwise CommandLineArgs turns the switches (and any setup file) into a job
  * name, folder, database and report options. RunCommandLine then runs that job and writes the
- * report. Errors reach the user only through WriteError, which is silent without a desktop
- * session.
+ * report. Errors reach the user through WriteError, on the error output and, in a desktop
+ * session, in a message box; /? answers with the usage text the same way.
  */
 namespace CYVETO.CodeAuditor
 {
@@ -152,7 +152,7 @@ namespace CYVETO.CodeAuditor
 								break;
 							case "?":
 								// Usage
-								error = string.Empty;
+								error = Messages.Usage;
 								return false;
 							default:
 								error = string.Format("{0} - Unrecognized command line switch.",args[i]);
@@ -302,15 +302,15 @@ namespace CYVETO.CodeAuditor
             {
                 // Apply command line arguments
                 ParseApplicationArguments(app, args);
-                // A config file given as the first argument (Standard) also opens the wizard. Only
-                // Setup, meaning plain switches, runs silently.
+                // A config file given as the first argument (ProjectFile) also opens the wizard.
+                // Only CommandLine, meaning plain switches, runs silently.
                 switch (app.RunType)
                 {
-                    case RunType.Setup:
+                    case RunType.CommandLine:
                         isInteractive = false;
                         break;
-                    case RunType.Standard:
-                    case RunType.Interactive:
+                    case RunType.ProjectFile:
+                    case RunType.WindowsApplication:
                         isInteractive = true;
                         break;
                 }
@@ -328,13 +328,15 @@ namespace CYVETO.CodeAuditor
         }
 
 		/// <summary>
-		/// Display the error as a message box if there is an interactive session
+		/// Write the error to the error output, and display it as a message box if there is an
+		/// interactive session
 		/// </summary>
 		private static void WriteError(string format, params object[] args)
 		{
 			// The message is built even when no box can be shown, so callers must pass a format
 			// whose placeholders match args.
 			string message = string.Format(format, args);
+			Console.Error.WriteLine(message);
 
 			// If there is an interactive session, display error box
 			if (Environment.UserInteractive)
@@ -352,7 +354,7 @@ namespace CYVETO.CodeAuditor
 			if (args.Length == 0)
 			{
 				// With no arguments, the splash screen and wizard are shown.
-				application.RunType = RunType.Interactive;
+				application.RunType = RunType.WindowsApplication;
 				return;
 			}
 
@@ -361,7 +363,7 @@ namespace CYVETO.CodeAuditor
 			{
 				// Load application from config file
 				string configPath = args[0];
-				application.RunType = RunType.Standard;				
+				application.RunType = RunType.ProjectFile;				
 				// The config is loaded before CustomDbPath is read, because that value comes from
 				// the config just loaded.
 				application.LoadConfig(configPath);
@@ -375,7 +377,7 @@ namespace CYVETO.CodeAuditor
 			else
 			{
 				// No file as first argument, so use command line syntax
-				application.RunType = RunType.Setup;
+				application.RunType = RunType.CommandLine;
 			}
 		}
 
@@ -481,7 +483,7 @@ namespace CYVETO.CodeAuditor
 			{
 				// The new path is created through the job and given the folder as its location.
 				Path path = Path.CreateNew(job);
-				path.PathType = PathTypes.Directory;
+				path.PathType = PathTypes.Folder;
 				path.PathLocation = commandLineArgs.DirectoryToScan;
 			}
 
@@ -510,8 +512,8 @@ namespace CYVETO.CodeAuditor
 				if (commandLineArgs.DirectoryToScan != null && commandLineArgs.DirectoryToScan.Length > 0)
 					ReportFactory.DirectoryToScan = new string[]{commandLineArgs.DirectoryToScan}; 
 				// ShouldSendEmail decides whether the command-line report is also emailed.
-				reportController.GenerateReport(ReportType.CommandLine, commandLineArgs.ShouldSendEmail, 
-					ref reportStatus);
+				reportController.GenerateReport(ReportType.StandardReport, commandLineArgs.ShouldSendEmail, 
+					out reportStatus);
 				returnCode = 0;
 			}
 			catch (IOException)

@@ -20,6 +20,7 @@ using System.Drawing.Drawing2D;
 using System.Text.RegularExpressions;
 using Microsoft.Win32;
 using System.Diagnostics;
+using Path = System.IO.Path;
 
 namespace CYVETO.CodeAuditor.WindowsUI
 {
@@ -385,8 +386,8 @@ namespace CYVETO.CodeAuditor.WindowsUI
 			if (Job.GetCurrentJob() == null)
 				return;
 
-			string fileName = Path.Combine(Common.Settings.Default.ReportOutputFolder,
-				Common.CommHelper.StripIllegalCharacters(Job.GetCurrentJob().JobName) + " - Standard Report.xml");
+			string fileName = Path.Combine(Settings.Default.ReportOutputFolder,
+				CommHelper.StripIllegalCharacters(Job.GetCurrentJob().JobName) + " - Standard Report.xml");
 
 			if (File.Exists(fileName))
 			{
@@ -421,8 +422,8 @@ namespace CYVETO.CodeAuditor.WindowsUI
 		/// <summary>
 		/// Reads the default value under HTTP\shell\open\command in the classes root. The regex
 		/// skips leading quotes and captures text up to ".exe", so "\"C:\B\b.exe\" \"%1\"" yields
-		/// C:\B\b.exe. Returns iexplore.exe when the key is missing, the value is empty or
-		/// unmatched, or the read throws.
+		/// C:\B\b.exe. Returns the configured browser (Common.DefaultBrowser, iexplore.exe by
+		/// default) when the key is missing, the value is empty or unmatched, or the read throws.
 		/// </summary>
 		private string getDefaultBrowser()
 		{
@@ -444,12 +445,12 @@ namespace CYVETO.CodeAuditor.WindowsUI
 						}
 					}
 				}
-				//if anything wrong, return Internet Explorer default
-				return "iexplore.exe";
+				//if anything wrong, return the configured browser or the Internet Explorer default
+				return Common.DefaultBrowser;
 			}
 			catch(Exception)
 			{
-				return "iexplore.exe";
+				return Common.DefaultBrowser;
 			}
 		}
 
@@ -536,7 +537,23 @@ namespace CYVETO.CodeAuditor.WindowsUI
 				//get first form
 				Form01WelcomeForm firstForm = Form01WelcomeForm.GetForm01WelcomeForm;
 
+				// Mono lays out visible children only, so a hidden control anchored to the bottom
+				// (such as a trial notice) would keep its place when the size changes; each one is
+				// put back at the distance from the bottom edge it had.
+				System.Collections.Generic.Dictionary<Control, int> bottomDistances = new System.Collections.Generic.Dictionary<Control, int>();
+				foreach (Control control in this.Controls)
+				{
+					if ((control.Anchor & (AnchorStyles.Top | AnchorStyles.Bottom)) == AnchorStyles.Bottom)
+					{
+						bottomDistances[control] = this.ClientSize.Height - control.Bottom;
+					}
+				}
+
 				this.Size = firstForm.Size;
+				foreach (System.Collections.Generic.KeyValuePair<Control, int> distance in bottomDistances)
+				{
+					distance.Key.Top = this.ClientSize.Height - distance.Value - distance.Key.Height;
+				}
 				panel1.Location = firstForm.panel1.Location;
 				label1.Location = firstForm.label1.Location;
 			}

@@ -3,8 +3,6 @@
  */
 using System.Windows.Forms;
 using CYVETO.CodeAuditor.Business;
-using CYVETO.Framework.WindowsUI.Controls;
-using CYVETO.Framework.WindowsUI.OutLookBar;
 
 namespace CYVETO.CodeAuditor.WindowsUI
 {

@@ -303,7 +303,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
  
 		private void txtInfo_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			System.Diagnostics.Process.Start("http://www.vendor.example/CodeAuditor/");
+			Common.Open("http://www.vendor.example/CodeAuditor/");
 		}
 
 

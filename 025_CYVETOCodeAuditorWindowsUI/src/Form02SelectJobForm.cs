@@ -235,7 +235,6 @@ namespace CYVETO.CodeAuditor.WindowsUI
             // 
             // errorp
             // 
-            this.errorp.BlinkRate = 0;
             this.errorp.BlinkStyle = System.Windows.Forms.ErrorBlinkStyle.NeverBlink;
             this.errorp.ContainerControl = this;
             this.errorp.DataMember = "";
@@ -781,11 +780,11 @@ namespace CYVETO.CodeAuditor.WindowsUI
                 Job.GetCurrentJob().ProjectType = (ProjectType)dt.ProjectType;
                 // For any project type other than these five, language and version are reset to 0
                 // before being stored, so only these types keep them.
-                if (Job.GetCurrentJob().ProjectType != ProjectType.MSBuildSolution &&
-                    Job.GetCurrentJob().ProjectType != ProjectType.MSBuildProject &&
-                    Job.GetCurrentJob().ProjectType != ProjectType.VC6 &&
-                    Job.GetCurrentJob().ProjectType != ProjectType.SharePoint &&
-                    Job.GetCurrentJob().ProjectType != ProjectType.WebSiteProject)
+                if (Job.GetCurrentJob().ProjectType != ProjectType.All &&
+                    Job.GetCurrentJob().ProjectType != ProjectType.AllNet &&
+                    Job.GetCurrentJob().ProjectType != ProjectType.WindowsForm &&
+                    Job.GetCurrentJob().ProjectType != ProjectType.WebForm &&
+                    Job.GetCurrentJob().ProjectType != ProjectType.ASPNetUpgrade)
                 {
                     dt.ProjectLanguage = 0;                                              
                     dt.ProjectVersion = 0;                 

@@ -25,7 +25,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
 	/// <summary>
 	/// Summary description for Form03SelectFilesPathToScanForm.
 	/// </summary>
-	public class Form03SelectFilesPathToScanForm : BaseForm
+	public class Form03SelectFilesPathToScanForm : CYVETO.Framework.WindowsUI.BaseForm
 	{
         private Button okButton;
         private Button cancelButton;
@@ -265,7 +265,6 @@ namespace CYVETO.CodeAuditor.WindowsUI
             // 
             // errorp
             // 
-            this.errorp.BlinkRate = 0;
             this.errorp.BlinkStyle = System.Windows.Forms.ErrorBlinkStyle.NeverBlink;
             this.errorp.ContainerControl = this;
             this.errorp.DataMember = "";
@@ -739,21 +738,21 @@ namespace CYVETO.CodeAuditor.WindowsUI
 
         /// <summary>
         /// Maps a scan type to the text box holding its location. Both HTML-output types share the
-        /// web panel's box, and LocalFolder plus any unlisted type fall through to the folder box.
+        /// web panel's box, and Folder plus any unlisted type fall through to the folder box.
         /// </summary>
         private TextBox CurrentTextBox(CYVETO.CodeAuditor.Business.PathTypes CurrentScanType)
         {
             TextBox txtBox;
             switch (CurrentScanType)
             {
-                case PathTypes.LocalFolderAndHtmlOut:
-                case PathTypes.SingleFileAndHtmlOut:
+                case PathTypes.Url:
+                case PathTypes.SingleUrl:
                     txtBox = urlLocationTextBox;
                     break;
-                case PathTypes.VSProject:
+                case PathTypes.VSFile:
                     txtBox = this.vsLocationTextBox;
                     break;
-                case PathTypes.SingleFile:
+                case PathTypes.File:
                     txtBox = this.fileLocationTextBox;
                     break;
                 default:
@@ -775,8 +774,8 @@ namespace CYVETO.CodeAuditor.WindowsUI
     
             // Folder types get a folder picker, seeded with the current text only when that names
             // an existing folder. Every other type gets a file picker.
-            if (CurrentScanType == PathTypes.LocalFolder
-                    || CurrentScanType == PathTypes.LocalFolderAndHtmlOut)
+            if (CurrentScanType == PathTypes.Folder
+                    || CurrentScanType == PathTypes.Url)
             {
                 // pick directory
                 FolderBrowserDialog dlg = new FolderBrowserDialog();
@@ -879,7 +878,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
         /// With ScrollFlag set, a match is also selected and the change handler is run directly.
         /// Selecting the item that is already selected raises no change event, so the direct call
         /// still refreshes the panels. A miss clears the selection. For example,
-        /// LocalFolderAndHtmlOut, the second item, returns 1.
+        /// Url, the second item, returns 1.
         /// </summary>
         private int comboBoxScanTypeLookup(int iValue, bool ScrollFlag)
         {
@@ -935,11 +934,11 @@ namespace CYVETO.CodeAuditor.WindowsUI
             ArrayList arrayList = new ArrayList();
             // Spaces pad the item text so the examples line up in the list. Each Value is the path
             // type as an int, which the handlers cast back.
-            arrayList.Add(new ComboBoxItem((int)CYVETO.CodeAuditor.Business.PathTypes.LocalFolder, "Folder"+ new string(' '   , 45)     + "(eg. some Windows Form project)"));
-            arrayList.Add(new ComboBoxItem((int)CYVETO.CodeAuditor.Business.PathTypes.LocalFolderAndHtmlOut, "Folder and HTML output"+ new string(' '   , 17)     + "(eg. some Web Project with Virtual Directory)"));
-            arrayList.Add(new ComboBoxItem((int)CYVETO.CodeAuditor.Business.PathTypes.SingleFile, "Single File" + new string(' '   , 39)     + "(eg. some .cs file)"));
-            arrayList.Add(new ComboBoxItem((int)CYVETO.CodeAuditor.Business.PathTypes.SingleFileAndHtmlOut, "Single file and HTML output" + new string(' '   , 11)     +  "(eg. some .aspx file)"));
-            arrayList.Add(new ComboBoxItem((int)CYVETO.CodeAuditor.Business.PathTypes.VSProject, "Visual Studio Solutions or projects (.sln, .csproj, .vbproj)"));
+            arrayList.Add(new ComboBoxItem((int)CYVETO.CodeAuditor.Business.PathTypes.Folder, "Folder"+ new string(' '   , 45)     + "(eg. some Windows Form project)"));
+            arrayList.Add(new ComboBoxItem((int)CYVETO.CodeAuditor.Business.PathTypes.Url, "Folder and HTML output"+ new string(' '   , 17)     + "(eg. some Web Project with Virtual Directory)"));
+            arrayList.Add(new ComboBoxItem((int)CYVETO.CodeAuditor.Business.PathTypes.File, "Single File" + new string(' '   , 39)     + "(eg. some .cs file)"));
+            arrayList.Add(new ComboBoxItem((int)CYVETO.CodeAuditor.Business.PathTypes.SingleUrl, "Single file and HTML output" + new string(' '   , 11)     +  "(eg. some .aspx file)"));
+            arrayList.Add(new ComboBoxItem((int)CYVETO.CodeAuditor.Business.PathTypes.VSFile, "Visual Studio Solutions or projects (.sln, .csproj, .vbproj)"));
 
             
             //we assign the arraylist as a datasource, remove the selected index changed first so we don't set each item to null
@@ -1008,7 +1007,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
                 if (comboBoxScanType.SelectedIndex == -1)
                 {
                     //default to top
-                    iPathType = PathTypes.LocalFolder;
+                    iPathType = PathTypes.Folder;
                 }
                 else
                 {
@@ -1023,23 +1022,23 @@ namespace CYVETO.CodeAuditor.WindowsUI
 
             switch (iPathType)
             {
-                case PathTypes.LocalFolder:
+                case PathTypes.Folder:
                     this.folderLocationTextBox.Focus();
                     this.folderLocationTextBox.Select(this.folderLocationTextBox.Text.Length, 0);
                     break;
-                case PathTypes.LocalFolderAndHtmlOut:
+                case PathTypes.Url:
                     this.urlLocationTextBox.Focus();
                     this.urlLocationTextBox.Select(this.urlLocationTextBox.Text.Length, 0);
                     break;
-                case PathTypes.SingleFileAndHtmlOut:
+                case PathTypes.SingleUrl:
                     this.urlLocationTextBox.Focus();
                     this.urlLocationTextBox.Select(this.urlLocationTextBox.Text.Length, 0);
                     break;
-                case PathTypes.SingleFile:
+                case PathTypes.File:
                     this.fileLocationTextBox.Focus();
                     this.fileLocationTextBox.Select(this.fileLocationTextBox.Text.Length, 0);
                     break;
-                case PathTypes.VSProject:
+                case PathTypes.VSFile:
                     this.vsLocationTextBox.Focus();
                     this.vsLocationTextBox.Select(this.vsLocationTextBox.Text.Length, 0);
                     setselectedProjectsTextBox();
@@ -1094,27 +1093,27 @@ namespace CYVETO.CodeAuditor.WindowsUI
             m_oCurrentPath.PathType = CurrentScanType;
             switch (CurrentScanType)
             {
-                case PathTypes.LocalFolder:
+                case PathTypes.Folder:
                     m_oCurrentPath.PathLocation = folderLocationTextBox.Text;
                     m_oCurrentPath.ShouldSearchSubfolders = folderSubFoldersCheckBox.Checked;
                     break;
-                case PathTypes.LocalFolderAndHtmlOut:
+                case PathTypes.Url:
                     m_oCurrentPath.PathLocation = urlLocationTextBox.Text;
                     m_oCurrentPath.RootUrl = urlTextBox.Text;
                     m_oCurrentPath.ShouldSearchSubfolders = urlSubFoldersCheckBox.Checked;
                     break;
-                case PathTypes.SingleFileAndHtmlOut:
+                case PathTypes.SingleUrl:
                     m_oCurrentPath.PathLocation = urlLocationTextBox.Text;
                     m_oCurrentPath.RootUrl = urlTextBox.Text;
                     // The single-file and solution types never search subfolders, whatever the
                     // check boxes show.
                     m_oCurrentPath.ShouldSearchSubfolders = false;
                     break;
-                case PathTypes.SingleFile:
+                case PathTypes.File:
                     m_oCurrentPath.PathLocation = fileLocationTextBox.Text;
                     m_oCurrentPath.ShouldSearchSubfolders = false;
                     break;
-                case PathTypes.VSProject:
+                case PathTypes.VSFile:
                     m_oCurrentPath.PathLocation = vsLocationTextBox.Text;
                     m_oCurrentPath.ShouldSearchSubfolders = false;
                     //only save selected project if file selected is sln
@@ -1198,8 +1197,8 @@ namespace CYVETO.CodeAuditor.WindowsUI
             PathTypes CurrentScanType = (PathTypes)((ComboBoxItem)comboBoxScanType.SelectedItem).Value;
             TextBox txtBox = CurrentTextBox(CurrentScanType);
             //local folder
-            if(CurrentScanType == CYVETO.CodeAuditor.Business.PathTypes.LocalFolder 
-                || CurrentScanType == CYVETO.CodeAuditor.Business.PathTypes.LocalFolderAndHtmlOut)
+            if(CurrentScanType == CYVETO.CodeAuditor.Business.PathTypes.Folder 
+                || CurrentScanType == CYVETO.CodeAuditor.Business.PathTypes.Url)
             {
                 // Both folder types need an existing folder.
                 if (!Directory.Exists(txtBox.Text))
@@ -1216,8 +1215,8 @@ namespace CYVETO.CodeAuditor.WindowsUI
                 errorp.SetError(txtBox, "Please enter a valid file.");
                 blnResult = false;
             }
-            if (CurrentScanType == PathTypes.LocalFolderAndHtmlOut
-                || CurrentScanType == PathTypes.SingleFileAndHtmlOut)
+            if (CurrentScanType == PathTypes.Url
+                || CurrentScanType == PathTypes.SingleUrl)
             {
                 if (!validateUrlTextBox()) blnResult = false;
             }
@@ -1274,11 +1273,11 @@ namespace CYVETO.CodeAuditor.WindowsUI
                 return;
             }
             PathTypes CurrentScanType = (PathTypes)((ComboBoxItem)comboBoxScanType.SelectedItem).Value;
-            if( CurrentScanType == PathTypes.LocalFolderAndHtmlOut && Directory.Exists(urlLocationTextBox.Text) == false )
+            if( CurrentScanType == PathTypes.Url && Directory.Exists(urlLocationTextBox.Text) == false )
             {
                 errorp.SetError(urlLocationTextBox, "Please select a folder.");
             }
-            else if( CurrentScanType == PathTypes.SingleFileAndHtmlOut && File.Exists(urlLocationTextBox.Text) == false )
+            else if( CurrentScanType == PathTypes.SingleUrl && File.Exists(urlLocationTextBox.Text) == false )
             {
                 errorp.SetError(urlLocationTextBox, "Please select a file.");
             }
@@ -1299,7 +1298,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
                 return;
             }
             PathTypes CurrentScanType = (PathTypes)((ComboBoxItem)comboBoxScanType.SelectedItem).Value;
-            if( CurrentScanType == PathTypes.LocalFolder && Directory.Exists(folderLocationTextBox.Text) == false )
+            if( CurrentScanType == PathTypes.Folder && Directory.Exists(folderLocationTextBox.Text) == false )
             {
                 errorp.SetError(folderLocationTextBox, "Folder not found.");
             }
@@ -1391,7 +1390,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
         /// </summary>
         private void kbLinkLabel_LinkClicked(object sender , LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start("http://www.kb-site.example/KB/KB.aspx?KBID=Q1092290");
+            Common.Open("http://www.kb-site.example/KB/KB.aspx?KBID=Q1092290");
         }
 
         /// <summary>
@@ -1610,20 +1609,20 @@ namespace CYVETO.CodeAuditor.WindowsUI
 
                 switch (iPathType)
                 {
-                    case CYVETO.CodeAuditor.Business.PathTypes.LocalFolder:
+                    case CYVETO.CodeAuditor.Business.PathTypes.Folder:
                         folderSubFoldersCheckBox.Checked = m_oCurrentPath.ShouldSearchSubfolders;
                         break;
-                    case CYVETO.CodeAuditor.Business.PathTypes.LocalFolderAndHtmlOut:
+                    case CYVETO.CodeAuditor.Business.PathTypes.Url:
                         urlTextBox.Text = m_oCurrentPath.RootUrl;
                         urlSubFoldersCheckBox.Checked = m_oCurrentPath.ShouldSearchSubfolders;
                         break;
-                    case CYVETO.CodeAuditor.Business.PathTypes.SingleFileAndHtmlOut:
+                    case CYVETO.CodeAuditor.Business.PathTypes.SingleUrl:
                         urlTextBox.Text = m_oCurrentPath.RootUrl;
                         urlSubFoldersCheckBox.Checked = false;
                         break;
-                    case CYVETO.CodeAuditor.Business.PathTypes.SingleFile:
+                    case CYVETO.CodeAuditor.Business.PathTypes.File:
                         break;
-                    case CYVETO.CodeAuditor.Business.PathTypes.VSProject:
+                    case CYVETO.CodeAuditor.Business.PathTypes.VSFile:
                         // Records the loaded solution path, so the first Leave of its box is not
                         // taken as a new solution.
                         currentVSLocation = vsLocationTextBox.Text;
@@ -1664,7 +1663,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
                 if (comboBoxScanType.SelectedIndex == -1)
                 {
                     //default to top
-                    CurrentScanType = PathTypes.LocalFolder;
+                    CurrentScanType = PathTypes.Folder;
                 }
                 else
                 {
@@ -1674,14 +1673,14 @@ namespace CYVETO.CodeAuditor.WindowsUI
 
             switch (CurrentScanType)
             {
-                case CYVETO.CodeAuditor.Business.PathTypes.LocalFolder:
+                case CYVETO.CodeAuditor.Business.PathTypes.Folder:
                     panelException.Enabled = true;
                     this.labelFolder.Text = "Scan the source code in a folder";
 
                     folderSubFoldersCheckBox.Visible = true;
                     panelFolder.Visible = true;
                     break;
-                case CYVETO.CodeAuditor.Business.PathTypes.LocalFolderAndHtmlOut:
+                case CYVETO.CodeAuditor.Business.PathTypes.Url:
                     panelException.Enabled = true;
 
                     labelFolder.Text = "Scan HTML files generated from .aspx pages";
@@ -1692,7 +1691,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
                     // box.
                     urlTextBox_TextChanged(null, null);
                     break;
-                case CYVETO.CodeAuditor.Business.PathTypes.SingleFileAndHtmlOut:
+                case CYVETO.CodeAuditor.Business.PathTypes.SingleUrl:
                     panelException.Enabled = false;
 
                     labelFolder.Text = "Scan HTML file generated from .aspx pages";
@@ -1701,12 +1700,12 @@ namespace CYVETO.CodeAuditor.WindowsUI
                     urlSubFoldersCheckBox.Visible = false;
                     urlTextBox_TextChanged(null, null);
                     break;
-                case CYVETO.CodeAuditor.Business.PathTypes.VSProject:
+                case CYVETO.CodeAuditor.Business.PathTypes.VSFile:
                     panelException.Enabled = true;
                     labelFolder.Text = "Scan all files in a Visual Studio solution or project.";
                     panelProject.Visible = true;
                     break;
-                case CYVETO.CodeAuditor.Business.PathTypes.SingleFile:
+                case CYVETO.CodeAuditor.Business.PathTypes.File:
                     panelException.Enabled = false;
                     labelFolder.Text = "Scan the source code of a file";
                     panelOtherFile.Visible = true;

@@ -17,10 +17,11 @@ using CYVETO.Framework.WindowsUI;
 using CYVETO.CodeAuditor.Business;
 using System.IO;
 using System.Text.RegularExpressions;
+using Path = System.IO.Path;
 
 namespace CYVETO.CodeAuditor.WindowsUI
 {
-	public class Form03SelectFilesSelectProjectsForm : BaseForm
+	public class Form03SelectFilesSelectProjectsForm : CYVETO.Framework.WindowsUI.BaseForm
 	{
 		private System.Windows.Forms.Button cancelButton;
 		private System.Windows.Forms.Button okButton;

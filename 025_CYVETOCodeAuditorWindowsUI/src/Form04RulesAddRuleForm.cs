@@ -18,6 +18,7 @@ using BillysDirtyChecker;
 using CYVETO.Framework.WindowsUI;
 using CYVETO.CodeAuditor.Business;
 using CYVETO.CodeAuditor.Business.Rules;
+using Rule = CYVETO.CodeAuditor.Business.Rules.Rule;
 using CYVETO.CodeAuditor.Common;
 using CYVETO.CodeAuditor.WindowsUI.Properties;
 
@@ -30,7 +31,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
 	/// when OK was pressed with nothing ticked, and Cancel otherwise. SelectedRule and IsNewRule
 	/// carry the details.
 	/// </summary>
-	public class Form04RulesAddRuleForm : BaseForm
+	public class Form04RulesAddRuleForm : CYVETO.Framework.WindowsUI.BaseForm
 	{
 		private Label label1;
 		private RadioButton optExistingRule;
@@ -422,19 +423,19 @@ namespace CYVETO.CodeAuditor.WindowsUI
 				// in this mode.
 				switch ((RuleType)cboRuleType.SelectedValue)
 				{
-					case CYVETO.CodeAuditor.Business.RuleType.Regex:
+					case CYVETO.CodeAuditor.Business.RuleType.RegexRule:
 						rule = CodeAuditorApplication.Instance.CreateNewRegexRule();
 						break;
-					case CYVETO.CodeAuditor.Business.RuleType.RegExSnippet:
+					case CYVETO.CodeAuditor.Business.RuleType.SnippetVisualBasicRule:
 						rule = CodeAuditorApplication.Instance.CreateNewSnippetRule(SnippetLanguage.VisualBasic);
 						break;
-					case CYVETO.CodeAuditor.Business.RuleType.VBSnippet:
+					case CYVETO.CodeAuditor.Business.RuleType.SnippetCSharp:
 						rule = CodeAuditorApplication.Instance.CreateNewSnippetRule(SnippetLanguage.CSharp);
 						break;
-					case CYVETO.CodeAuditor.Business.RuleType.XmlValidate:
+					case CYVETO.CodeAuditor.Business.RuleType.XmlValidateRule:
 						rule = CodeAuditorApplication.Instance.CreateNewXmlValidateRule();
 						break;
-					case CYVETO.CodeAuditor.Business.RuleType.Wildcard:
+					case CYVETO.CodeAuditor.Business.RuleType.WildcardRule:
 						rule = CodeAuditorApplication.Instance.CreateNewWildcardRule();
 						break;
 					default:

@@ -26,6 +26,7 @@ using System.IO;
 using System.CodeDom.Compiler;
 using System.Windows.Forms.Design;
 using System.Collections.Generic;
+using Path = System.IO.Path;
 
 namespace CYVETO.CodeAuditor.WindowsUI
 {
@@ -34,7 +35,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
     /// to it. Before showing the dialog, the owner sets JobRulePosition to an index in the sorted
     /// rule list.
     /// </summary>
-    public class Form04RulesEditRuleForm : BaseForm
+    public class Form04RulesEditRuleForm : CYVETO.Framework.WindowsUI.BaseForm
     {
         #region declaration
 
@@ -488,11 +489,11 @@ namespace CYVETO.CodeAuditor.WindowsUI
                 // back to their first entry. This keeps the stored rule consistent with the
                 // disabled combos set in cboProjectType_SelectedIndexChanged. Keep both lists of
                 // types in sync.
-                if ((ProjectType)cboProjectType.SelectedIndex != ProjectType.AllProjectTypes
-                    && (ProjectType)cboProjectType.SelectedIndex != ProjectType.AnySoftWebProject
-                    && (ProjectType)cboProjectType.SelectedIndex != ProjectType.DotNetProject
-                    && (ProjectType)cboProjectType.SelectedIndex != ProjectType.JavaProject
-                    && (ProjectType)cboProjectType.SelectedIndex != ProjectType.PHPProject)
+                if ((ProjectType)cboProjectType.SelectedIndex != ProjectType.All
+                    && (ProjectType)cboProjectType.SelectedIndex != ProjectType.AllNet
+                    && (ProjectType)cboProjectType.SelectedIndex != ProjectType.WindowsForm
+                    && (ProjectType)cboProjectType.SelectedIndex != ProjectType.WebForm
+                    && (ProjectType)cboProjectType.SelectedIndex != ProjectType.ASPNetUpgrade)
                 {
                     cboProjectLanguage.SelectedIndex = 0;
                     cboProjectVersion.SelectedIndex = 0;
@@ -673,7 +674,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
                     // language gets no real extension.
                     switch (rule.Language)
                     {
-                        case SnippetLanguage.VbNet:
+                        case SnippetLanguage.VisualBasic:
                             ext = ".vb";
                             break;
 
@@ -1915,11 +1916,11 @@ namespace CYVETO.CodeAuditor.WindowsUI
         /// </summary>
         private void cboProjectType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if ((ProjectType)cboProjectType.SelectedIndex == ProjectType.AllProjectTypes
-                || (ProjectType)cboProjectType.SelectedIndex == ProjectType.AnySoftWebProject
-                || (ProjectType)cboProjectType.SelectedIndex == ProjectType.DotNetProject
-                || (ProjectType)cboProjectType.SelectedIndex == ProjectType.JavaProject
-                || (ProjectType)cboProjectType.SelectedIndex == ProjectType.PHPProject)
+            if ((ProjectType)cboProjectType.SelectedIndex == ProjectType.All
+                || (ProjectType)cboProjectType.SelectedIndex == ProjectType.AllNet
+                || (ProjectType)cboProjectType.SelectedIndex == ProjectType.WindowsForm
+                || (ProjectType)cboProjectType.SelectedIndex == ProjectType.WebForm
+                || (ProjectType)cboProjectType.SelectedIndex == ProjectType.ASPNetUpgrade)
             {
                 this.cboProjectLanguage.Enabled = true;
                 this.cboProjectVersion.Enabled = true;
@@ -1962,7 +1963,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
         /// </summary>
         private void lnkKB_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Process.Start("http://kb.vendor.example/KB/KB.aspx?KBID=Q1683629");
+            Common.Open("http://kb.vendor.example/KB/KB.aspx?KBID=Q1683629");
         }
 
         /// <summary>
@@ -1983,7 +1984,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
         {
             try
             {
-                Process.Start(ruleUrlTextBox.Text);
+                Common.Open(ruleUrlTextBox.Text);
             }
             catch (System.ComponentModel.Win32Exception win32Exception)
             {

@@ -17,6 +17,7 @@ using System.ComponentModel;
 using CYVETO.CodeAuditor.Data.JobRule;
 using CYVETO.CodeAuditor.Business;
 using CYVETO.CodeAuditor.Business.Rules;
+using Rule = CYVETO.CodeAuditor.Business.Rules.Rule;
 
 namespace CYVETO.CodeAuditor.WindowsUI
 {
@@ -911,7 +912,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
                 ProjectLanguage projectLanguage = _job.ProjectLanguage;
                 ProjectVersion projectVersion = _job.ProjectVersion;
 
-                List<Rule> allRules = CodeAuditorApplication.Instance.GetRules();
+                List<Rule> allRules = new List<Rule>(CodeAuditorApplication.Instance.GetRules());
 
                 // Only load the rule types we should be interested in.
                 foreach(Rule rule in allRules)
@@ -920,15 +921,15 @@ namespace CYVETO.CodeAuditor.WindowsUI
                     // equal, or one is Windows and the other is WindowsForms or WebForms; a
                     // WindowsForms job accepts a Windows rule, but a Web job rejects a WebForms
                     // rule.
-                    if (projectType == ProjectType.General
-                        || rule.ProjectType == ProjectType.General
-                        || (projectType == ProjectType.Windows && (rule.ProjectType == ProjectType.WindowsForms || rule.ProjectType == ProjectType.WebForms))
-                        || (rule.ProjectType == ProjectType.Windows && (projectType == ProjectType.WindowsForms || projectType == ProjectType.WebForms))
+                    if (projectType == ProjectType.All
+                        || rule.ProjectType == ProjectType.All
+                        || (projectType == ProjectType.AllNet && (rule.ProjectType == ProjectType.WindowsForm || rule.ProjectType == ProjectType.WebForm))
+                        || (rule.ProjectType == ProjectType.AllNet && (projectType == ProjectType.WindowsForm || projectType == ProjectType.WebForm))
                         || projectType == rule.ProjectType) {
                         // Language and version each match when either side is Generic or both are
                         // equal, and all three checks must pass.
-                        if (projectLanguage == ProjectLanguage.Generic || rule.ProjectLanguage == ProjectLanguage.Generic || projectLanguage == rule.ProjectLanguage) {
-                            if (projectVersion == ProjectVersion.Generic || rule.ProjectVersion == ProjectVersion.Generic || projectVersion == rule.ProjectVersion) {
+                        if (projectLanguage == ProjectLanguage.All || rule.ProjectLanguage == ProjectLanguage.All || projectLanguage == rule.ProjectLanguage) {
+                            if (projectVersion == ProjectVersion.All || rule.ProjectVersion == ProjectVersion.All || projectVersion == rule.ProjectVersion) {
                                 rules.Add(rule);
                             }
                         }
@@ -943,11 +944,11 @@ namespace CYVETO.CodeAuditor.WindowsUI
                 messageText = string.Format(messageText, Environment.NewLine, rules.Count, DisplayConverter.GetName(projectType));
                 // The language and version lines are added to the prompt only for these project
                 // types.
-                if (projectType == ProjectType.General
-                    || projectType == ProjectType.WindowsForms
-                    || projectType == ProjectType.Windows
-                    || projectType == ProjectType.Web
-                    || projectType == ProjectType.WebForms) {
+                if (projectType == ProjectType.All
+                    || projectType == ProjectType.WindowsForm
+                    || projectType == ProjectType.AllNet
+                    || projectType == ProjectType.ASPNetUpgrade
+                    || projectType == ProjectType.WebForm) {
                         messageText += string.Format("{0}Project Language: {1}{0}Project Version: {2}", Environment.NewLine, DisplayConverter.GetName(projectLanguage), DisplayConverter.GetName(projectVersion));
                 }
                 DialogResult dialogResult = Framework.WindowsUI.MessageBoxHelper.ShowQuestion(this, messageText, MessageBoxButtons.YesNo);
@@ -1082,7 +1083,9 @@ namespace CYVETO.CodeAuditor.WindowsUI
             {//Set the row colour to match the check state and update the "select all" box
                 // Recolours the row at once and copies the new value onto the matching JobRule,
                 // then refreshes the select-all box and the count.
-                Boolean isChecked = (bool)DatagridviewRules.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+                // The edited value is the box as clicked: Mono commits the cell's Value only when
+                // the current cell changes, and raises this event before that.
+                Boolean isChecked = (bool)DatagridviewRules.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue;
                 DatagridviewRules.Rows[e.RowIndex].DefaultCellStyle.ForeColor = isChecked ? System.Drawing.SystemColors.WindowText : System.Drawing.SystemColors.ControlDark;
 
                 DataRowView drv = (DataRowView)DatagridviewRules.Rows[e.RowIndex].DataBoundItem;

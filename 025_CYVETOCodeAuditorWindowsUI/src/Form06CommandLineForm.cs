@@ -411,8 +411,8 @@ namespace CYVETO.CodeAuditor.WindowsUI
 		#region Code
 
 		/// <summary>
-		/// Process.Start on a folder path opens it in Windows Explorer so the new file can be seen;
-		/// this happens after the success message is dismissed.
+		/// Opening the folder path shows it in Windows Explorer (or the configured browser) so the
+		/// new file can be seen; this happens after the success message is dismissed.
 		/// </summary>
 		private void createBatchFile()
 		{
@@ -420,7 +420,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
 			job.CreateBatchFile(this.folderNameTextBox.Text);
 
 			MessageBoxHelper.ShowInformation(null, "Batch file has been successfully created.");
-			System.Diagnostics.Process.Start(this.folderNameTextBox.Text);
+			Common.Open(this.folderNameTextBox.Text);
 		}
 
 		private void btnCreate_Click(object sender, System.EventArgs e)

@@ -44,12 +44,12 @@ namespace CYVETO.CodeAuditor.WindowsUI
 		private ArrayList _embeddedControls = new ArrayList();
 		private bool _allowColumnResize = true;
 		private Timer _scrollWatch;
-		private Point _lastOrigin = new Point(int.MinValue, int.MinValue);
 
 		public ListViewEx()
 		{
-			// Mono draws the items on a child control and scrolls it without any event the list
-			// can see, so a light timer notices when the first item moved.
+			// Mono draws the items on a child control, scrolls it without any event the list can
+			// see and works out the places of new items later, so a light timer places the
+			// controls again (setting unchanged bounds does nothing).
 			_scrollWatch = new Timer();
 			_scrollWatch.Interval = 150;
 			_scrollWatch.Tick += new EventHandler(scrollWatch_Tick);
@@ -85,6 +85,9 @@ namespace CYVETO.CodeAuditor.WindowsUI
 			Controls.Add(c);
 			c.BringToFront();
 			placeControl(ec);
+			// Mono shows a control added to a list on screen only once the list redraws itself
+			BeginUpdate();
+			EndUpdate();
 			_scrollWatch.Enabled = true;
 		}
 
@@ -211,7 +214,6 @@ namespace CYVETO.CodeAuditor.WindowsUI
 			{
 				placeControl(ec);
 			}
-			if (Items.Count > 0) _lastOrigin = Items[0].Bounds.Location;
 		}
 
 		private int headerHeight()
@@ -224,10 +226,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
 		private void scrollWatch_Tick(object sender, EventArgs e)
 		{
 			if (!IsHandleCreated || Items.Count == 0) return;
-			if (Items[0].Bounds.Location != _lastOrigin)
-			{
-				PlaceEmbeddedControls();
-			}
+			PlaceEmbeddedControls();
 		}
 
 		private void embeddedControl_Click(object sender, EventArgs e)

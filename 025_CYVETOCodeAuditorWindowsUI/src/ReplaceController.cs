@@ -19,7 +19,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
 
 		private bool _hasCancelled = false;
 		private ReplaceForm _form;
-		private ReplaceModes _replaceMode = ReplaceModes.None;
+		private ReplaceModes _replaceMode = ReplaceModes.ReplaceMatch;
 		private IRule _lastRule;
 		private ITarget _lastTarget;
 
@@ -110,40 +110,40 @@ namespace CYVETO.CodeAuditor.WindowsUI
 			// match in another target opens the dialog again.
 			switch (ReplaceMode)
 			{
-				case ReplaceModes.None:
-				case ReplaceModes.NoTarget:
+				case ReplaceModes.ReplaceMatch:
+				case ReplaceModes.SkipMatch:
 					ReplaceDialog(e);
 					break;
-				case ReplaceModes.ThisTargetOnly:
+				case ReplaceModes.ReplaceFile:
 					if (e.Target == LastTarget)
 						ReplaceDefault(e);
 					else
 						ReplaceDialog(e);
 					break;
-				case ReplaceModes.ThisRuleOnly:
+				case ReplaceModes.ReplaceRule:
 					if (e.Rule == LastRule)
 						ReplaceDefault(e);
 					else
 						ReplaceDialog(e);
 					break;
-				case ReplaceModes.AllMatchesDefaults:
+				case ReplaceModes.ReplaceAllFiles:
 					ReplaceDefault(e);
 					break;
 				// These modes cancel matches that share the previous event's target or rule. Any
 				// other match opens the dialog.
-				case ReplaceModes.NoTargetNoMatch:
+				case ReplaceModes.SkipFile:
 					if (e.Target == LastTarget)
 						e.Cancel = true;
 					else
 						ReplaceDialog(e);
 					break;
-				case ReplaceModes.NoMatch:
+				case ReplaceModes.SkipRule:
 					if (e.Rule == LastRule)
 						e.Cancel = true;
 					else
 						ReplaceDialog(e);
 					break;
-				case ReplaceModes.AllMatches:
+				case ReplaceModes.SkipAllFiles:
 					e.Cancel = true;
 					break;
 			}
@@ -180,10 +180,10 @@ namespace CYVETO.CodeAuditor.WindowsUI
 
 				// These modes mark the event as skipped, even though the replacement string was
 				// copied above.
-				if (form.ReplaceMode == ReplaceModes.AllMatches
-					|| form.ReplaceMode == ReplaceModes.NoMatch
-					|| form.ReplaceMode == ReplaceModes.NoTarget
-					|| form.ReplaceMode == ReplaceModes.NoTargetNoMatch)
+				if (form.ReplaceMode == ReplaceModes.SkipAllFiles
+					|| form.ReplaceMode == ReplaceModes.SkipRule
+					|| form.ReplaceMode == ReplaceModes.SkipMatch
+					|| form.ReplaceMode == ReplaceModes.SkipFile)
 				{
 					e.IsSkipped = true;
 				}

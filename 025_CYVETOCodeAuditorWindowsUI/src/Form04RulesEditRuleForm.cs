@@ -291,7 +291,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
             // the ones it needs. This way nothing stays enabled from the previously shown rule.
             chkShouldReplace.Enabled = false;
             editRegexButton.Enabled = false;
-            validateHtmlOptionsButton.Enabled = false;
+            validateHtmlOptionsButton.Enabled = validateHtmlOptionsButton.Visible = false;
             // Project settings are selected by index, which relies on the combo lists matching
             // enum order.
             cboProjectType.SelectedIndex = (int)jobRule.RuleData.ProjectType;
@@ -347,7 +347,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
             }
             else if (jobRule.RuleData is XmlValidateRule)
             {
-                validateHtmlOptionsButton.Enabled = true;
+                validateHtmlOptionsButton.Enabled = validateHtmlOptionsButton.Visible = true;
                 searchForTextBox.Text = String.Empty;
                 searchForTextBox.Enabled = false;
                 chkShouldReplace.Enabled = false;
@@ -3070,7 +3070,8 @@ namespace CYVETO.CodeAuditor.WindowsUI
             // 
             // Form04RulesEditRuleForm
             // 
-            this.AutoScaleBaseSize = new System.Drawing.Size(5, 14);
+            // Not scaled by font (AutoScaleBaseSize 5, 14): Mono would widen the controls in the
+            // tab pages twice, by the font and again by their anchors, past the tabs' edge.
             this.ClientSize = new System.Drawing.Size(515, 382);
             this.Controls.Add(this.lnkKB);
             this.Controls.Add(this.picRuleType);

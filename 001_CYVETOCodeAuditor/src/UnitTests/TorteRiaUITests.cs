@@ -1,9 +1,10 @@
 /*
  * Drives the rule-editing form and the wizard screens through their Windows Forms controls, the
- * way a user clicks and types. Before each test, SetUp reloads the database from the custom path
- * and opens a fresh edit form, so tests do not share that form's state. Controls are found by
- * name, searching nested containers too; a missing name makes the [0] indexer throw, which fails
- * the test.
+ * way a user clicks and types. Before each test, the base class loads a copy of the shipped
+ * database, SetUp makes its job current as the Select Job page does and opens a fresh edit form
+ * (the free edition's read-only viewer), so tests do not share that form's state. Controls are
+ * found by name, searching nested containers too; a missing name makes the [0] indexer throw,
+ * which fails the test. Questions the forms ask are answered through ModalAnswer.
  */
 using System.Windows.Forms;
 using System.Drawing.Imaging;
@@ -15,8 +16,8 @@ using CYVETO.CodeAuditor.WindowsUI;
 
 namespace CYVETO.CodeAuditor.UnitTests
 {
-	[TestFixture]
-	public class TorteRiaUITests
+	[TestFixture, Apartment(System.Threading.ApartmentState.STA)]
+	public class TorteRiaUITests : TempDatabaseTests
 	{
 		/// <summary>
 		/// Replaced with a new, shown instance by SetUp before every test.
@@ -26,7 +27,7 @@ namespace CYVETO.CodeAuditor.UnitTests
 		[SetUp]
 		public void SetUp()
 		{
-			CodeAuditorApplication.Instance.ReloadDatabase(CodeAuditorConfiguration.Instance.CustomDbPath);
+			Job.SetCurrentJob(JobCollection.GetJobList()[0]);
 
 			m_Form04Edit = new Form04RulesEditRuleForm();
 			m_Form04Edit.JobRulePosition = 1;
@@ -35,6 +36,12 @@ namespace CYVETO.CodeAuditor.UnitTests
             // The form must be visible, because PerformClick only raises Click when the button can
             // be selected, which needs the button and its parents shown and enabled.
             m_Form04Edit.Show();
+		}
+
+		[TearDown]
+		public void CloseEditForm()
+		{
+			m_Form04Edit.Dispose();
 		}
 		
 		/// <summary>
@@ -71,11 +78,14 @@ namespace CYVETO.CodeAuditor.UnitTests
 
         /// <summary>
         /// Walks the wizard in screen order through each form's static accessor, clicking Next on
-        /// most screens, Skip on the start-process screen and Cancel on the finished screen.
+        /// most screens, Skip on the start-process screen and Finish (the close button) on the
+        /// finished screen, which asks before it exits; the answer No keeps the wizard open.
         /// </summary>
         [Test]
         public void TestWizard()
         {
+            // Startup shows the welcome form before the message loop starts.
+            Form01WelcomeForm.GetForm01WelcomeForm.Show();
             ((Button)Form01WelcomeForm.GetForm01WelcomeForm.Controls.Find("btnNext", true)[0]).PerformClick();
             ((Button)Form02SelectJobForm.GetForm02SelectJobForm.Controls.Find("btnNext", true)[0]).PerformClick();
             ((Button)Form03SelectFilesForm.GetForm03SelectFilesForm.Controls.Find("btnNext", true)[0]).PerformClick();
@@ -84,7 +94,16 @@ namespace CYVETO.CodeAuditor.UnitTests
             ((Button)Form06CommandLineForm.GetForm06CommandLineForm.Controls.Find("btnNext", true)[0]).PerformClick();
             ((Button)Form07StartProcessForm.GetForm07StartProcessForm.Controls.Find("btnSkip", true)[0]).PerformClick();
             ((Button)Form08ResultsForm.GetForm08ResultsForm.Controls.Find("btnNext", true)[0]).PerformClick();
-            ((Button)Form09FinishedForm.GetForm09FinishedForm.Controls.Find("btnCancel", true)[0]).PerformClick();
+            // Back returns to the previous step, and Next goes on again.
+            ((Button)Form09FinishedForm.GetForm09FinishedForm.Controls.Find("btnBack", true)[0]).PerformClick();
+            Assert.IsTrue(Form08ResultsForm.GetForm08ResultsForm.Visible, "Back did not return to the results.");
+            ((Button)Form08ResultsForm.GetForm08ResultsForm.Controls.Find("btnNext", true)[0]).PerformClick();
+            using (ModalAnswer exitQuestion = new ModalAnswer("No"))
+            {
+                ((Button)Form09FinishedForm.GetForm09FinishedForm.Controls.Find("btnCancel", true)[0]).PerformClick();
+                StringAssert.Contains("exit", exitQuestion.Text);
+            }
+            Assert.IsTrue(Form09FinishedForm.GetForm09FinishedForm.Visible, "The wizard closed although the user answered No.");
         }
     }
 }

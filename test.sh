@@ -14,4 +14,9 @@ export MONO_IOMAP=all
 # vbnc (Visual Basic snippets) is the stand-in in stubs/vbnc, built into bin/vbnc.
 export PATH="$PWD/bin/vbnc:$PATH"
 dotnet build Suite.slnx
-xvfb-run -a dotnet test Suite.slnx --no-build
+# One test project at a time, each on its own X display; a test that hangs is ended after 10 minutes.
+rc=0
+for t in 001_CYVETOCodeAuditor/CYVETO.CodeAuditor.UnitTests.csproj tests/*/*Tests.csproj; do
+	xvfb-run -a dotnet test "$t" --no-build --blame-hang-timeout 10m || rc=1
+done
+exit $rc

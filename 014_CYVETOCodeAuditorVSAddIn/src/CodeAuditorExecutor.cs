@@ -90,10 +90,10 @@ namespace CYVETO.CodeAuditor.VSAddIn
                 //Check if the file exists
                 if (File.Exists(projectLocation))
                 {
-                    // An existing project file is scanned as a single file; only when the file is
-                    // missing is the row's Location folder tried.
+                    // An existing project file is scanned as a VS project (the files it holds);
+                    // only when the file is missing is the row's Location folder tried.
                     Path newPath = Path.CreateNew(job);
-                    newPath.PathType = PathTypes.File;
+                    newPath.PathType = PathTypes.VSFile;
                     newPath.PathLocation = projectLocation;
                 }
                 else
@@ -145,9 +145,9 @@ namespace CYVETO.CodeAuditor.VSAddIn
             //overwrite report setting use information in CasScan file
             ReportFactory.isVSAddin = true;
             ReportFactory.DirectoryToScan = new string[] {solutionLocation};
-            // reportFlag is passed by ref, but its value after the call is not read here.
+            // reportFlag receives whether the e-mail was sent, but it is not read here.
             bool reportFlag = false;
-            reportController.GenerateReport(ReportType.HTMLReport, shouldSendEmail, ref reportFlag);
+            reportController.GenerateReport(ReportType.StandardReport, shouldSendEmail, out reportFlag);
 
             
             // The output is set only after the report has been generated; if generation throws,

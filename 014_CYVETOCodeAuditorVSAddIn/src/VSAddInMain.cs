@@ -158,8 +158,22 @@ namespace CYVETO.CodeAuditor.VSAddIn
             switch (buttonText)
             {
                 // Button text that matches no case is ignored.
-                case "Code Auditor Tutorial": Process.Start("http://www.tutorials.example/CodeAuditor/Tutorial.aspx"); break;
+                case "Code Auditor Tutorial": openPage("http://www.tutorials.example/CodeAuditor/Tutorial.aspx"); break;
             }
+        }
+
+        /// <summary>
+        /// Opens a web page in the browser that the host program's "Browser" setting names (taken
+        /// from the program's folder), on hosts whose shell has no handler for addresses; else
+        /// through the shell.
+        /// </summary>
+        private void openPage(string url)
+        {
+            string browser = System.Configuration.ConfigurationManager.AppSettings["Browser"];
+            if (string.IsNullOrEmpty(browser))
+                Process.Start(url);
+            else
+                Process.Start(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, browser), "\"" + url + "\"");
         }
 
         /// <summary>
@@ -212,9 +226,9 @@ namespace CYVETO.CodeAuditor.VSAddIn
             if (outputPath == string.Empty)
             {
                 // Default location, e.g. JobName "Nightly" gives ApplicationOutputPath +
-                // "Reports\Nightly - Standard Report.xml", with illegal file-name characters
+                // "Reports/Nightly - Standard Report.xml", with illegal file-name characters
                 // removed from the job name.
-                reportFilePath = BaseConfiguration.ApplicationOutputPath + "Reports\\" + CommHelper.StripIllegalCharacters(jobName) + " - Standard Report.xml";
+                reportFilePath = Path.Combine(Path.Combine(BaseConfiguration.ApplicationOutputPath, "Reports"), CommHelper.StripIllegalCharacters(jobName) + " - Standard Report.xml");
             }
             else
             {
@@ -223,7 +237,7 @@ namespace CYVETO.CodeAuditor.VSAddIn
                 reportFilePath = Path.Combine(outputPath, jobName + " - Standard Report.xml");
             }
             Assembly myAssembly = Assembly.GetAssembly(this.GetType());
-            string myAssemblyPath = myAssembly.CodeBase.Replace("file:///", "").Replace("/", "\\");
+            string myAssemblyPath = myAssembly.Location;
             // The new domain is named after the assembly file, "Auditor" in the example above.
             string domainName = Path.GetFileNameWithoutExtension(myAssemblyPath);
             AppDomainSetup setup = new AppDomainSetup();

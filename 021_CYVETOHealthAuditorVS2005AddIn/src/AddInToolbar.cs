@@ -13,6 +13,7 @@ using Microsoft.VisualStudio.CommandBars;
 using CYVETO.HealthAuditor.BaseVSAddIn;
 using CYVETO.HealthAuditor.Business;
 using CYVETO.HealthAuditor.Common;
+using Configuration = CYVETO.HealthAuditor.Business.Configuration;
 
 namespace CYVETO.HealthAuditor.VS2005AddIn
 {
@@ -42,6 +43,51 @@ namespace CYVETO.HealthAuditor.VS2005AddIn
                 AddInCommandBar.Controls[3].Delete(null);
             }
         }
+
+		/// <summary>
+		/// Takes the bar of the toolbar name when the IDE still holds it from an earlier load, or
+		/// adds it at the top. Its buttons are made anew: Audit, Options, then the providers'.
+		/// </summary>
+		public override void CreateCommandBar()
+		{
+			AddInCommandBar = GetExistingCommandBar;
+
+			if (AddInCommandBar == null)
+			{
+				CommandBars commandBars = (CommandBars)VSInstance.VSObject.CommandBars;
+				AddInCommandBar = commandBars.Add(BaseAddInToolbar.toolbarName, MsoBarPosition.msoBarTop, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+			}
+			else
+			{
+				// Buttons kept from an earlier load no longer call this instance.
+				while (AddInCommandBar.Controls.Count > 0)
+				{
+					AddInCommandBar.Controls[1].Delete(null);
+				}
+			}
+
+			auditButton = createCommandBarButton(AddInCommandBar, "Audit", 2143, new _CommandBarButtonEvents_ClickEventHandler(auditButton_Click));
+			optionsButton = createCommandBarButton(AddInCommandBar, "Options", 548, new _CommandBarButtonEvents_ClickEventHandler(optionsButton_Click));
+
+			LoadAuditProvidersButton();
+		}
+
+		/// <summary>
+		/// Adds a button after Audit and Options for each toolbar button of each loaded provider.
+		/// </summary>
+		public override void LoadAuditProvidersButton()
+		{
+			foreach (IAuditProvider auditProvider in AuditProviderHelper.AuditProviders)
+			{
+				foreach (VSButton vsButton in auditProvider.GetToolbarButtons())
+				{
+					auditProviderButton newButton = new auditProviderButton();
+					newButton.AuditProvider = auditProvider;
+					newButton.Button = createCommandBarButton(AddInCommandBar, vsButton.Text, vsButton.ImageID, new _CommandBarButtonEvents_ClickEventHandler(auditProviderButton_Click));
+					createAuditProviderButton(newButton);
+				}
+			}
+		}
 		#endregion
 
 		#region Local variables

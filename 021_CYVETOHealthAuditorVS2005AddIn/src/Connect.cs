@@ -14,6 +14,7 @@ using EnvDTE80;
 using Microsoft.ApplicationBlocks.ExceptionManagement;
 using CYVETO.HealthAuditor.BaseVSAddIn;
 using CYVETO.HealthAuditor.Business;
+using Configuration = CYVETO.HealthAuditor.Business.Configuration;
 
 namespace CYVETO.HealthAuditor.VS2005AddIn
 {

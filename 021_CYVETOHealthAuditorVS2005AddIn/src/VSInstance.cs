@@ -72,7 +72,7 @@ namespace CYVETO.HealthAuditor.VS2005AddIn
                                 // The project file joins the folder of FileName with the file-name
                                 // part of UniqueName. For FileName C:\Src\Data\a.proj and
                                 // UniqueName Data\b.proj this gives C:\Src\Data\b.proj.
-                                SelectedProject.ProjectFile = Path.GetDirectoryName(projectFileName) + "\\" + Path.GetFileName(VSDTEProject.UniqueName);
+                                SelectedProject.ProjectFile = Path.Combine(Path.GetDirectoryName(projectFileName), Path.GetFileName(VSDTEProject.UniqueName));
                                 SelectedProject.ProjectType = Common.ProjectType.LightSwitch;
                                 SelectedProject.WebPath = "";
                                 SelectedProject.WebStartPage = "";
@@ -96,7 +96,7 @@ namespace CYVETO.HealthAuditor.VS2005AddIn
                                 }
 
                                 SelectedProject.Name = VSDTEProject.Name;
-                                SelectedProject.ProjectFile = Path.GetDirectoryName(projectFileName) + "\\" + Path.GetFileName(VSDTEProject.UniqueName);
+                                SelectedProject.ProjectFile = Path.Combine(Path.GetDirectoryName(projectFileName), Path.GetFileName(VSDTEProject.UniqueName));
                                 // Web projects take their browse URL and start page from the
                                 // WebApplication properties. Other projects get their type from
                                 // the project file and empty web fields.
@@ -305,13 +305,14 @@ namespace CYVETO.HealthAuditor.VS2005AddIn
                 string fileContent;
                 Regex outRegex;
 
-                // With no solution folder, a complete Solution Items project block is built and
-                // substituted for matches of EndProject followed by a non-word character.
+                // With no solution folder, the first EndProject followed by a non-word character
+                // is replaced by itself and a complete Solution Items project block after it.
                 // EndProjectSection does not match, because S is a word character.
                 if (!hasSolutionItems)
                 {
                     outRegex = new Regex("EndProject\\W");
-                    fileContent = "Project(\"{2150E333-8FDC-42A3-9474-1A3956D46DE8}\") = \"Solution Items\", \"Solution Items\", \"{269F9D77-D538-4980-BA64-61C914AE9D77}\"" + Environment.NewLine;
+                    fileContent = "EndProject" + Environment.NewLine;
+                    fileContent += "Project(\"{2150E333-8FDC-42A3-9474-1A3956D46DE8}\") = \"Solution Items\", \"Solution Items\", \"{269F9D77-D538-4980-BA64-61C914AE9D77}\"" + Environment.NewLine;
                     fileContent += "	ProjectSection(SolutionItems) = postProject" + Environment.NewLine;
 
                     foreach (Common.IAuditProvider auditProvider in AuditProviderHelper.AuditProviders)
@@ -325,7 +326,7 @@ namespace CYVETO.HealthAuditor.VS2005AddIn
                     }
 
                     fileContent += "	EndProjectSection" + Environment.NewLine;
-                    fileContent += "EndProject";
+                    fileContent += "EndProject" + Environment.NewLine;
                 }
                 else
                 {
@@ -349,9 +350,8 @@ namespace CYVETO.HealthAuditor.VS2005AddIn
                 string newFileContent = streamReader.ReadToEnd();
                 streamReader.Close();
 
-                // Regex.Replace substitutes the built text for every match of outRegex in the
-                // file, not just the first.
-                newFileContent = outRegex.Replace(newFileContent, fileContent);
+                // Only the first match of outRegex in the file is replaced by the built text.
+                newFileContent = outRegex.Replace(newFileContent, fileContent, 1);
 
                 // Any earlier backup is removed first, with its attributes reset so a read-only
                 // copy can be deleted, because File.Move fails when the destination already

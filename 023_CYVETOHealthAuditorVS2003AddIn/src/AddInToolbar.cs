@@ -74,6 +74,59 @@ namespace CYVETO.HealthAuditor.VS2003AddIn
             }
         }
 
+        /// <summary>
+        /// Takes the bar of the toolbar name when the IDE kept it from an earlier session, or adds
+        /// it at the top. Its buttons are made anew: Audit, Options, then the providers'.
+        /// </summary>
+        public override void CreateCommandBar()
+        {
+            CommandBars commandBars = (CommandBars)VSInstance.VSObject.CommandBars;
+
+            try
+            {
+                AddInCommandBar = commandBars[BaseAddInToolbar.toolbarName];
+            }
+            catch (ArgumentException)
+            {
+                AddInCommandBar = null;
+            }
+
+            if (AddInCommandBar == null)
+            {
+                AddInCommandBar = commandBars.Add(BaseAddInToolbar.toolbarName, MsoBarPosition.msoBarTop, Type.Missing, Type.Missing);
+            }
+            else
+            {
+                // Buttons kept from an earlier load no longer call this instance.
+                while (AddInCommandBar.Controls.Count > 0)
+                {
+                    AddInCommandBar.Controls[1].Delete(null);
+                }
+            }
+
+            auditButton = createCommandBarButton(AddInCommandBar, "Audit", 2143, new _CommandBarButtonEvents_ClickEventHandler(auditButton_Click));
+            optionsButton = createCommandBarButton(AddInCommandBar, "Options", 548, new _CommandBarButtonEvents_ClickEventHandler(optionsButton_Click));
+
+            LoadAuditProvidersButton();
+        }
+
+        /// <summary>
+        /// Adds a button after Audit and Options for each toolbar button of each loaded provider.
+        /// </summary>
+        public override void LoadAuditProvidersButton()
+        {
+            foreach (IAuditProvider auditProvider in AuditProviderHelper.AuditProviders)
+            {
+                foreach (VSButton vsButton in auditProvider.GetToolbarButtons())
+                {
+                    AddInToolbar.auditProviderButton newButton = new AddInToolbar.auditProviderButton();
+                    newButton.AuditProvider = auditProvider;
+                    newButton.Button = createCommandBarButton(AddInCommandBar, vsButton.Text, vsButton.ImageID, new _CommandBarButtonEvents_ClickEventHandler(auditProviderButton_Click));
+                    createAuditProviderButton(newButton);
+                }
+            }
+        }
+
         private static void auditProviderButton_Click(CommandBarButton Ctrl, ref bool CancelDefault)
         {
             try

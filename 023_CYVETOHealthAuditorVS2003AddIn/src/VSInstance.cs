@@ -64,7 +64,7 @@ namespace CYVETO.HealthAuditor.VS2003AddIn
 					//Project name
 					Prj.Name = VSPrj.Name;
 					//Project file
-					Prj.ProjectFile = System.IO.Path.GetDirectoryName(sProjectFile) + @"\" + System.IO.Path.GetFileName(VSPrj.UniqueName);
+					Prj.ProjectFile = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(sProjectFile), System.IO.Path.GetFileName(VSPrj.UniqueName));
 					//Project type
 					Prj.ProjectType = VSProject.GetProjectType(Prj.ProjectFile);
 					//Project language

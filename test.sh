@@ -3,13 +3,18 @@
 set -e
 cd "$(dirname "$0")"
 need=""
-for p in mono-devel xvfb xauth libgdiplus sqlite3 mono-xsp4; do
+for p in mono-devel xvfb xauth libgdiplus sqlite3 mono-xsp4 cups printer-driver-cups-pdf; do
 	dpkg -s "$p" >/dev/null 2>&1 || need="$need $p"
 done
 if [ -n "$need" ]; then
 	apt-get update -qq
 	DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need
 fi
+# Print and Print Preview need a printer: CUPS with the PDF printer (cups-pdf writes to ~/PDF).
+pgrep -x cupsd >/dev/null || cupsd
+for i in 1 2 3 4 5 6 7 8 9 10; do lpstat -r >/dev/null 2>&1 && break; sleep 1; done
+lpstat -p PDF >/dev/null 2>&1 || lpadmin -p PDF -E -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd
+lpadmin -d PDF
 export MONO_IOMAP=all
 # vbnc (Visual Basic snippets) is the stand-in in stubs/vbnc, built into bin/vbnc.
 export PATH="$PWD/bin/vbnc:$PATH"

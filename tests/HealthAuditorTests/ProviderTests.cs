@@ -19,6 +19,8 @@ namespace CYVETO.HealthAuditor.Tests
 	{
 		void seedTools()
 		{
+			// Only the built-in providers: no plug-in registered on this machine is loaded.
+			SeedRegistry(Registry.LocalMachine, @"SOFTWARE\CYVETO\CYVETO Health Auditor\Add-In", "CYVETO Code Auditor", null);
 			SeedRegistry(Registry.ClassesRoot, @"FxCopProject\Shell\Open\Command", "", "\"" + Path.Combine(RepoBin, "FxCop/fxcop.exe") + "\" \"%1\"");
 			string nunitGui = Path.Combine(Temp, "nunit-gui.exe");
 			File.WriteAllText(nunitGui, "");

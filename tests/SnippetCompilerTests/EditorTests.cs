@@ -269,6 +269,32 @@ namespace qualenex.SnippetCompiler.Tests
 		}
 
 		[Test]
+		public void PrintPreviewShowsThePageAndPrintSendsItToThePrinter()
+		{
+			OpenSnippet("Printed.cs", "class Printed { }");
+			FieldInfo pageInfos = typeof(PrintPreviewControl).GetField("page_infos", BindingFlags.Instance | BindingFlags.NonPublic);
+			int pages = 0;
+			OnDialog(f => f is PrintPreviewDialog && pageInfos.GetValue(f.Controls.OfType<PrintPreviewControl>().First()) != null, f =>
+			{
+				pages = ((Array)pageInfos.GetValue(f.Controls.OfType<PrintPreviewControl>().First())).Length;
+				f.Close();
+			});
+			Run<PrintPreviewCommand>();
+			Assert.That(pages, Is.EqualTo(1));
+
+			// The default printer is CUPS's PDF printer (test.sh), which writes to ~/PDF.
+			string pdf = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
+			int before = Directory.Exists(pdf) ? Directory.GetFiles(pdf).Length : 0;
+			string dialog = null;
+			OnDialog(f => f != _mainForm, f => { dialog = f.GetType().Name; f.AcceptButton.PerformClick(); });
+			Run<PrintCommand>();
+			Assert.That(dialog, Is.Not.Null);
+			for (int i = 0; i < 60 && (Directory.Exists(pdf) ? Directory.GetFiles(pdf).Length : 0) == before; i++)
+				System.Threading.Thread.Sleep(500);
+			Assert.That(Directory.GetFiles(pdf).Length, Is.EqualTo(before + 1));
+		}
+
+		[Test]
 		public void IntelliSenseListsMembersAndParameterInfo()
 		{
 			IEditor editor = OpenSnippet("Sense.cs", "using System;\nclass Sense\n{\n\tstatic void Main()\n\t{\n\t\t\n\t}\n}\n");

@@ -306,14 +306,33 @@ namespace qualenex.SnippetCompiler.Tests
 			Type(editor, "Max(");
 			Assert.That(control.IntelliPrompt.InfoTip.Info, Does.Contain("Int32 Math.Max(Int32 val1, Int32 val2)"));
 
-			// Building the cache in its child domain crashes Mono's test host; the program loads
-			// one written in its format.
+			// Building the cache in its child domain crashes Mono's test host (see the next test);
+			// here the program loads one written in its format.
 			File.WriteAllText(Path.Combine(Paths.IntelliSenseDirectory.FullName, "TypeCache.xml"),
 				"<types><type name='System' type='namespace'><type name='Collections' type='namespace'><type name='ArrayList' type='class'/></type></type></types>");
 			IntelliSenseUtil.LoadTypeCache(false);
 			Type(editor, ");\n\t\tSystem.Collections.");
 			Assert.That(Field<System.Collections.ArrayList>(control.IntelliPrompt.MemberList, "_items").Cast<IntelliPromptMemberListItem>().Select(i => i.Text),
 				Does.Contain("ArrayList"));
+		}
+
+		[Test]
+		public void TheProgramBuildsItsTypeCacheFromTheReferencesAtFirstStart()
+		{
+			// Started as its user starts it, with settings of its own and no type cache yet.
+			string config = Path.Combine(_temp, "first-start");
+			System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo("mono", "\"" + Path.Combine(TestContext.CurrentContext.TestDirectory, "SnippetCompiler.exe") + "\"");
+			start.UseShellExecute = false;
+			start.EnvironmentVariables["XDG_CONFIG_HOME"] = config;
+			string cache = Path.Combine(config, "qualenex/SnippetCompiler/IntelliSense/TypeCache.xml");
+			using (System.Diagnostics.Process program = System.Diagnostics.Process.Start(start))
+			{
+				for (int i = 0; i < 120 && !File.Exists(cache); i++)
+					System.Threading.Thread.Sleep(500);
+				System.Threading.Thread.Sleep(1000);
+				program.Kill();
+			}
+			Assert.That(File.ReadAllText(cache), Does.Contain("<type name=\"Collections\"").And.Contain("<type name=\"ArrayList\" type=\"class\""));
 		}
 
 		[Test]

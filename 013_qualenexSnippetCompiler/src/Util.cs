@@ -55,13 +55,19 @@ namespace qualenex.SnippetCompiler
 		
 		/// <summary>
 		/// Opens a web address or folder with the program the desktop has for it. Mono on Unix
-		/// does not find that program itself, so it is asked for through xdg-open there.
+		/// does not find that program itself: there the program that the "Browser" setting names
+		/// (from the program's folder) opens it, else xdg-open.
 		/// </summary>
 		public static void StartWithShell(string target)
 		{
+			string browser = System.Configuration.ConfigurationManager.AppSettings["Browser"];
 			if (Environment.OSVersion.Platform == PlatformID.Win32NT)
 			{
 				Process.Start(target);
+			}
+			else if (!string.IsNullOrEmpty(browser))
+			{
+				Process.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, browser), '"' + target + '"');
 			}
 			else
 			{

@@ -26,6 +26,15 @@ namespace CYVETO.HealthAuditor.Tests
 		[Test]
 		public void SwitchesRegisterAndRemoveTheAddIn()
 		{
+			// The add-in file goes to a settings folder of the test's own, not the user's.
+			string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Temp, "config"));
+			try { switchesRegisterAndRemoveTheAddIn(); }
+			finally { Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config); }
+		}
+
+		void switchesRegisterAndRemoveTheAddIn()
+		{
 			string addInFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Microsoft/MSEnvShared/Addins/HealthAuditorVS2005.AddIn");
 			SeedRegistry(Registry.LocalMachine, @"SOFTWARE\CYVETO\CYVETO Code Auditor", "InstallationLocation", "/opt/ca");
 			SeedRegistry(Registry.LocalMachine, AddInKey, "CYVETO Code Auditor", null);

@@ -11,10 +11,10 @@ if [ -n "$need" ]; then
 	DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need
 fi
 # Print and Print Preview need a printer: CUPS with the PDF printer (cups-pdf writes to ~/PDF).
-pgrep -x cupsd >/dev/null || cupsd
+pgrep -x cupsd >/dev/null || cupsd || true
 for i in 1 2 3 4 5 6 7 8 9 10; do lpstat -r >/dev/null 2>&1 && break; sleep 1; done
-lpstat -p PDF >/dev/null 2>&1 || lpadmin -p PDF -E -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd
-lpadmin -d PDF
+lpstat -p PDF >/dev/null 2>&1 || lpadmin -p PDF -E -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd || true
+lpadmin -d PDF || true
 export MONO_IOMAP=all
 # vbnc (Visual Basic snippets) is the stand-in in stubs/vbnc, built into bin/vbnc.
 export PATH="$PWD/bin/vbnc:$PATH"

@@ -12,7 +12,7 @@ if [ -n "$need" ]; then
 fi
 # Print and Print Preview need a printer: CUPS with the PDF printer (cups-pdf writes to ~/PDF).
 pgrep -x cupsd >/dev/null || cupsd || true
-for i in 1 2 3 4 5 6 7 8 9 10; do lpstat -r >/dev/null 2>&1 && break; sleep 1; done
+for i in 1 2 3 4 5 6 7 8 9 10; do [ "$(lpstat -r 2>/dev/null)" = "scheduler is running" ] && break; sleep 1; done
 lpstat -p PDF >/dev/null 2>&1 || lpadmin -p PDF -E -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd || true
 lpadmin -d PDF || true
 export MONO_IOMAP=all

@@ -27,7 +27,7 @@ namespace CYVETO.HealthAuditor.Tests
 		[SetUp]
 		public void SeedMachine()
 		{
-			copyFolder(Path.Combine(RepoBin, "../stubs/VSHost/Sample"), Temp);
+			CopyFolder(Path.Combine(RepoBin, "../stubs/VSHost/Sample"), Temp);
 			foreach (string project in new[] { "Sample", "SampleTests" })
 			{
 				Directory.CreateDirectory(Path.Combine(Temp, project + "/bin/Debug"));
@@ -115,13 +115,8 @@ namespace CYVETO.HealthAuditor.Tests
 		[Test]
 		public void AuditRunsTheProvidersWritesThePanesAndRanksTheSolution()
 		{
-			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-			probe.Stop();
-			string site = Path.Combine(Temp, "site");
-			copyFolder(Path.Combine(RepoBin, "RankingServer"), site);
-			Process server = Process.Start(new ProcessStartInfo("mono", "\"" + site + "/bin/RankingServer.exe\" --root \"" + site + "\" --address 127.0.0.1 --port " + port + " --nonstop") { UseShellExecute = false });
+			int port;
+			Process server = StartRankingServer(out port);
 			try
 			{
 				List<string> printed = runIde("Audit", "--addin " + Path.Combine(RepoBin, "CYVETO.HealthAuditor.VS2005AddIn.dll"), port);
@@ -158,15 +153,6 @@ namespace CYVETO.HealthAuditor.Tests
 
 			StringAssert.Contains("No empty catch blocks", string.Join("\n", runIde("Audit", addIn, 0).ToArray()));
 			Assert.That(runIde("Bars", addIn, 0), Is.EqualTo(new[] { "CYVETO Health Auditor Toolbar: Audit, Options, Code Auditor Tutorial, FxCop Tutorial, NUnit Tutorial" }));
-		}
-
-		static void copyFolder(string from, string to)
-		{
-			Directory.CreateDirectory(to);
-			foreach (string file in Directory.GetFiles(from))
-				File.Copy(file, Path.Combine(to, Path.GetFileName(file)), true);
-			foreach (string dir in Directory.GetDirectories(from))
-				copyFolder(dir, Path.Combine(to, Path.GetFileName(dir)));
 		}
 	}
 

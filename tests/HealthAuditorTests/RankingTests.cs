@@ -57,16 +57,10 @@ namespace CYVETO.HealthAuditor.Tests
 		[Test]
 		public void RankingStepPostsAScanAndScoreAndReadsTheRanksBack()
 		{
-			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-			probe.Stop();
-			string site = Path.Combine(Temp, "site");
-			copyFolder(Path.Combine(RepoBin, "RankingServer"), site);
-			Process server = Process.Start(new ProcessStartInfo("mono", "\"" + site + "/bin/RankingServer.exe\" --root \"" + site + "\" --address 127.0.0.1 --port " + port + " --nonstop") { UseShellExecute = false });
+			int port;
+			Process server = StartRankingServer(out port);
 			try
 			{
-				waitForPort(port);
 				string config = Path.Combine(Temp, "ranking.config");
 				File.WriteAllText(config, "<configuration><appSettings><add key=\"WebServiceRootUrl\" value=\"http://127.0.0.1:" + port + "/\" /></appSettings></configuration>");
 				AppDomainSetup setup = new AppDomainSetup();
@@ -90,30 +84,5 @@ namespace CYVETO.HealthAuditor.Tests
 			}
 		}
 
-		static void copyFolder(string from, string to)
-		{
-			Directory.CreateDirectory(to);
-			foreach (string file in Directory.GetFiles(from))
-				File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
-			foreach (string dir in Directory.GetDirectories(from))
-				copyFolder(dir, Path.Combine(to, Path.GetFileName(dir)));
-		}
-
-		static void waitForPort(int port)
-		{
-			for (int i = 0; i < 100; i++)
-			{
-				try
-				{
-					using (TcpClient client = new TcpClient("127.0.0.1", port))
-						return;
-				}
-				catch (SocketException)
-				{
-					System.Threading.Thread.Sleep(200);
-				}
-			}
-			Assert.Fail("The ranking server did not start.");
-		}
 	}
 }

@@ -1,8 +1,12 @@
-// Helpers for the Health Auditor tests: a scratch folder, registry values set for one test and
-// put back afterwards, and a timer that closes the dialogs a job shows and records them.
+// Helpers for the Health Auditor tests: a scratch folder, the ranking server stand-in, registry
+// values set for one test and put back afterwards, and a timer that closes the dialogs a job
+// shows and records them.
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -35,6 +39,45 @@ namespace CYVETO.HealthAuditor.Tests
 				undo[i]();
 			undo.Clear();
 			Directory.Delete(Temp, true);
+		}
+
+		/// <summary>
+		/// Starts the ranking server stand-in on a free port of 127.0.0.1, serving a copy of
+		/// bin/RankingServer in the test's folder, and waits until it answers.
+		/// </summary>
+		protected Process StartRankingServer(out int port)
+		{
+			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+			string site = Path.Combine(Temp, "site");
+			CopyFolder(Path.Combine(RepoBin, "RankingServer"), site);
+			Process server = Process.Start(new ProcessStartInfo("mono", "\"" + site + "/bin/RankingServer.exe\" --root \"" + site + "\" --address 127.0.0.1 --port " + port + " --nonstop") { UseShellExecute = false });
+			for (int i = 0; i < 100; i++)
+			{
+				try
+				{
+					using (TcpClient client = new TcpClient("127.0.0.1", port))
+						return server;
+				}
+				catch (SocketException)
+				{
+					System.Threading.Thread.Sleep(200);
+				}
+			}
+			server.Kill();
+			Assert.Fail("The ranking server did not start.");
+			return null;
+		}
+
+		protected static void CopyFolder(string from, string to)
+		{
+			Directory.CreateDirectory(to);
+			foreach (string file in Directory.GetFiles(from))
+				File.Copy(file, Path.Combine(to, Path.GetFileName(file)), true);
+			foreach (string dir in Directory.GetDirectories(from))
+				CopyFolder(dir, Path.Combine(to, Path.GetFileName(dir)));
 		}
 
 		/// <summary>Sets a value (null removes it) until the test ends.</summary>

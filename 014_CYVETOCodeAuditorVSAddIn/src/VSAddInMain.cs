@@ -158,22 +158,8 @@ namespace CYVETO.CodeAuditor.VSAddIn
             switch (buttonText)
             {
                 // Button text that matches no case is ignored.
-                case "Code Auditor Tutorial": openPage("http://www.tutorials.example/CodeAuditor/Tutorial.aspx"); break;
+                case "Code Auditor Tutorial": global::CYVETO.CodeAuditor.WindowsUI.Common.Open("http://www.tutorials.example/CodeAuditor/Tutorial.aspx"); break;
             }
-        }
-
-        /// <summary>
-        /// Opens a web page in the browser that the host program's "Browser" setting names (taken
-        /// from the program's folder), on hosts whose shell has no handler for addresses; else
-        /// through the shell.
-        /// </summary>
-        private void openPage(string url)
-        {
-            string browser = System.Configuration.ConfigurationManager.AppSettings["Browser"];
-            if (string.IsNullOrEmpty(browser))
-                Process.Start(url);
-            else
-                Process.Start(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, browser), "\"" + url + "\"");
         }
 
         /// <summary>

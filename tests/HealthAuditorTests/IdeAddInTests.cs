@@ -127,7 +127,7 @@ namespace CYVETO.HealthAuditor.Tests
 				StringAssert.Contains("No empty catch blocks", panes);
 				StringAssert.Contains(Path.Combine(Temp, "Sample/Calculator.cs") + "(25)", panes);
 				StringAssert.Contains("Statement rank: 1", panes);
-				string opened = File.ReadAllText(Path.Combine(Temp, "browser.log"));
+				string opened = browserLog(2);
 				StringAssert.Contains("Sample Job - Standard Report.xml", opened);
 				StringAssert.Contains(Path.Combine(Temp, "FxCop Report.xml"), opened);
 			}
@@ -143,7 +143,19 @@ namespace CYVETO.HealthAuditor.Tests
 		{
 			runIde("Tutorial", "--addin " + Path.Combine(RepoBin, "CYVETO.HealthAuditor.VS2005AddIn.dll"), 0);
 
-			StringAssert.Contains("http://www.tutorials.example/CodeAuditor/Tutorial.aspx", File.ReadAllText(Path.Combine(Temp, "browser.log")));
+			StringAssert.Contains("http://www.tutorials.example/CodeAuditor/Tutorial.aspx", browserLog(1));
+		}
+
+		/// <summary>
+		/// The browser stand-in's log once it holds the number of pages given: the IDE does not
+		/// wait for the browsers it starts, so they may still be writing when it exits.
+		/// </summary>
+		string browserLog(int pages)
+		{
+			string log = Path.Combine(Temp, "browser.log");
+			for (int i = 0; i < 100 && (!File.Exists(log) || File.ReadAllLines(log).Length < pages); i++)
+				System.Threading.Thread.Sleep(100);
+			return File.ReadAllText(log);
 		}
 
 		[Test]

@@ -3,7 +3,6 @@
 using System;
 using System.IO;
 using System.Net;
-using System.Threading;
 using System.Web;
 using System.Web.Hosting;
 
@@ -16,10 +15,9 @@ namespace AspNetHost
             return null;
         }
 
-        /// <summary>Ends the application, as xsp4 does when it stops; sets the event once its domain unloads.</summary>
-        public void Unload(EventWaitHandle unloaded)
+        /// <summary>Ends the application and unloads its domain, as xsp4 does when it stops.</summary>
+        public void Unload()
         {
-            AppDomain.CurrentDomain.DomainUnload += (sender, e) => unloaded.Set();
             HttpRuntime.UnloadAppDomain();
         }
 

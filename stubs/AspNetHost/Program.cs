@@ -14,6 +14,8 @@ namespace AspNetHost
 {
     public static class Program
     {
+        private static int serving;
+
         public static void Main(string[] args)
         {
             string address = "0.0.0.0";
@@ -57,13 +59,41 @@ namespace AspNetHost
             }
             Console.WriteLine("Hit Return to stop the server.");
             Console.ReadLine();
-            // ASP.NET ends the application and unloads its domain on a thread of its own: wait for that.
-            ManualResetEvent unloaded = new ManualResetEvent(false);
-            host.Unload(unloaded);
-            unloaded.WaitOne();
+            // A request still on its way back from the application's domain holds up its unloading.
+            while (Thread.VolatileRead(ref serving) > 0)
+            {
+                Thread.Sleep(50);
+            }
+            // ASP.NET ends the application and unloads its domain on threads of its own; Mono hangs
+            // if the process ends while that is under way, so wait until the domain is gone.
+            host.Unload();
+            try
+            {
+                while (true)
+                {
+                    host.InitializeLifetimeService();
+                    Thread.Sleep(50);
+                }
+            }
+            catch (AppDomainUnloadedException)
+            {
+            }
         }
 
         private static void Serve(Host host, HttpListenerContext context)
+        {
+            Interlocked.Increment(ref serving);
+            try
+            {
+                Answer(host, context);
+            }
+            finally
+            {
+                Interlocked.Decrement(ref serving);
+            }
+        }
+
+        private static void Answer(Host host, HttpListenerContext context)
         {
             HttpListenerRequest request = context.Request;
             string[][] headers = new string[request.Headers.Count][];

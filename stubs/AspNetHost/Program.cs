@@ -14,8 +14,6 @@ namespace AspNetHost
 {
     public static class Program
     {
-        private static int serving;
-
         public static void Main(string[] args)
         {
             string address = "0.0.0.0";
@@ -59,11 +57,6 @@ namespace AspNetHost
             }
             Console.WriteLine("Hit Return to stop the server.");
             Console.ReadLine();
-            // A request still on its way back from the application's domain holds up its unloading.
-            while (Thread.VolatileRead(ref serving) > 0)
-            {
-                Thread.Sleep(50);
-            }
             // ASP.NET ends the application and unloads its domain on threads of its own; Mono hangs
             // if the process ends while that is under way, so wait until the domain is gone.
             host.Unload();
@@ -81,19 +74,6 @@ namespace AspNetHost
         }
 
         private static void Serve(Host host, HttpListenerContext context)
-        {
-            Interlocked.Increment(ref serving);
-            try
-            {
-                Answer(host, context);
-            }
-            finally
-            {
-                Interlocked.Decrement(ref serving);
-            }
-        }
-
-        private static void Answer(Host host, HttpListenerContext context)
         {
             HttpListenerRequest request = context.Request;
             string[][] headers = new string[request.Headers.Count][];

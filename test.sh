@@ -19,6 +19,9 @@ export MONO_IOMAP=all
 # vbnc (Visual Basic snippets) is the stand-in in stubs/vbnc, built into bin/vbnc.
 export PATH="$PWD/bin/vbnc:$PATH"
 dotnet build Suite.slnx
+# RegAsm.exe, which Mono lacks (the stand-in in stubs/RegAsm), where the Health Auditor's
+# registration tool looks for it: the runtime's folder.
+cp bin/RegAsm.exe /usr/lib/mono/4.5/RegAsm.exe
 # One test project at a time, each on its own X display; a test that hangs is ended after 10 minutes.
 rc=0
 for t in 001_CYVETOCodeAuditor/CYVETO.CodeAuditor.UnitTests.csproj tests/*/*Tests.csproj; do

@@ -215,7 +215,7 @@ namespace CYVETO.HealthAuditor.NUnitVSAddIn
 			switch(buttonText)
 			{
 				case "NUnit Tutorial":
-					System.Diagnostics.Process.Start("http://rules.example/docs/HealthAuditor/NUnitTutorial.aspx");
+					global::CYVETO.CodeAuditor.WindowsUI.Common.Open("http://rules.example/docs/HealthAuditor/NUnitTutorial.aspx");
 					break;
 				default:
 					break;

@@ -100,9 +100,9 @@ namespace CYVETO.HealthAuditor.NUnitVSAddIn
 
 		private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
-			// Process.Start with a web address hands it to the shell, which opens it in the
-			// default browser.
-			System.Diagnostics.Process.Start("http://rules.example/docs/Standards/Rules/RulesToBetterWindowsForms.aspx#UnitTests");		
+			// Opened as the Code Auditor opens its web pages: in the browser of the "Browser"
+			// setting, else through the shell.
+			global::CYVETO.CodeAuditor.WindowsUI.Common.Open("http://rules.example/docs/Standards/Rules/RulesToBetterWindowsForms.aspx#UnitTests");		
 		}
 
 		private void okButton_Click(object sender, EventArgs e)

@@ -700,6 +700,7 @@ namespace CYVETO.CodeAuditor.Business
                             // ignored files and bail-outs.
                             if (result.ResultCode != RuleResultCode.Passed)
                                 jobResult.RuleResults.Add(result);
+                            jobResult.Statistics.ErrorsReplaced += result.ReplaceLineNumbers.Count;
                             #endregion
 
                             #region record the fact that file C was processed by rule R

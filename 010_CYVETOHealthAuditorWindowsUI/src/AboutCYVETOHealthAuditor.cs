@@ -1,7 +1,7 @@
 /*
  * A static about panel with a title, an icon, description text loaded from resources, and two link
- * labels. Clicking either link passes a fixed web address to Process.Start, which opens it with
- * the system's default handler.
+ * labels. Clicking either link opens a fixed web address as the Code Auditor opens its web pages
+ * (Common.Open: the browser of the "Browser" setting, else the system's default handler).
  */
 using System;
 using System.Drawing;
@@ -181,12 +181,12 @@ namespace CYVETO.HealthAuditor.WindowsUI
 		#endregion
 
 		/// <summary>
-		/// Opens the bug report and enhancement page; if the shell cannot open the address, the
-		/// exception from Process.Start propagates out of this click handler.
+		/// Opens the bug report and enhancement page as the Code Auditor opens its web pages; if it
+		/// cannot be opened, the exception from Process.Start propagates out of this click handler.
 		/// </summary>
 		private void lnkBugReport_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			System.Diagnostics.Process.Start ("http://www.vendor.example/Standards/Support/BugReportOrEnhancement.aspx");	
+			global::CYVETO.CodeAuditor.WindowsUI.Common.Open("http://www.vendor.example/Standards/Support/BugReportOrEnhancement.aspx");	
 		}
 
 		/// <summary>
@@ -194,7 +194,7 @@ namespace CYVETO.HealthAuditor.WindowsUI
 		/// </summary>
 		private void CYVETOKnowledgeBase_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			System.Diagnostics.Process.Start ("http://www.vendor.example/KB/KBSearch.aspx");	
+			global::CYVETO.CodeAuditor.WindowsUI.Common.Open("http://www.vendor.example/KB/KBSearch.aspx");	
 		}
 }
 }

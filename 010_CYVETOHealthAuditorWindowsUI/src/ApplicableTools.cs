@@ -388,10 +388,10 @@ namespace CYVETO.HealthAuditor.WindowsUI
         {
             Uri link;
             // Tag holds the URL string set by an add method, or the one a later FxCop check
-            // replaced it with. Only an absolute http or https URL is handed to the shell to open.
+            // replaced it with. Only an absolute http or https URL is opened.
             if (tryGetWebLink((sender as LinkLabel).Tag.ToString(), out link))
             {
-                System.Diagnostics.Process.Start(link.AbsoluteUri);
+                global::CYVETO.CodeAuditor.WindowsUI.Common.Open(link.AbsoluteUri);
             }
         }
 
@@ -788,7 +788,7 @@ namespace CYVETO.HealthAuditor.WindowsUI
                 if (rSubKey == null)
                     return string.Empty;
                 else
-                    return (string)rSubKey.GetValue(keyName.ToUpper());
+                    return (string)rSubKey.GetValue(keyName);
             }
             catch (ObjectDisposedException ex)
             {

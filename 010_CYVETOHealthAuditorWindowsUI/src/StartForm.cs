@@ -30,6 +30,11 @@ namespace CYVETO.HealthAuditor.WindowsUI
 		/// </summary>
 		public DialogResult SingletonDialogResult;
 
+		/// <summary>
+		/// The solution's name, shown above the list as the Options window shows it.
+		/// </summary>
+		public string SolutionName;
+
 		public StartForm()
 		{
 			InitializeComponent();
@@ -142,6 +147,7 @@ namespace CYVETO.HealthAuditor.WindowsUI
 		/// </summary>
 		private void StartForm_Load(object sender, EventArgs e)
 		{
+			projectsToScanContent.SolutionName = this.SolutionName;
 			projectsToScanContent.Projects = this.Projects;
 			projectsToScanContent.RefreshProjectsToScanList();
 		}

@@ -373,7 +373,7 @@ namespace CYVETO.HealthAuditor.FxCopVSAddIn
 		{
 			if (buttonText == "FxCop Tutorial")
 			{
-				Process.Start("http://tutorials.example/HealthAuditor/FxCopTutorial.aspx");
+				global::CYVETO.CodeAuditor.WindowsUI.Common.Open("http://tutorials.example/HealthAuditor/FxCopTutorial.aspx");
 			}
 		}
 

@@ -49,6 +49,7 @@ namespace CYVETO.HealthAuditor.BaseVSAddIn
 
             // The start dialog receives the live project list from the IDE before it is shown.
             StartForm.GetInstance.Projects =ConnectHelper.VSInstance.GetProjects;
+            StartForm.GetInstance.SolutionName = ConnectHelper.VSInstance.GetSolutionName;
             if (!startWithoutAsking)
             {
                 StartForm.GetInstance.ShowDialog();

@@ -478,7 +478,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
         {
             // Assigning the path raises txtDbPath_TextChanged, which validates the database and
             // fills the job list.
-            txtDbPath.Text = CodeAuditorConfiguration.Instance.DbPath;
+            txtDbPath.Text = CodeAuditorConfiguration.Instance.CustomDbPath;
             IsViewReportEnabled = false;
         }
         private void Form02SelectJobForm_VisibleChanged(object sender, EventArgs e)
@@ -542,7 +542,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
                     // The path is remembered and stored in the configuration before checkJob reads
                     // the jobs of the database that was just reloaded.
                     lastValidDatabase = txtDbPath.Text;
-                    CodeAuditorConfiguration.Instance.DbPath = txtDbPath.Text;
+                    CodeAuditorConfiguration.Instance.CustomDbPath = txtDbPath.Text;
                     checkJob();
                 }
                 else

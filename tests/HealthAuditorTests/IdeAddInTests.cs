@@ -47,7 +47,7 @@ namespace CYVETO.HealthAuditor.Tests
 			SeedRegistry(Registry.CurrentUser, @"Software\Microsoft\VisualStudio\7.1\Default Editors", "VSHostTest", null);
 			string settings = Path.Combine(Temp, "config/CYVETO/CYVETO Health Auditor/Settings.config");
 			Directory.CreateDirectory(Path.GetDirectoryName(settings));
-			File.WriteAllText(settings, "<HealthAuditor><CommonSettings><ShowProjectsToScan>False</ShowProjectsToScan><AutomaticCheckForUpdates>False</AutomaticCheckForUpdates></CommonSettings></HealthAuditor>");
+			File.WriteAllText(settings, "<HealthAuditor><CommonSettings><ShowProjectsToScan>True</ShowProjectsToScan><AutomaticCheckForUpdates>False</AutomaticCheckForUpdates></CommonSettings></HealthAuditor>");
 		}
 
 		/// <summary>
@@ -105,11 +105,18 @@ namespace CYVETO.HealthAuditor.Tests
 		{
 			List<string> printed = runIde("Options", "--addin " + Path.Combine(RepoBin, "CYVETO.HealthAuditor.VS2005AddIn.dll"), 0);
 
-			Assert.That(printed[0], Is.EqualTo("OptionsForm: Projects To Scan, Code Auditor, FxCop, NUnit, Options, About"));
+			Assert.That(printed, Has.Member("OptionsForm [Sample]: Projects To Scan, Code Auditor, FxCop, NUnit, Options, About"));
+			Assert.That(printed, Has.Member("tools: CYVETO Code Auditor 2.0, Microsoft FxCop 2.0, NUnit 2.0"));
 			Assert.That(printed, Has.Member("AddProjectFilesForm"));
 			Assert.That(printed, Has.Member("solution: Sample; Solution Items: codeauditor.TorteRia, fxcop.FxCop, nunit.nunit; SampleTests"));
 			Assert.That(printed, Has.Member("editor: TorteRia.exe"));
 			Assert.That(File.ReadAllText(Path.Combine(Temp, "SolutionScanList.config")), Does.Contain("<AuditProvider>Code Auditor</AuditProvider>"));
+			// With the scan list written, Audit asks first, naming the solution.
+			Assert.That(printed, Has.Member("StartForm [Sample]"));
+			// The tools' Download links and the About tab's links, then the audit's two reports.
+			string opened = browserLog(7);
+			foreach (string page in new[] { "/CodeAuditor/", "_gotdotnetfxcop.htm", "_NUnit.htm", "/BugReportOrEnhancement.aspx", "/KBSearch.aspx" })
+				StringAssert.Contains(page, opened);
 		}
 
 		[Test]
@@ -143,7 +150,10 @@ namespace CYVETO.HealthAuditor.Tests
 		{
 			runIde("Tutorial", "--addin " + Path.Combine(RepoBin, "CYVETO.HealthAuditor.VS2005AddIn.dll"), 0);
 
-			StringAssert.Contains("http://www.tutorials.example/CodeAuditor/Tutorial.aspx", browserLog(1));
+			string opened = browserLog(3);
+			StringAssert.Contains("http://www.tutorials.example/CodeAuditor/Tutorial.aspx", opened);
+			StringAssert.Contains("http://tutorials.example/HealthAuditor/FxCopTutorial.aspx", opened);
+			StringAssert.Contains("http://rules.example/docs/HealthAuditor/NUnitTutorial.aspx", opened);
 		}
 
 		/// <summary>
@@ -175,6 +185,8 @@ namespace CYVETO.HealthAuditor.Tests
 	public static class IdeMacros
 	{
 		const string BarName = "CYVETO Health Auditor Toolbar";
+		/// <summary>Whether the dialogs' links are clicked (and the tools list printed).</summary>
+		static bool clickLinks;
 
 		public static void LoadUnloadLoad(Ide ide, AddInHost host)
 		{
@@ -190,8 +202,10 @@ namespace CYVETO.HealthAuditor.Tests
 
 		public static void Options(Ide ide, AddInHost host)
 		{
+			clickLinks = true;
 			foreach (string dialog in click(host, "Options"))
 				print(dialog);
+			clickLinks = false;
 			print("editor: " + Registry.GetValue(@"HKEY_CURRENT_USER\Software\Microsoft\VisualStudio\8.0\Default Editors\TorteRia", "Custom", null));
 			List<string> projects = new List<string>();
 			foreach (ProjectModel project in ide.Solution.Projects.Items)
@@ -203,6 +217,8 @@ namespace CYVETO.HealthAuditor.Tests
 				projects.Add(project.Name + (items.Count > 0 ? ": " + string.Join(", ", items.ToArray()) : ""));
 			}
 			print("solution: " + string.Join("; ", projects.ToArray()));
+			foreach (string dialog in click(host, "Audit"))
+				print(dialog);
 		}
 
 		public static void Audit(Ide ide, AddInHost host)
@@ -219,7 +235,8 @@ namespace CYVETO.HealthAuditor.Tests
 
 		public static void Tutorial(Ide ide, AddInHost host)
 		{
-			click(host, "Code Auditor Tutorial");
+			foreach (string caption in new[] { "Code Auditor Tutorial", "FxCop Tutorial", "NUnit Tutorial" })
+				click(host, caption);
 		}
 
 		public static void Bars(Ide ide, AddInHost host)
@@ -282,6 +299,17 @@ namespace CYVETO.HealthAuditor.Tests
 			{
 				if (control is TabPage)
 					tabs.Add(control.Text);
+				if (control.Name == "solutionNameLabel")
+					name += " [" + control.Text + "]";
+				if (clickLinks && control is LinkLabel)
+					typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new LinkLabelLinkClickedEventArgs(((LinkLabel)control).Links[0]) });
+				if (clickLinks && control.Name == "applicableToolsListViewEx")
+				{
+					List<string> tools = new List<string>();
+					foreach (ListViewItem item in ((ListView)control).Items)
+						tools.Add(item.Text + " " + item.SubItems[1].Text);
+					print("tools: " + string.Join(", ", tools.ToArray()));
+				}
 				if (control is CheckBox && control.Parent is ListView)
 					((CheckBox)control).Checked = true;
 				string label = control.Text.Replace("&", "");

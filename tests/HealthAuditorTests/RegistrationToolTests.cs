@@ -14,6 +14,7 @@ namespace CYVETO.HealthAuditor.Tests
 	{
 		const string AddInKey = @"SOFTWARE\CYVETO\CYVETO Health Auditor\Add-In";
 		const string VS2003AddInKey = @"Software\Microsoft\VisualStudio\7.1\AddIns\CYVETOHealthAuditor.Connect";
+		const string ClsidKey = @"CLSID\{256F1608-D7D9-435F-8807-34DBB1234BB9}";
 
 		static List<string> run(params string[] args)
 		{
@@ -53,8 +54,17 @@ namespace CYVETO.HealthAuditor.Tests
 			Assert.That(run("/auto"), Is.EqualTo(new[] { "Health Auditor has been registered successfully." }));
 			Assert.IsFalse(File.Exists(addInFile));
 
+			// The 2003 add-in: RegAsm (the stand-in in Mono's runtime folder) registers its COM
+			// class, and the IDE's key loads it at startup; /u with the IDE found removes both.
+			Assert.That(run("/vs2003", "/s"), Is.Empty);
+			Assert.AreEqual(1, GetValue(Registry.CurrentUser, VS2003AddInKey, "LoadBehavior"));
+			Assert.AreEqual("CYVETO.HealthAuditor.VS2003AddIn.Connect", GetValue(Registry.ClassesRoot, @"CYVETOHealthAuditor.Connect", ""));
+			StringAssert.EndsWith("/CYVETO.HealthAuditor.VS2003AddIn.dll", (string)GetValue(Registry.ClassesRoot, ClsidKey + @"\InprocServer32", "CodeBase"));
+			File.WriteAllText(Path.Combine(Temp, "devenv.exe"), "");
+			SeedRegistry(Registry.LocalMachine, @"SOFTWARE\Microsoft\VisualStudio\7.1", "InstallDir", Temp);
 			Assert.That(run("/vs2003", "/u", "/s"), Is.Empty);
 			Assert.IsNull(Registry.CurrentUser.OpenSubKey(VS2003AddInKey));
+			Assert.IsNull(Registry.ClassesRoot.OpenSubKey(ClsidKey));
 
 			StringAssert.StartsWith("You may use this command line", run("/?")[0]);
 			StringAssert.StartsWith("Syntax error: /vs2008 is an unknown argument.", run("/VS2008")[0]);

@@ -2,10 +2,12 @@
  * The wizard's jobs, each driven through its forms as a user clicks and types, on a copy of the
  * shipped database (TempDatabaseTests), while unregistered: select a job, the files, a solution's
  * projects, an exclusion built with the regex wizard, the rules, e-mail and schedule, a run with a
- * replacement, and the command line. ModalAnswer answers the questions and dialogs the forms open.
+ * replacement, a settings file saved and opened with the database picked, the Help menu's pages,
+ * and the command line. ModalAnswer answers the questions and dialogs the forms open.
  */
 using System;
 using System.Collections;
+using System.Configuration;
 using System.IO;
 using System.Reflection;
 using System.Threading;
@@ -130,6 +132,29 @@ namespace CYVETO.CodeAuditor.UnitTests
 		}
 
 		[Test]
+		public void SaveAsAndOpenCarryThePickedDatabase()
+		{
+			string picked = Path.Combine(Folder, "Picked.mdb");
+			File.Copy(DbFile, picked);
+			Form02SelectJobForm form = Form02SelectJobForm.GetForm02SelectJobForm;
+			form.Show();
+			Find<TextBox>(form, "txtDbPath").Text = picked;
+			form.Hide();
+			string file = Path.Combine(Folder, "Picked.TorteRia");
+			App.WriteConfig(file);
+
+			// back on the first database, then the file is opened
+			form.Show();
+			Find<TextBox>(form, "txtDbPath").Text = DbFile;
+			form.Hide();
+			App.LoadConfig(file);
+			form.Show();
+			Assert.AreEqual(picked, Find<TextBox>(form, "txtDbPath").Text);
+			Assert.AreEqual(picked, CodeAuditorConfiguration.Instance.DbPath);
+			form.Hide();
+		}
+
+		[Test]
 		public void SelectFilesAddsDisablesAndDeletesPaths()
 		{
 			Job job = NewCurrentJob("Files");
@@ -247,7 +272,7 @@ namespace CYVETO.CodeAuditor.UnitTests
 		public void RunAsksAboutTheReplacementAndWritesTheReport()
 		{
 			Job job = NewCurrentJob("Run");
-			string file = Write("Store.cs", "class Store\n{\n    void Save() { try { Write(); } catch { } }\n}\n");
+			string file = Write("Store.cs", "class Store\n{\n    void Save() { try { Write(); } catch { } }\n    void Load() { try { Read(); } catch { } }\n}\n");
 			AddPath(job, PathTypes.File, file);
 			JobRule.CreateNew(job, App.GetRule(App.CodeAuditorDst.Rule.FindByRuleID(1)));
 			App.CodeAuditorDst.Rule.FindByRuleID(1).ShouldReplace = true;
@@ -264,12 +289,17 @@ namespace CYVETO.CodeAuditor.UnitTests
 				Form07StartProcessForm form = Form07StartProcessForm.GetForm07StartProcessForm;
 				form.Show();
 				Find<CheckBox>(form, "chkReplace").Checked = true;
-				using (ModalAnswer question = new ModalAnswer("Replace"))
+				// the first finding is replaced, the second skipped
+				ModalAnswer skip = null;
+				using (ModalAnswer question = new ModalAnswer("Replace", delegate { skip = new ModalAnswer("Skip"); }))
 				{
 					Find<Button>(form, "btnStart").PerformClick();
 					WaitFor(() => Form08ResultsForm.GetForm08ResultsForm.Visible);
 					StringAssert.Contains("Replace", question.Text);
 				}
+				skip.Dispose();
+				ListViewItem replaced = Find<ListView>(Form08ResultsForm.GetForm08ResultsForm, "resultsListView").FindItemWithText("Errors replaced");
+				Assert.AreEqual("1", replaced.SubItems[1].Text);
 				Form08ResultsForm.GetForm08ResultsForm.Hide();
 			}
 			finally
@@ -277,8 +307,37 @@ namespace CYVETO.CodeAuditor.UnitTests
 				Settings.Default.ShouldAutoOpenReport = autoOpen;
 				SynchronizationContext.SetSynchronizationContext(context);
 			}
-			StringAssert.Contains("catch { throw; }", File.ReadAllText(file));
+			StringAssert.Contains("Write(); } catch { throw; }", File.ReadAllText(file));
+			StringAssert.Contains("Read(); } catch { }", File.ReadAllText(file));
 			Assert.IsTrue(File.Exists(Path.Combine(Folder, "Run - Standard Report.xml")), "No report was written.");
+		}
+
+		[Test]
+		public void HelpOpensTheUserGuideAndTheKnowledgeBaseInTheBrowser()
+		{
+			// the program's Browser setting, pointed at the browser stand-in, which logs what it
+			// opens; Mono keeps the configuration it read in its configuration system's cfg
+			object system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+			KeyValueConfigurationCollection appSettings = ((Configuration)system.GetType().GetField("cfg", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(system)).AppSettings.Settings;
+			appSettings.Add("Browser", Path.Combine(BaseConfiguration.ApplicationPath, "Browser.exe"));
+			string log = Path.Combine(Folder, "Browser.log");
+			Environment.SetEnvironmentVariable("BROWSER_LOG", log);
+			try
+			{
+				Form01WelcomeForm form = Form01WelcomeForm.GetForm01WelcomeForm;
+				form.Show();
+				foreach (MenuItem item in form.Menu.MenuItems[2].MenuItems)
+					if (item.Text == "&User Guide" || item.Text == "&Knowledge Base") item.PerformClick();
+				form.Hide();
+				WaitFor(() => File.Exists(log) && File.ReadAllLines(log).Length == 2);
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("BROWSER_LOG", null);
+				appSettings.Remove("Browser");
+			}
+			StringAssert.Contains("/CodeAuditor/UserGuide.aspx", File.ReadAllText(log));
+			StringAssert.Contains("/kb/KBResult.aspx", File.ReadAllText(log));
 		}
 
 		[Test]

@@ -1,9 +1,11 @@
 // Stand-in for CYVETO.Framework.WindowsUI.MenuFunctionProvider (the maker's shared framework):
-// fills a form's standard menus and routes their commands to events. The help addresses are
-// shown, not opened: the suite never goes online.
+// fills a form's standard menus and routes their commands to events. The help pages open in the
+// browser of the program's "Browser" setting when there is one, else through the shell.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Configuration;
+using System.Diagnostics;
 using System.Windows.Forms;
 
 namespace CYVETO.Framework.WindowsUI
@@ -163,12 +165,21 @@ namespace CYVETO.Framework.WindowsUI
                     if (AboutRequest != null) AboutRequest(this, EventArgs.Empty);
                     break;
                 case MenuFunctions.UserGuide:
-                    MessageBoxHelper.ShowInformation(_parentForm, "The user guide is at" + Environment.NewLine + UserGuideUrl);
+                    Open(UserGuideUrl);
                     break;
                 case MenuFunctions.KnowledgeBase:
-                    MessageBoxHelper.ShowInformation(_parentForm, "The knowledge base is at" + Environment.NewLine + KnowledgeBaseUrl);
+                    Open(KnowledgeBaseUrl);
                     break;
             }
+        }
+
+        private static void Open(string url)
+        {
+            string browser = ConfigurationManager.AppSettings["Browser"];
+            if (String.IsNullOrEmpty(browser))
+                Process.Start(url);
+            else
+                Process.Start(System.IO.Path.Combine(Application.StartupPath, browser), "\"" + url + "\"");
         }
     }
 }

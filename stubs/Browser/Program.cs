@@ -24,7 +24,19 @@ namespace Browser
                 bool exists = isAddress || File.Exists(target) || Directory.Exists(target);
                 string line = String.Format("{0:s}\t{1}{2}", DateTime.Now, target, exists ? "" : "\t(not found)");
                 Console.WriteLine("Browser (stand-in) opens: " + target + (exists ? "" : " (not found)"));
-                File.AppendAllText(log, line + Environment.NewLine);
+                // Browsers started together take turns: each writes at the end while it holds the
+                // log's lock.
+                using (FileStream stream = new FileStream(log, FileMode.OpenOrCreate, FileAccess.Write, FileShare.ReadWrite))
+                {
+                    for (int i = 0; ; i++)
+                    {
+                        try { stream.Lock(0, 1); break; }
+                        catch (IOException) when (i < 1000) { System.Threading.Thread.Sleep(10); }
+                    }
+                    stream.Seek(0, SeekOrigin.End);
+                    byte[] bytes = System.Text.Encoding.UTF8.GetBytes(line + Environment.NewLine);
+                    stream.Write(bytes, 0, bytes.Length);
+                }
                 if (!exists)
                     exitCode = 2;
             }

@@ -3,7 +3,7 @@
 set -e
 cd "$(dirname "$0")"
 need=""
-for p in mono-devel xvfb xauth libgdiplus sqlite3 mono-xsp4 cups printer-driver-cups-pdf; do
+for p in mono-devel xvfb xauth libgdiplus sqlite3 mono-xsp4 cups printer-driver-cups-pdf poppler-utils; do
 	dpkg -s "$p" >/dev/null 2>&1 || need="$need $p"
 done
 if [ -n "$need" ]; then

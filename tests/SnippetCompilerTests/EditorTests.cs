@@ -271,7 +271,11 @@ namespace qualenex.SnippetCompiler.Tests
 		[Test]
 		public void PrintPreviewShowsThePageAndPrintSendsItToThePrinter()
 		{
-			OpenSnippet("Printed.cs", "class Printed { }");
+			// In the font a new user has (other tests change it), the line fits the page's width.
+			Settings.Default.EditorFontName = "Courier New";
+			Settings.Default.EditorFontSize = 10;
+			const string code = "class Printed { string Line = \"a line some sixty characters long\"; }";
+			OpenSnippet("Printed.cs", code);
 			FieldInfo pageInfos = typeof(PrintPreviewControl).GetField("page_infos", BindingFlags.Instance | BindingFlags.NonPublic);
 			int pages = 0;
 			OnDialog(f => f is PrintPreviewDialog && pageInfos.GetValue(f.Controls.OfType<PrintPreviewControl>().First()) != null, f =>
@@ -282,16 +286,24 @@ namespace qualenex.SnippetCompiler.Tests
 			Run<PrintPreviewCommand>();
 			Assert.That(pages, Is.EqualTo(1));
 
-			// The default printer is CUPS's PDF printer (test.sh), which writes to ~/PDF.
+			// The default printer is CUPS's PDF printer (test.sh), which writes to ~/PDF a file named after the job,
+			// whole once CUPS has no job left.
 			string pdf = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
-			int before = Directory.Exists(pdf) ? Directory.GetFiles(pdf).Length : 0;
+			string[] before = Directory.Exists(pdf) ? Directory.GetFiles(pdf) : new string[0];
+			Func<string, string, string> output = (program, arguments) =>
+			{
+				using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true }))
+					return process.StandardOutput.ReadToEnd();
+			};
 			string dialog = null;
 			OnDialog(f => f != _mainForm, f => { dialog = f.GetType().Name; f.AcceptButton.PerformClick(); });
 			Run<PrintCommand>();
 			Assert.That(dialog, Is.Not.Null);
-			for (int i = 0; i < 60 && (Directory.Exists(pdf) ? Directory.GetFiles(pdf).Length : 0) == before; i++)
+			for (int i = 0; i < 60 && output("lpstat", "-o") != ""; i++)
 				System.Threading.Thread.Sleep(500);
-			Assert.That(Directory.GetFiles(pdf).Length, Is.EqualTo(before + 1));
+			string printed = Directory.GetFiles(pdf).Except(before).Single();
+			Assert.That(Path.GetFileName(printed), Does.StartWith("Printed"));
+			Assert.That(output("pdftotext", "-layout \"" + printed + "\" -"), Does.Contain(code).And.Contain("Page 1"));
 		}
 
 		[Test]

@@ -6,6 +6,7 @@ using System.Collections;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 
@@ -118,6 +119,13 @@ namespace ActiproSoftware.SyntaxEditor {
 						}
 					}
 				}
+				// Mono's StartDoc for CUPS puts the document's name on a copy of the job's record, and the job
+				// would be "(Untitled)": the name is put on the record itself before the job is sent.
+				document.EndPrint += delegate {
+					foreach (object job in ((Hashtable) typeof(PrintDocument).Assembly.GetType("System.Drawing.Printing.PrintingServicesUnix").GetField("doc_info", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Values) {
+						job.GetType().GetField("title").SetValue(job, document.DocumentName);
+					}
+				};
 				document.Print();
 			}
 		}
@@ -141,6 +149,13 @@ namespace ActiproSoftware.SyntaxEditor {
 			document.BeginPrint += delegate { line = 0; page = 0; };
 			document.PrintPage += delegate(object sender, PrintPageEventArgs e) {
 				page ++;
+				if (! document.PrintController.IsPreview) {
+					// Mono's printer graphics draws text a point to a unit: lines and clips are put in points too, and the
+					// page, laid out in hundredths of an inch as in the preview (lines a screen font's height), is scaled to them.
+					e.Graphics.PageUnit = GraphicsUnit.Point;
+					e.Graphics.ResetTransform();
+					e.Graphics.ScaleTransform(0.72f, 0.72f);
+				}
 				line = PrintPage(e, line, page);
 				e.HasMorePages = line < _document.LineCount;
 			};
@@ -151,7 +166,7 @@ namespace ActiproSoftware.SyntaxEditor {
 		private int PrintPage(PrintPageEventArgs e, int first, int page) {
 			Graphics g = e.Graphics;
 			Rectangle bounds = e.MarginBounds;
-			float lineHeight = Font.GetHeight(g);
+			float lineHeight = Font.GetHeight();
 			using (Font bold = new Font(Font, FontStyle.Bold)) {
 				g.DrawString(_printSettings.DocumentTitle, bold, Brushes.Black, bounds.Left, bounds.Top);
 				string number = "Page " + page;

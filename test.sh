@@ -23,8 +23,10 @@ dotnet build Suite.slnx
 # registration tool looks for it: the runtime's folder.
 cp bin/RegAsm.exe /usr/lib/mono/4.5/RegAsm.exe
 # One test project at a time, each on its own X display; a test that hangs is ended after 10 minutes.
+# -noreset: by default the X server resets when its last client leaves, and a window opened in that
+# moment fails ("Could not open display"), as when a test's own form follows a program it started.
 rc=0
 for t in 001_CYVETOCodeAuditor/CYVETO.CodeAuditor.UnitTests.csproj tests/*/*Tests.csproj; do
-	xvfb-run -a dotnet test "$t" --no-build --blame-hang-timeout 10m || rc=1
+	xvfb-run -a -s "-screen 0 1280x1024x24 -noreset" dotnet test "$t" --no-build --blame-hang-timeout 10m || rc=1
 done
 exit $rc

@@ -43,7 +43,8 @@ namespace RegAsm
 						?? Attribute.GetCustomAttribute(assembly, typeof(ComVisibleAttribute)));
 					if (!type.IsClass || type.IsAbstract || type.GetConstructor(Type.EmptyTypes) == null || (visible != null && !visible.Value))
 						continue;
-					string clsid = "CLSID\\" + type.GUID.ToString("B").ToUpperInvariant();
+					string guid = type.GUID.ToString("B").ToUpperInvariant();
+					string clsid = "CLSID\\" + guid;
 					ProgIdAttribute progIdAttribute = (ProgIdAttribute)Attribute.GetCustomAttribute(type, typeof(ProgIdAttribute));
 					string progId = progIdAttribute != null ? progIdAttribute.Value : type.FullName;
 					if (unregister)
@@ -55,7 +56,7 @@ namespace RegAsm
 					{
 						RegistryKey key = Registry.ClassesRoot.CreateSubKey(progId);
 						key.SetValue("", type.FullName);
-						key.CreateSubKey("CLSID").SetValue("", type.GUID.ToString("B").ToUpperInvariant());
+						key.CreateSubKey("CLSID").SetValue("", guid);
 						key = Registry.ClassesRoot.CreateSubKey(clsid);
 						key.SetValue("", type.FullName);
 						key.CreateSubKey("ProgId").SetValue("", progId);

@@ -314,6 +314,10 @@ namespace CYVETO.CodeAuditor.Common
                 MessageBoxHelper.ShowError(null, oUnauthorizedAccessException.Message);
                 return null;
             }
+            finally
+            {
+                sysKey.Close();
+            }
         }
     }
 }

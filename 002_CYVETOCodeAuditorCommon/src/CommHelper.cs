@@ -164,7 +164,7 @@ namespace CYVETO.CodeAuditor.Common
             else
             {
                 // a file name without a dot, like tt, gets tt(1)
-                string[] parts = s.Split(new char[] { '.' });
+                string[] parts = s.Split(new char[] { '.' }, 2);
                 // Without a counter, "(1)" is inserted before the first dot, so "zzX.mdb" becomes
                 // "zzX(1).mdb".
                 if (parts.Length > 1)

@@ -21,7 +21,7 @@ namespace CYVETO.CodeAuditor.Common
             foreach (Environment.SpecialFolder s in specialFolders)
             { 
                 string dir = Environment.GetFolderPath(s);
-                _default.Add(s.ToString(), dir);
+                _default[s.ToString()] = dir;
             }
         }
 

@@ -44,9 +44,10 @@ namespace CYVETO.HealthAuditor.NUnitVSAddIn
 		{
 			get
 			{
-				// The folder comes from the registry lookup in GetNUnitPath, not from the option
-				// stored by ValidateOptions.
-				return Path.Combine(GetNUnitPath, "nunit-gui.exe");
+				// The folder is the option stored by ValidateOptions when set, otherwise the
+				// registry lookup in GetNUnitPath.
+				string dir = IsNullOrEmpty(nunitPath) ? GetNUnitPath : nunitPath;
+				return Path.Combine(dir, "nunit-gui.exe");
 			}
 		}
 
@@ -323,7 +324,14 @@ namespace CYVETO.HealthAuditor.NUnitVSAddIn
 					return string.Empty;
 				}
 
-				return (string)rk.GetValue(keyName.ToUpper());
+				try
+				{
+					return (string)rk.GetValue(keyName.ToUpper());
+				}
+				finally
+				{
+					rk.Close();
+				}
 			}
 			catch(ObjectDisposedException dispose)
 			{

@@ -319,10 +319,10 @@ namespace CYVETO.CodeAuditor.Business
             int startFrom = 1;
             // Ends up one greater than the largest RuleID in the Rule table. For IDs 3, 7 and 5
             // the loop gives 4, then 8, and keeps 8. With an empty table the loop never runs and
-            // the result is 0.
+            // the result is 1.
             int nextRuleID = 0;
 
-            Regex regex = new Regex(@"^New Rule (\d.*)$", RegexOptions.IgnoreCase);
+            Regex regex = new Regex(@"^New Rule (\d+)$", RegexOptions.IgnoreCase);
 
             CodeAuditorDataSet.RuleDataTable rules = CodeAuditorDst.Rule;
             foreach (CodeAuditorDataSet.RuleRow row in rules.Rows)
@@ -343,7 +343,7 @@ namespace CYVETO.CodeAuditor.Business
                     nextRuleID = row.RuleID + 1;
                 }
             }
-            return nextRuleID;
+            return nextRuleID == 0 ? 1 : nextRuleID;
         }
 
 
@@ -426,8 +426,7 @@ namespace CYVETO.CodeAuditor.Business
 		/// <returns></returns>
 		public Rule[] GetRules()
         {
-            // Uses DataTable.Select filter syntax, so rows with zero or negative IDs are left out,
-            // including a rule created with ID 0 on an empty table.
+            // Uses DataTable.Select filter syntax, so rows with zero or negative IDs are left out.
             System.Data.DataRow[] newRows = CodeAuditorDst.Rule.Select("RuleID > 0");
             Rule[] rules = new Rule[newRows.Length];
 
@@ -632,6 +631,10 @@ namespace CYVETO.CodeAuditor.Business
             {
                 MessageBoxHelper.ShowError(null, ex.Message);
             }
+            finally
+            {
+                sk1.Close();
+            }
             return null;
         }
     
@@ -696,6 +699,11 @@ namespace CYVETO.CodeAuditor.Business
             {
                 // display to the user the error.
                 MessageBoxHelper.ShowError(null, ex.Message);
+            }
+            catch
+            {
+                _exiting = false;
+                throw;
             }
 
             if (CodeAuditorConfiguration.CodeAuditorSettingDataSet != null)

@@ -73,6 +73,7 @@ namespace CYVETO.CodeAuditor.Business
         public static bool CheckFilter(string filter, string filePath)
         {
             StringBuilder regex = new StringBuilder(filter);
+            regex.Replace("\\", "\\\\");
             // Dots are escaped before stars are expanded; in the other order the dot inside each
             // ".*" would also be escaped.
             regex.Replace(".", "\\.");
@@ -154,9 +155,12 @@ namespace CYVETO.CodeAuditor.Business
                 }
                 // Reads the whole body to confirm that the server answered, then discards the
                 // content.
-                StreamReader objStream = new StreamReader(request.GetResponse().GetResponseStream());
-                objStream.ReadToEnd();
-                objStream.Close();
+                using (WebResponse response = request.GetResponse())
+                using (StreamReader objStream = new StreamReader(response.GetResponseStream()))
+                {
+                    objStream.ReadToEnd();
+                    objStream.Close();
+                }
                 if (isSilence == false)
                 {
                     // The message title shows the product name and the first two parts of its

@@ -44,8 +44,8 @@ namespace CYVETO.CodeAuditor.Business
 
         private static string GetDisplayName(object value)
         {
-            // Precondition: value must be a single defined member, so that ToString yields a field
-            // name that GetField can find.
+            // A single defined member gives a field name from ToString that GetField can find;
+            // any other value is labelled with its ToString text.
             Type t = value.GetType();
             if (t.IsEnum == false)
             {
@@ -54,7 +54,7 @@ namespace CYVETO.CodeAuditor.Business
 
             string s = value.ToString();
             FieldInfo fi = t.GetField(s, BindingFlags.Static | BindingFlags.Public);
-            DisplayNameAttribute att = Attribute.GetCustomAttribute(fi, 
+            DisplayNameAttribute att = fi == null ? null : Attribute.GetCustomAttribute(fi, 
                 typeof(DisplayNameAttribute)) as DisplayNameAttribute;
 
             if (att == null)

@@ -28,15 +28,30 @@ namespace CYVETO.CodeAuditor.Business
         }
 
         /// <summary>
-        /// A single Read fills as much of the buffer as has arrived. The string always spans
-        /// bufferSize characters, with the unfilled tail left as '\0', which is why error paths
-        /// trim NULs.
+        /// Reads until the final line of a reply has arrived or the connection closes. The string
+        /// spans at least bufferSize characters, with any unfilled tail left as '\0', which is why
+        /// error paths trim NULs.
         /// </summary>
         private static String GetResponse(NetworkStream stream, Int32 bufferSize)
         {
             Byte[] serverBuffer = new Byte[bufferSize];
-            stream.Read(serverBuffer, 0, bufferSize);
-            return Encoding.ASCII.GetString(serverBuffer, 0, bufferSize);
+            StringBuilder reply = new StringBuilder();
+            Int32 read;
+            do
+            {
+                read = stream.Read(serverBuffer, 0, bufferSize);
+                reply.Append(Encoding.ASCII.GetString(serverBuffer, 0, read));
+            } while (read > 0 && !IsCompleteReply(reply.ToString()));
+            return reply.ToString().PadRight(bufferSize, '\0');
+        }
+
+        private static Boolean IsCompleteReply(String reply)
+        {
+            if (!reply.EndsWith("\r\n"))
+                return false;
+            String[] lines = reply.Split(new String[] { "\r\n" }, StringSplitOptions.None);
+            String last = lines[lines.Length - 2];
+            return last.Length < 4 || last[3] != '-';
         }
 
         public static String TestSmtpServer(String host, Int32 port, String userName, String password, String from, String to)
@@ -70,7 +85,7 @@ namespace CYVETO.CodeAuditor.Business
                 }
 
                 // Send a hello message (using HELO might work even if EHLO fails, but its not RFC2821 compliant)
-                dataBuffer = GetByteArray("EHLO\r\n");
+                dataBuffer = GetByteArray("EHLO " + System.Net.Dns.GetHostName() + "\r\n");
                 myNetworkStream.Write(dataBuffer, 0, dataBuffer.Length);
                 response = GetResponse(myNetworkStream, client.ReceiveBufferSize);
                 // The EHLO reply must start with 250.
@@ -92,7 +107,7 @@ namespace CYVETO.CodeAuditor.Business
                     if (!response.StartsWith("334"))
                     {
                         // Error
-                        return response.Trim('\0').Substring(3);
+                        return response.Trim('\0').PadRight(3).Substring(3);
                     }
 
                     // Send username
@@ -102,7 +117,7 @@ namespace CYVETO.CodeAuditor.Business
                     if (!response.StartsWith("334"))
                     {
                         // Error
-                        return response.Trim('\0').Substring(3);
+                        return response.Trim('\0').PadRight(3).Substring(3);
                     }
 
                     // Send password
@@ -113,7 +128,7 @@ namespace CYVETO.CodeAuditor.Business
                     if (!response.StartsWith("235"))
                     {
                         // Error
-                        return response.Trim('\0').Substring(3);
+                        return response.Trim('\0').PadRight(3).Substring(3);
                     }
                 }
 

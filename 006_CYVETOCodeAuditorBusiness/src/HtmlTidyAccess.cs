@@ -27,7 +27,8 @@ namespace CYVETO.CodeAuditor.Business
 
 		public void StartTidy()
 		{
-    	    Process proc = new Process();
+    	    using (Process proc = new Process())
+			{
 			string strPath = AppDomain.CurrentDomain.BaseDirectory;
 			string strExe  = CodeAuditorConfiguration.Instance.ValidatorExecutable;
 
@@ -66,6 +67,7 @@ namespace CYVETO.CodeAuditor.Business
 			m_sResultText	        = tidyOutput.ReadToEnd();
 			proc.WaitForExit(1000);
 			m_iResponseCode         = proc.ExitCode;
+			}
 		}
 
 

@@ -49,13 +49,14 @@ namespace CYVETO.CodeAuditor.Business
         public static ImageCodecInfo FindByExtension(string extension)
         {
             // Returns the first codec whose semicolon-separated extension list has an entry equal
-            // to the argument apart from letter case, or null when none does.
+            // to the argument, with or without its leading wildcard, apart from letter case, or
+            // null when none does.
             foreach (ImageCodecInfo info in codecs.Values)
             {
                 string[] exts = info.FilenameExtension.Split(';');
                 foreach(string ext in exts)
                 {
-                    if(String.Compare(extension, ext, true) == 0)
+                    if(String.Compare(extension, ext, true) == 0 || String.Compare(extension, ext.TrimStart('*'), true) == 0)
                     {
                         return info;
                     }

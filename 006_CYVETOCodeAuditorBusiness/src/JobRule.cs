@@ -42,9 +42,12 @@ namespace CYVETO.CodeAuditor.Business
             int newID = 0;
             foreach (CodeAuditorDataSet.JobRuleRow element in ruleTable.Rows)
             {
-                if (newID == 0 || newID <= element.JobRuleID)
+                int elementID = element.RowState == System.Data.DataRowState.Deleted
+                    ? (int)element[ruleTable.JobRuleIDColumn, System.Data.DataRowVersion.Original]
+                    : element.JobRuleID;
+                if (newID == 0 || newID <= elementID)
                 {
-                    newID = element.JobRuleID + 1;
+                    newID = elementID + 1;
                 }
             }
             row.JobRuleID = newID;

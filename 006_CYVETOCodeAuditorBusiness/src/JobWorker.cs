@@ -113,9 +113,10 @@ namespace CYVETO.CodeAuditor.Business
         private void OnProgressChange(ProgressChangedEventArgs e)
         {
             // With no subscribers the event is skipped.
-            if (_progressChanged != null)
+            ProgressChangedEventHandler handler = _progressChanged;
+            if (handler != null)
             {
-                _progressChanged(this, e);
+                handler(this, e);
             }
         }
 

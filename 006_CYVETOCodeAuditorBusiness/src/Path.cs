@@ -43,9 +43,12 @@ namespace CYVETO.CodeAuditor.Business
             int NextID = 0;
             foreach (CodeAuditorDataSet.PathRow pathitem in dt.Rows)
             {
-                if ((NextID == 0) || (NextID <= pathitem.PathID))
+                int itemID = (pathitem.RowState == System.Data.DataRowState.Deleted)
+                    ? (int)pathitem[dt.PathIDColumn, System.Data.DataRowVersion.Original]
+                    : pathitem.PathID;
+                if ((NextID == 0) || (NextID <= itemID))
                 {
-                    NextID = pathitem.PathID + 1;
+                    NextID = itemID + 1;
                 }
             }
             row.PathID = NextID;
@@ -170,7 +173,7 @@ namespace CYVETO.CodeAuditor.Business
                 else
                     return _pathRow.PathException; 
             }
-            set { _pathRow.PathException = value; }
+            set { _pathRow.PathException = value; m_rePathException = null; }
         }
 
         Regex m_rePathException = null;

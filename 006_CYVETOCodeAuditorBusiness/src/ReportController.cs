@@ -277,7 +277,7 @@ namespace CYVETO.CodeAuditor.Business
                 Uri xmlFile_abs = new Uri(sXmlFile);
 
                 Version vers = new Version(Application.ProductVersion);
-                string productVersion = vers.ToString().Substring(0,5);
+                string productVersion = vers.ToString(vers.Build < 0 ? 2 : 3);
                 const string CYVETO_Website = "http://www.vendor.example/CodeAuditor";
                 const string sComment = @"Automate your Code Reviews";
                 sContent = sContent.Replace("$ReportPathAbs$", xmlFile_abs.AbsoluteUri);

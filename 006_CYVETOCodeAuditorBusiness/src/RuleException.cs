@@ -55,9 +55,12 @@ namespace CYVETO.CodeAuditor.Business
             int NextID = 0;
             foreach (CodeAuditorDataSet.RuleExceptionRow ruleitem in dt.Rows)
             {
-                if ((NextID == 0) || (NextID <= ruleitem.RuleExceptionID))
+                int itemID = ruleitem.RowState == System.Data.DataRowState.Deleted
+                    ? (int)ruleitem[dt.RuleExceptionIDColumn, System.Data.DataRowVersion.Original]
+                    : ruleitem.RuleExceptionID;
+                if ((NextID == 0) || (NextID <= itemID))
                 {
-                    NextID = ruleitem.RuleExceptionID + 1;
+                    NextID = itemID + 1;
                 }
             }
             row.RuleExceptionID = NextID;
@@ -145,6 +148,10 @@ namespace CYVETO.CodeAuditor.Business
                 if (CanSearchIn == 0)
                 {
                     return RegexSearchType.FileContent;
+                }
+                else if (CanSearchIn == 2)
+                {
+                    return RegexSearchType.Folder;
                 }
                 else
                 {

@@ -56,6 +56,10 @@ namespace CYVETO.CodeAuditor.Business
             int newID = 0;
             foreach (CodeAuditorDataSet.RuleTestRow element in ruleTestTable.Rows)
             {
+                if (element.RowState == System.Data.DataRowState.Deleted)
+                {
+                    continue;
+                }
                 if (newID == 0 || newID <= element.RuleTestID)
                 {
                     newID = element.RuleTestID + 1;

@@ -151,7 +151,7 @@ namespace CYVETO.CodeAuditor.Business.Rules
                     searchContent = primaryTarget.TextContent;
                     break;
                 case RegexSearchType.FileName:
-                    searchContent = primaryTarget.FileUri.AbsolutePath;
+                    searchContent = primaryTarget.FileUri.LocalPath;
                     break;
                 case RegexSearchType.Folder:
                     searchContent = primaryTarget.FolderPath;

@@ -23,7 +23,7 @@ namespace CYVETO.CodeAuditor.Business.Rules
             // Escapes metacharacters first, then widens whitespace to \s+ because the x option
             // would otherwise ignore it, then * becomes .* and ? one any-character; "foo *bar?"
             // becomes (?isx-mn:foo\s+.*bar.), where s lets .* span lines.
-            result = Regex.Replace(result, @"[\[\]\^$\\+{}()]", @"\$0");
+            result = Regex.Replace(result, @"[\[\]\^$\\+{}()|.#]", @"\$0");
             //setup space to be more flexible
             result = Regex.Replace(result, @"\s+", @"\s+");
             //setup the wildcard matching to wildcard regex syntax

@@ -44,8 +44,17 @@ namespace CYVETO.CodeAuditor.Business.Rules
             XmlReader xmlReader = XmlReader.Create(sReader, settings);
             // Reading to the end is the whole point of the loop, since validation events are
             // raised only as nodes are read.
-            while (xmlReader.Read())
+            try
             {
+                while (xmlReader.Read())
+                {
+                }
+            }
+            catch (XmlException ex)
+            {
+                isValid = false;
+                noteBuilder.Append(ex.Message);
+                noteBuilder.AppendLine();
             }
 
             if (isValid)

@@ -42,10 +42,10 @@ namespace CYVETO.CodeAuditor.Business.Targets
         //Clears the content buffered.
         public virtual void ClearCache()
         {
-            // Cleared fields are reloaded lazily on next access; the line indexer and web client
-            // are kept.
+            // Cleared fields are reloaded lazily on next access; the web client is kept.
             _imageContent = null;
             _textContent = null;
+            _lineIndexer = null;
 
             if (_ignoreSetCache != null)
                 _ignoreSetCache.Clear();
@@ -169,6 +169,8 @@ namespace CYVETO.CodeAuditor.Business.Targets
                 // Saving happens first, so the cache only changes if the write succeeded.
                 SaveTextContent(value);
                 _textContent = value;
+                _lineIndexer = null;
+                _ignoreSetCache.Clear();
             }
         }
         #endregion
@@ -330,15 +332,15 @@ namespace CYVETO.CodeAuditor.Business.Targets
         #region Save Content
         protected void SaveImageContent(Image image)
         {
+            // The encoder is chosen from the file extension; with empty EncoderParameters the
+            // codec's defaults apply.
+            ImageCodecInfo info = ImageFormatHelper.FindByExtension(this.FileExtension);
+
+            if (info == null)
+                throw new NotSupportedException(String.Format("Extension {0} does not support image write back.", this.FileExtension));
+
             using (Stream stream = OpenWrite(this.FileUri))
             {
-                // The encoder is chosen from the file extension; with empty EncoderParameters the
-                // codec's defaults apply.
-                ImageCodecInfo info = ImageFormatHelper.FindByExtension(this.FileExtension);
-
-                if (info == null)
-                    throw new NotSupportedException(String.Format("Extension {0} does not support image write back.", this.FileExtension));
-
                 image.Save(stream, info, new EncoderParameters());
                 stream.Flush();
             }
@@ -349,10 +351,10 @@ namespace CYVETO.CodeAuditor.Business.Targets
             // The backup is taken only before the first write from this instance, so it holds the
             // text as it was before any rule changed it; a backup file left by an earlier run is
             // overwritten.
-            if (Job.GetCurrentJob().IsBackUpEnabled && !hasBackup)
+            if (Job.GetCurrentJob().IsBackUpEnabled && !hasBackup && _fileUri != null && _fileUri.IsFile)
             {
-                hasBackup = true;
                 System.IO.File.Copy(this.FilePath, this.FilePath + ".TorteRia_backup", true);
+                hasBackup = true;
             }
 
             using (StreamWriter writer = new StreamWriter(OpenWrite(this.FileUri)))

@@ -86,7 +86,7 @@ namespace CYVETO.HealthAuditor.Business
 
 		/// <summary>
 		/// One assembly may contribute several providers, one per type implementing IAuditProvider.
-		/// The four caught exception kinds only show a message, so LoadDlls goes on with the next
+		/// The six caught exception kinds only show a message, so LoadDlls goes on with the next
 		/// path.
 		/// </summary>
 		private static void validateAndAddDll(string dllPath)
@@ -106,7 +106,7 @@ namespace CYVETO.HealthAuditor.Business
 				{
 					// GetInterfaces includes interfaces inherited from base types, so subclasses
 					// of a provider also match.
-					if (Array.IndexOf(type.GetInterfaces(), iface) >= 0)
+					if (!type.IsAbstract && Array.IndexOf(type.GetInterfaces(), iface) >= 0)
 					{
 						// CreateInstance by full name uses the type's public parameterless
 						// constructor.
@@ -128,6 +128,14 @@ namespace CYVETO.HealthAuditor.Business
 				Common.ShowErrorMessage(dllPath + " could not be loaded.\n\n" + ex.ToString());
 			}
 			catch (System.Reflection.ReflectionTypeLoadException ex)
+			{
+				Common.ShowErrorMessage(dllPath + " could not be loaded.\n\n" + ex.ToString());
+			}
+			catch (MissingMethodException ex)
+			{
+				Common.ShowErrorMessage(dllPath + " could not be loaded.\n\n" + ex.ToString());
+			}
+			catch (TargetInvocationException ex)
 			{
 				Common.ShowErrorMessage(dllPath + " could not be loaded.\n\n" + ex.ToString());
 			}
@@ -207,6 +215,10 @@ namespace CYVETO.HealthAuditor.Business
 			catch(System.Security.SecurityException ex)
 			{
 				Common.ShowErrorMessage(ex);
+			}
+			finally
+			{
+				param_key.Close();
 			}
 
 			return null;

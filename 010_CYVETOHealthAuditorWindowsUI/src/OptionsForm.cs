@@ -512,6 +512,10 @@ namespace CYVETO.HealthAuditor.WindowsUI
                 projectsToScanTabContent.SolutionName = Path.GetFileNameWithoutExtension(this.SolutionName);
                 projectsToScanTabContent.Projects = this.Projects;
                 projectsToScanTabContent.RefreshProjectsToScanList();
+                for (int i = 1; i <= mainTabControl.TabCount - DefaultTabPage; i++)
+                {
+                    mainTabControl.TabPages[i].Controls[0].Enabled = true;
+                }
                 // Saved provider options are read only when the solution XML already exists;
                 // otherwise the option pages keep their defaults.
                 if (Common.IsSolutionXmlExists())

@@ -328,6 +328,7 @@ namespace CYVETO.HealthAuditor.WindowsUI
         {
             if (this.projectsArray.Length == 0)
             {
+                this.projectsListViewEx.RemoveAllEmbeddedControl();
                 this.projectsListViewEx.Items.Clear();
                 timeTakenPanel.Visible = false;
                 summaryPanel.Visible = false;
@@ -376,13 +377,19 @@ namespace CYVETO.HealthAuditor.WindowsUI
             {
                 Control oldControl = summaryPanel.Controls[index];
                 if ((oldControl is System.Windows.Forms.TextBox))
+                {
                     this.summaryPanel.Controls.Remove(oldControl);
+                    oldControl.Dispose();
+                }
             }
             for (int index = timeTakenPanel.Controls.Count - 1; index >= 0; index--)
             {
                 Control oldControl = timeTakenPanel.Controls[index];
                 if ((oldControl is System.Windows.Forms.TextBox))
+                {
                     this.timeTakenPanel.Controls.Remove(oldControl);
+                    oldControl.Dispose();
+                }
             }
             ColumnHeader projectsColumnHeader = this.projectsListViewEx.Columns.Add("Projects", firstColumnWidth, HorizontalAlignment.Left);
             foreach (IAuditProvider auditProvider in AuditProviderHelper.AuditProviders)

@@ -37,7 +37,7 @@ namespace CYVETO.HealthAuditor.Factory
 			string  userName=  "CYVETOWebsiteLogin";
 
 			// Every call returns a new credential built from the same fixed strings.
-			return new System.Net.NetworkCredential(userName, domain, "CYVETO2000");
+			return new System.Net.NetworkCredential(userName, "CYVETO2000", domain);
 		}
 
 		private CommonFactory()

@@ -280,6 +280,7 @@ namespace CYVETO.CodeAuditor
 			{
 				// Upgrade runs only while the Upgraded setting is false.
 				Settings.Default.Upgrade();
+				Settings.Default.Save();
 			}
 
 			try
@@ -291,7 +292,7 @@ namespace CYVETO.CodeAuditor
 			}
 			catch (UnauthorizedAccessException ex) 
 			{
-				WriteError(ex.Message);
+				WriteError("{0}", ex.Message);
 				return -1;
 			}
 

@@ -46,7 +46,9 @@ namespace qualenex.SnippetCompiler
 			// throws on the worker thread.
 			if (newestVersion > new Version(Application.ProductVersion))
 			{
-				string[] versionInfo = cv.GetCurrentVersionInfo();
+				string[] versionInfo;
+				try { versionInfo = cv.GetCurrentVersionInfo(); }
+				catch (Exception ex) { Util.ShowErrorMessageBox("There was an error while checking for a new version of Snippet Compiler:\n\n" + ex.Message); return; }
 
 				if (Util.ShowQuestionMessageBox("New Version", "A new version of Snippet Compiler is available.  The changes in this version follow:\n\n{0}\n\nWould you like to download it?", false, string.Join("\n", versionInfo)) == DialogResult.Yes)
 				{

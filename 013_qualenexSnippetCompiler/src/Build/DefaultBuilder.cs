@@ -30,7 +30,7 @@ namespace qualenex.SnippetCompiler.Build
 				file = buildOptions.OutputFilename;
 
 			CodeDomProvider  provider = null;
-			var compilerType = CompilerType.VB;
+			var compilerType = buildItems[0].CompilerType;
 			switch (compilerType)
 			{
 				case CompilerType.CSharp:

@@ -329,7 +329,7 @@ namespace qualenex.SnippetCompiler
 
 		public void ClearErrors()
 		{
-			TextBox.RemoveWaveLines(new EditLocationRange(1, 1, TextBox.Lines.Length, TextBox.Lines[TextBox.Lines.Length - 1].Length));
+			TextBox.RemoveWaveLines(new EditLocationRange(1, 1, TextBox.Lines.Length, TextBox.GetLineLengthPlusOne(TextBox.Lines.Length)));
 			_waveLines.Clear();
 		}
 
@@ -393,7 +393,7 @@ namespace qualenex.SnippetCompiler
 
 		private void Settings_EnableFoldingChanged(object sender, EventArgs e)
 		{
-			TextBox.AutomaticOutliningEnabled = _settings.EnableFolding;
+			TextBox.OutliningEnabled = _settings.EnableFolding;
 		}
 
 		private void Settings_ShowPathOnTabChanged(object sender, EventArgs e)
@@ -467,6 +467,8 @@ namespace qualenex.SnippetCompiler
 							e.Handled = true;
 							MainForm.Instance.SetStatusBarText("Ready");
 							break;
+						case Keys.Control | Keys.ControlKey:
+							return;
 						default:
 							MainForm.Instance.SetStatusBarText("The key combination ({0}, {1}) is not a command", this._lastCommandKeyPressed, e.KeyData);
 							Win32.Sound.Beep(Win32.Sound.BeepType.Default);

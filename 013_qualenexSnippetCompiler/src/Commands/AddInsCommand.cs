@@ -17,6 +17,7 @@ namespace qualenex.SnippetCompiler.Commands
 		{
 			AddInsForm dialog = new AddInsForm();
 			dialog.ShowDialog();
+			dialog.Dispose();
 		}
 
 		public override string Text

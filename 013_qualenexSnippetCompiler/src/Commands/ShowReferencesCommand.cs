@@ -24,7 +24,10 @@ namespace qualenex.SnippetCompiler.Commands
 
 		public override void Execute()
 		{
-			new ReferencesForm().ShowDialog( (Form)Application );
+			using (ReferencesForm form = new ReferencesForm())
+			{
+				form.ShowDialog( (Form)Application );
+			}
 		}
 	}
 }

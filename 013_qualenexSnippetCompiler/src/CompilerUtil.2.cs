@@ -54,7 +54,7 @@ namespace qualenex.SnippetCompiler {
 			if (!Directory.Exists(_settings.WebRoot)) {
 				Util.ShowErrorMessageBox("Cannot copy the files to the web root '{0}', as it does not exist.  Please enter a vaild folder and try again.", _settings.WebRoot);
 				OptionsForm form = new OptionsForm();
-				form.SetPage("Build");
+				form.SetPage("Web");
 				form.ShowDialog();
 				return;
 			}

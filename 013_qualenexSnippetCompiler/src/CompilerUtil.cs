@@ -80,6 +80,7 @@ namespace qualenex.SnippetCompiler
             }
             catch (Exception ex) {
                 Util.ShowErrorMessageBox("The following error occurred while trying to write the code file for '{0}':\n\n{1}", editor.FileInfo.Name, ex.Message);
+                path = "";
             }
             finally {
                 if (writer != null) {

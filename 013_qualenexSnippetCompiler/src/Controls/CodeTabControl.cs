@@ -106,7 +106,7 @@ namespace qualenex.SnippetCompiler.Controls
 			}
 
 			//Check to see if there's a language for this extension
-			string extension = file.Extension.Substring( 1 );
+			string extension = file.Extension.Length > 0 ? file.Extension.Substring( 1 ) : file.Extension;
 			// The extension is taken without its leading dot, so 'Demo.cs' gives 'cs' for this
 			// lookup.
 			ILanguage language = ServiceManager.LanguageManager.GetLanguageByExtension( extension );

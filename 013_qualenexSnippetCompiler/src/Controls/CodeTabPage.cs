@@ -369,7 +369,7 @@ namespace qualenex.SnippetCompiler.Controls {
 		/// </summary>
 		bool IEditor.SaveAs() {
 			
-			SaveFileDialog dialog = new SaveFileDialog();
+			using (SaveFileDialog dialog = new SaveFileDialog()) {
 
 			// set up template filter
 			
@@ -427,6 +427,7 @@ namespace qualenex.SnippetCompiler.Controls {
 				// indicate that the save was cancelled
 				
 				return false;
+			}
 			}
 		}
 		
@@ -585,6 +586,7 @@ namespace qualenex.SnippetCompiler.Controls {
 		/// </summary>
 		public void ClearErrors() {
 			_editor.Document.Indicators.Clear();
+			_indicatorText.Clear();
 		}
 
 		/// <summary>
@@ -1041,7 +1043,7 @@ namespace qualenex.SnippetCompiler.Controls {
 			if (line > -1) {
 				_editor.SelectedView.GotoNextLineIndicator("bookmark");
 			}
-			return (line > 0);
+			return (line > -1);
 		}
 		
 		bool IEditor.GoToPreviousBookmark() {
@@ -1049,7 +1051,7 @@ namespace qualenex.SnippetCompiler.Controls {
 			if (line > -1) {
 				_editor.SelectedView.GotoPreviousLineIndicator("bookmark");
 			}
-			return (line > 0);
+			return (line > -1);
 		}
 
 		void IEditor.IncreaseIndent() {

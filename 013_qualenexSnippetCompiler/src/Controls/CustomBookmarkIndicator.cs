@@ -32,7 +32,10 @@ namespace qualenex.SnippetCompiler.Controls
 			if(_image == null)
 			{
 				Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("qualenex.SnippetCompiler.Resources.Images.BookmarkIndicator.png");
-				_image = Image.FromStream(stream);
+				using(Image loaded = Image.FromStream(stream))
+				{
+					_image = new Bitmap(loaded);
+				}
 				stream.Close();
 			}
 			// The image is drawn at its natural size from the top-left corner of the bounds,

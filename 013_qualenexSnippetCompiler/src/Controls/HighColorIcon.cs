@@ -36,11 +36,11 @@ namespace qualenex.SnippetCompiler.Controls
 
             if (_icon != null)
             {
-                using (Graphics g = CreateGraphics())
+                using (Icon sized = new Icon(_icon, Width, Height))
                 {
                     // Building a new Icon at the control's size picks the icon's best-matching
                     // image before it is drawn into the client area.
-                    g.DrawIcon(new Icon(_icon, Width, Height), ClientRectangle);
+                    e.Graphics.DrawIcon(sized, ClientRectangle);
                 }
             }
         }

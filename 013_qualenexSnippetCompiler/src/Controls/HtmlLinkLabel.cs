@@ -17,9 +17,9 @@ namespace qualenex.SnippetCompiler.Controls
 	public class HtmlLinkLabel : RichTextBox
 	{
 		#region Declarations
+		private static int WM_USER = 0x400;
 		private static int EM_GETSCROLLPOS = (WM_USER + 221);
 		private static int EM_SETSCROLLPOS = (WM_USER + 222);
-		private static int WM_USER = 0x400;
 		private static int WM_SETREDRAW = 0x000B;
 
 		[DllImport("user32.dll")]
@@ -77,21 +77,22 @@ namespace qualenex.SnippetCompiler.Controls
 				return;
 			}
 
-			int scroll = 0;
+			IntPtr scroll = Marshal.AllocHGlobal(8);
 			IntPtr hWnd = this.Handle;
 
 			// stop redraw
 			SendMessage(hWnd, WM_SETREDRAW, new IntPtr(0), new IntPtr(0));
 
 			// get scroll position
-			SendMessage(hWnd, EM_GETSCROLLPOS, new IntPtr(0), new IntPtr(scroll));
+			SendMessage(hWnd, EM_GETSCROLLPOS, new IntPtr(0), scroll);
 		
 			// The base call raises TextChanged to subscribers while painting is still switched
 			// off.
 			base.OnTextChanged (e);
 		
 			// restore scroll position
-			SendMessage(hWnd, EM_SETSCROLLPOS, new IntPtr(0), new IntPtr(scroll));
+			SendMessage(hWnd, EM_SETSCROLLPOS, new IntPtr(0), scroll);
+			Marshal.FreeHGlobal(scroll);
 
 			// restart redraw
 			SendMessage(hWnd, WM_SETREDRAW, new IntPtr(1), new IntPtr(0));

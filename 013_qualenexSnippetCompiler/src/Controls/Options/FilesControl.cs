@@ -168,38 +168,42 @@ namespace qualenex.SnippetCompiler.Controls.Options
 
         private void cmdTemplatesPathFolderBrowser_Click(object sender, System.EventArgs e)
         {
-            FolderBrowserDialog dlg = new FolderBrowserDialog();
-            dlg.Description = "Select the folder where templates are located.";
-
-            // The dialog starts at the current folder only when that folder exists; otherwise it
-            // opens at its default location.
-            if (Directory.Exists(this.txtTemplatesPath.Text))
+            using (FolderBrowserDialog dlg = new FolderBrowserDialog())
             {
-                dlg.SelectedPath = this.txtTemplatesPath.Text;
-            }
+                dlg.Description = "Select the folder where templates are located.";
 
-            // Cancelling the dialog leaves the typed path unchanged.
-            if (dlg.ShowDialog() == DialogResult.OK)
-            {
-                this.txtTemplatesPath.Text = dlg.SelectedPath;
+                // The dialog starts at the current folder only when that folder exists; otherwise it
+                // opens at its default location.
+                if (Directory.Exists(this.txtTemplatesPath.Text))
+                {
+                    dlg.SelectedPath = this.txtTemplatesPath.Text;
+                }
+
+                // Cancelling the dialog leaves the typed path unchanged.
+                if (dlg.ShowDialog() == DialogResult.OK)
+                {
+                    this.txtTemplatesPath.Text = dlg.SelectedPath;
+                }
             }
         }
 
         private void cmdSavedSnippetsPathFolderBrowser_Click(object sender, System.EventArgs e)
         {
-            FolderBrowserDialog dlg = new FolderBrowserDialog();
-            dlg.Description = "Select the folder where snippets are located.";
-
-            // Same rule as the templates browser: an existing folder is preselected, and
-            // cancelling keeps the text.
-            if (Directory.Exists(this.txtSavedSnippets.Text))
+            using (FolderBrowserDialog dlg = new FolderBrowserDialog())
             {
-                dlg.SelectedPath = this.txtSavedSnippets.Text;
-            }
+                dlg.Description = "Select the folder where snippets are located.";
 
-            if (dlg.ShowDialog() == DialogResult.OK)
-            {
-                this.txtSavedSnippets.Text = dlg.SelectedPath;
+                // Same rule as the templates browser: an existing folder is preselected, and
+                // cancelling keeps the text.
+                if (Directory.Exists(this.txtSavedSnippets.Text))
+                {
+                    dlg.SelectedPath = this.txtSavedSnippets.Text;
+                }
+
+                if (dlg.ShowDialog() == DialogResult.OK)
+                {
+                    this.txtSavedSnippets.Text = dlg.SelectedPath;
+                }
             }
         }
     }

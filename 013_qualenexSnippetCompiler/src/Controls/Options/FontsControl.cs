@@ -324,15 +324,15 @@ namespace qualenex.SnippetCompiler.Controls.Options {
     }
     /// <summary>
     /// The size items are ints whose Text parses as a float, e.g. "12" becomes 12f. An unselected
-    /// size combo has empty Text, and float.Parse then throws.
+    /// combo has empty Text, and the stored value is then kept.
     /// </summary>
     public void Save() {
-      _settings.EditorFontName = cmbEditorFontName.Text;
-      _settings.EditorFontSize = float.Parse(cmbEditorFontSize.Text);
-      _settings.ErrorFontName = cmbErrorFontName.Text;
-      _settings.ErrorFontSize = float.Parse(cmbErrorFontSize.Text);
-      _settings.OutputFontName = cmbOutputFontName.Text;
-      _settings.OutputFontSize = float.Parse(cmbOutputFontSize.Text);
+      if (cmbEditorFontName.Text.Length > 0) _settings.EditorFontName = cmbEditorFontName.Text;
+      if (cmbEditorFontSize.Text.Length > 0) _settings.EditorFontSize = float.Parse(cmbEditorFontSize.Text);
+      if (cmbErrorFontName.Text.Length > 0) _settings.ErrorFontName = cmbErrorFontName.Text;
+      if (cmbErrorFontSize.Text.Length > 0) _settings.ErrorFontSize = float.Parse(cmbErrorFontSize.Text);
+      if (cmbOutputFontName.Text.Length > 0) _settings.OutputFontName = cmbOutputFontName.Text;
+      if (cmbOutputFontSize.Text.Length > 0) _settings.OutputFontSize = float.Parse(cmbOutputFontSize.Text);
     }
   }
 }

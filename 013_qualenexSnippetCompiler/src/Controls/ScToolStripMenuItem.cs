@@ -80,9 +80,8 @@ namespace qualenex.SnippetCompiler.Controls
 		private void SetVisualState()
 		{
 			// EnabledChanged may be raised off the UI thread, so the call is re-entered through
-			// Invoke on the owning ToolStrip; the item must already belong to a ToolStrip, because
-			// Owner is read here.
-			if(Owner.InvokeRequired)
+			// Invoke on the owning ToolStrip; a detached item with no Owner is updated directly.
+			if(Owner != null && Owner.InvokeRequired)
 			{
 				Owner.Invoke(new MethodInvoker(SetVisualState));
 				return;

@@ -176,7 +176,11 @@ namespace qualenex.SnippetCompiler.Controls
         {
             // Removes every drop-down entry, separators included, so a caller that clears before
             // refilling does not pile up duplicates across repeated popups.
+            ToolStripItem[] items = new ToolStripItem[this.DropDownItems.Count];
+            this.DropDownItems.CopyTo(items, 0);
             this.DropDownItems.Clear();
+            foreach (ToolStripItem item in items)
+                item.Dispose();
         }
 
         void IMenuCollection.Remove(IMenu menu)

@@ -76,7 +76,7 @@ namespace qualenex.SnippetCompiler
 		private bool Find(bool useSelection){
 			#region Parse properties
 			EditControl ec = _tabControl.SelectedTab.TextBox;
-			if (useSelection) {
+			if (useSelection && ec.HasSelection) {
 				txtFindWhat.Text = ec.SelectedText;
 			}
 

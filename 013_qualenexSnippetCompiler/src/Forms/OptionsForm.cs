@@ -209,6 +209,7 @@ namespace qualenex.SnippetCompiler.Forms {
 				{
 					components.Dispose();
 				}
+				foreach (Control control in _loadedControls) control.Dispose();
 			}
 			base.Dispose( disposing );
 		}

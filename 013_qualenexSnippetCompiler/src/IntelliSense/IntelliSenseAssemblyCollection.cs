@@ -31,8 +31,7 @@ namespace qualenex.SnippetCompiler.IntelliSense
 
 		/// <summary>
 		/// Returns null after showing an error when the file cannot be opened or parsed;
-		/// OpenOrCreate leaves an empty file behind, whose parse fails, so a first run also reports
-		/// an error.
+		/// a missing or empty file yields an empty collection.
 		/// </summary>
 		public static IntelliSenseAssemblyCollection Load()
 		{
@@ -40,6 +39,7 @@ namespace qualenex.SnippetCompiler.IntelliSense
 			try 
 			{
 				file = File.Open(_filename, FileMode.OpenOrCreate);
+				if(file.Length == 0) return new IntelliSenseAssemblyCollection();
 				XmlSerializer s = new XmlSerializer(typeof(IntelliSenseAssemblyCollection));
 				IntelliSenseAssemblyCollection col = (IntelliSenseAssemblyCollection) s.Deserialize(file);
 				return col;

@@ -11,6 +11,7 @@ using System.Collections;
 using System.IO;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -123,11 +124,12 @@ namespace qualenex.SnippetCompiler.IntelliSense
             // For String.Foo(int, string) the key becomes
             // M:System.String.Foo(System.Int32,System.String); a constructor with no parameters
             // gives M:T.#ctor with no parentheses.
-            sb.Append("M:").Append(mb.DeclaringType.FullName).Append('.');
+            sb.Append("M:").Append(mb.DeclaringType.FullName.Replace('+', '.')).Append('.');
 
             if (mb is MethodInfo)
             {
                 sb.Append(mb.Name);
+                if (mb.IsGenericMethod) sb.Append("``").Append(mb.GetGenericArguments().Length);
             }
             else if (mb is ConstructorInfo)
             {
@@ -141,7 +143,7 @@ namespace qualenex.SnippetCompiler.IntelliSense
                 sb.Append("(");
                 for (int i = 0; i < pis.Length; i++)
                 {
-                    sb.Append(pis[i].ParameterType.FullName);
+                    sb.Append(GetDocTypeName(pis[i].ParameterType));
                     if (i < pis.Length - 1) sb.Append(",");
                 }
                 sb.Append(")");
@@ -167,6 +169,41 @@ namespace qualenex.SnippetCompiler.IntelliSense
             }
 
             return xmlElement;
+        }
+
+        private static string GetDocTypeName(Type t)
+        {
+            if (t.IsByRef) return GetDocTypeName(t.GetElementType()) + "@";
+            if (t.IsPointer) return GetDocTypeName(t.GetElementType()) + "*";
+            if (t.IsArray)
+            {
+                int rank = t.GetArrayRank();
+                if (rank == 1) return GetDocTypeName(t.GetElementType()) + "[]";
+                StringBuilder dims = new StringBuilder("[");
+                for (int i = 0; i < rank; i++)
+                {
+                    if (i > 0) dims.Append(",");
+                    dims.Append("0:");
+                }
+                return GetDocTypeName(t.GetElementType()) + dims.Append("]").ToString();
+            }
+            if (t.IsGenericParameter)
+            {
+                return (t.DeclaringMethod != null ? "``" : "`") + t.GenericParameterPosition;
+            }
+            if (t.IsGenericType)
+            {
+                string def = Regex.Replace(t.GetGenericTypeDefinition().FullName.Replace('+', '.'), "`[0-9]+", "");
+                Type[] args = t.GetGenericArguments();
+                StringBuilder gsb = new StringBuilder(def).Append("{");
+                for (int i = 0; i < args.Length; i++)
+                {
+                    if (i > 0) gsb.Append(",");
+                    gsb.Append(GetDocTypeName(args[i]));
+                }
+                return gsb.Append("}").ToString();
+            }
+            return t.FullName.Replace('+', '.');
         }
 
         public static XmlNodeList GetNamespaceItems(string @namespace, bool caseSensitive)

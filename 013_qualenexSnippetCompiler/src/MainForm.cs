@@ -570,6 +570,7 @@ namespace qualenex.SnippetCompiler
 				// CommandBars[0] is the menu bar, because it is added first in CreateCommandBar.
 				CommandBarMenu buildMenu = ((CommandBarMenu)_commandBarManager.CommandBars[0].Items.FindItem("&Build"));
 				buildMenu.Items.FindItem("&Current").IsEnabled = !isAspNet;
+				buildMenu.Items.FindItem("C&urrent To File...").IsEnabled = !isAspNet;
 
 				CommandBarMenu debugMenu = ((CommandBarMenu)_commandBarManager.CommandBars[0].Items.FindItem("&Debug"));
 				debugMenu.Items.FindItem("Start as &WinForm").IsEnabled = !isAspNet;
@@ -1157,8 +1158,8 @@ namespace qualenex.SnippetCompiler
 			else
 				type = currentTab.FileType;
 
-			// Only C# and VB produce a provider; if type is ASP.NET, compiler stays null and
-			// CreateCompiler below throws.
+			// Only C# and VB produce a provider. Type is never ASP.NET here, because the
+			// single-snippet build menus are disabled for an ASP.NET tab.
 			switch ( type )
 			{
 				case CompilerType.CSharp:
@@ -1318,6 +1319,7 @@ namespace qualenex.SnippetCompiler
 					{
 						// Without redirection the program runs on its own, and Exited disables
 						// Kill Process when it ends.
+						_runningProcess.SynchronizingObject = this;
 						_runningProcess.EnableRaisingEvents = true;
 						_runningProcess.Exited += new EventHandler(this.RunningProcess_Exited);
 						_debugMenu.Items.FindItem("Kill Process").IsEnabled = true;
@@ -1558,9 +1560,15 @@ namespace qualenex.SnippetCompiler
 				string tempFile = Path.GetTempFileName();
 				this.tabControl.SelectedTab.TextBox.SaveAsHTML(tempFile);
 				StreamReader sr = File.OpenText(tempFile);
-				System.Windows.Forms.Clipboard.SetDataObject(sr.ReadToEnd());
-				sr.Close();
-				File.Delete(tempFile);
+				try
+				{
+					System.Windows.Forms.Clipboard.SetDataObject(sr.ReadToEnd());
+				}
+				finally
+				{
+					sr.Close();
+					File.Delete(tempFile);
+				}
 			}
 			catch ( Exception exc )
 			{

@@ -220,9 +220,8 @@ namespace qualenex.SnippetCompiler
 			// The radio buttons are the only choice, so anything not C# is saved as VisualBasic.
 			_settings.DefaultCompiler = (this.radCSharp.Checked) ? CompilerType.CSharp : CompilerType.VisualBasic;
 			_settings.EditorFontName = this.cmbEditorFontName.Text;
-			// The size combos are DropDownList. Their Text is a selected item such as "12", or
-			// empty when the saved size matched no item, and float.Parse throws FormatException on
-			// empty text.
+			// The size combos are DropDownList. Their Text is a selected item such as "12", or the
+			// saved size that PopulateFontSizeCombo added when it matched no item.
 			_settings.EditorFontSize = float.Parse(this.cmbEditorFontSize.Text);
 			_settings.ErrorFontName = this.cmbErrorFontName.Text;
 			_settings.ErrorFontSize = float.Parse(this.cmbErrorFontSize.Text);
@@ -280,7 +279,7 @@ namespace qualenex.SnippetCompiler
 
 		/// <summary>
 		/// Adds whole sizes 6 through 30 and selects the one equal to size. A saved size that is
-		/// fractional or outside that range, for example 10.5 or 36, leaves nothing selected.
+		/// fractional or outside that range, for example 10.5 or 36, is added after them and selected.
 		/// </summary>
 		private void PopulateFontSizeCombo(ComboBox combo, float size)
 		{
@@ -292,6 +291,11 @@ namespace qualenex.SnippetCompiler
 				{
 					combo.SelectedIndex = index;
 				}
+			}
+
+			if (combo.SelectedIndex == -1)
+			{
+				combo.SelectedIndex = combo.Items.Add(size);
 			}
 		}
 

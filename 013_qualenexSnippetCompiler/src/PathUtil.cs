@@ -89,11 +89,14 @@ namespace qualenex.SnippetCompiler
 			ArrayList searchPaths = new ArrayList();
 			if (rk != null)
 			{
+				using (rk)
 				foreach (string name in rk.GetSubKeyNames())
 				{
 					RegistryKey subkey = rk.OpenSubKey(name);
 					// GetValue(null) reads the subkey's default (unnamed) value.
-					string path = (string) subkey.GetValue(null);
+					string path;
+					using (subkey)
+						path = (string) subkey.GetValue(null);
 					// Duplicates are dropped by exact string comparison, so one folder spelled two
 					// different ways is listed twice.
 					if (path != null && !searchPaths.Contains(path) && !string.IsNullOrEmpty(path))

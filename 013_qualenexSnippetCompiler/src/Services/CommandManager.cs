@@ -29,7 +29,11 @@ namespace qualenex.SnippetCompiler.Services
 
 		public bool Remove( Type type )
 		{
-			_commandsByName.Remove( type.Name );
+			ICommand command;
+			if( _commandsByType.TryGetValue( type, out command ) )
+			{
+				_commandsByName.Remove( command.Name );
+			}
 			return _commandsByType.Remove( type );
 		}
 

@@ -63,10 +63,11 @@ namespace qualenex.SnippetCompiler
         {
             XmlSerializer serializer = new XmlSerializer(typeof(SnippetProject));
             // The second argument here is detectEncodingFromByteOrderMarks, not an append flag.
-            StreamReader sr = new StreamReader(filename, false);
-            SnippetProject project = (SnippetProject)serializer.Deserialize(sr);
-            sr.Close();
-            return project;
+            using (StreamReader sr = new StreamReader(filename, false))
+            {
+                SnippetProject project = (SnippetProject)serializer.Deserialize(sr);
+                return project;
+            }
         }
     }
 }

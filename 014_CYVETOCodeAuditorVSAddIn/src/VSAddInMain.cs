@@ -219,8 +219,8 @@ namespace CYVETO.CodeAuditor.VSAddIn
             else
             {
                 // E.g. ReportPath "D:\Out" and JobName "Nightly" give "D:\Out\Nightly - Standard
-                // Report.xml"; the job name is not stripped on this branch.
-                reportFilePath = Path.Combine(outputPath, jobName + " - Standard Report.xml");
+                // Report.xml", with illegal file-name characters removed from the job name.
+                reportFilePath = Path.Combine(outputPath, CommHelper.StripIllegalCharacters(jobName) + " - Standard Report.xml");
             }
             Assembly myAssembly = Assembly.GetAssembly(this.GetType());
             string myAssemblyPath = myAssembly.Location;
@@ -234,28 +234,34 @@ namespace CYVETO.CodeAuditor.VSAddIn
             setup.PrivateBinPathProbe = Path.GetDirectoryName(myAssemblyPath);
             setup.ConfigurationFile = Path.Combine(System.IO.Path.GetDirectoryName(myAssemblyPath), "app.config");// this is not required but just in case of any extra option need to be passed..
             AppDomain executionAppDomain = AppDomain.CreateDomain(domainName, null, setup);
-            // These SetData values must be stored before CreateInstance, since the executor is
-            // constructed in the new domain immediately afterwards and reads its inputs from
-            // there.
-            executionAppDomain.SetData("JobName", jobName);
-            executionAppDomain.SetData("DstScan", DstScan);
-            executionAppDomain.SetData("ReportOutputDirectory", outputPath);
-            executionAppDomain.SetData("SolutionLocation", solutionLocation);
-            executionAppDomain.SetData("ShouldSendEmail", shouldSendEmail);
-            // Creating the executor by type name runs its constructor inside the isolated domain.
-            executionAppDomain.CreateInstance(myAssembly.FullName, new CodeAuditorExecutor().GetType().FullName);
-            // Polls until the executor sets the completion flag, pumping Windows messages so the
-            // host UI stays responsive meanwhile.
-            while (executionAppDomain.GetData("IsCompletedSuccessfully") == null)
-                Application.DoEvents();
             ExecuteResult result = new ExecuteResult();
-            // A non-null flag is cast to bool, so the executor must store a boolean under this
-            // name.
-            result.ExecutedSuccessfully = (bool)executionAppDomain.GetData("IsCompletedSuccessfully");
-            result.GeneratedReportPath = reportFilePath;
-            if (HasOutputToVSOutputWindow)
-                result.VSOutputText = (string)executionAppDomain.GetData("VSOutput");
-            AppDomain.Unload(executionAppDomain);
+            try
+            {
+                // These SetData values must be stored before CreateInstance, since the executor is
+                // constructed in the new domain immediately afterwards and reads its inputs from
+                // there.
+                executionAppDomain.SetData("JobName", jobName);
+                executionAppDomain.SetData("DstScan", DstScan);
+                executionAppDomain.SetData("ReportOutputDirectory", outputPath);
+                executionAppDomain.SetData("SolutionLocation", solutionLocation);
+                executionAppDomain.SetData("ShouldSendEmail", shouldSendEmail);
+                // Creating the executor by type name runs its constructor inside the isolated domain.
+                executionAppDomain.CreateInstance(myAssembly.FullName, new CodeAuditorExecutor().GetType().FullName);
+                // Polls until the executor sets the completion flag, pumping Windows messages so the
+                // host UI stays responsive meanwhile.
+                while (executionAppDomain.GetData("IsCompletedSuccessfully") == null)
+                    Application.DoEvents();
+                // A non-null flag is cast to bool, so the executor must store a boolean under this
+                // name.
+                result.ExecutedSuccessfully = (bool)executionAppDomain.GetData("IsCompletedSuccessfully");
+                result.GeneratedReportPath = reportFilePath;
+                if (HasOutputToVSOutputWindow)
+                    result.VSOutputText = (string)executionAppDomain.GetData("VSOutput");
+            }
+            finally
+            {
+                AppDomain.Unload(executionAppDomain);
+            }
             // The report is parsed only after unloading, whether or not the run succeeded; a
             // missing report gives zero counts.
             result.Result = GetAuditResult(reportFilePath);
@@ -339,6 +345,10 @@ namespace CYVETO.CodeAuditor.VSAddIn
                 {
                     MessageBoxHelper.ShowError(null, ex.Message);
                     return null;
+                }
+                finally
+                {
+                    sk1.Close();
                 }
             }
         }

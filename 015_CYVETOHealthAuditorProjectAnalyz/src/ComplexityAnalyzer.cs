@@ -82,6 +82,7 @@ namespace CYVETO.HealthAuditor.ProjectAnalyzer
             // a full output pipe while this method waits for it.
             string output = process.StandardOutput.ReadToEnd();
             process.WaitForExit();
+            process.Dispose();
 
             return output;
         }

@@ -59,13 +59,14 @@ namespace CYVETO.HealthAuditor.ProjectAnalyzer
                 RegistryKey root = baseRegistry;
                 // OpenSubKey opens the key read-only and returns null when the key is absent,
                 // which the next line handles.
-                RegistryKey appRootRegKey = root.OpenSubKey( subKey );
+                using ( RegistryKey appRootRegKey = root.OpenSubKey( subKey ) )
+                {
+                    /* if AppRoot entry was not found */
+                    if ( appRootRegKey == null ) return string.Empty;
 
-                /* if AppRoot entry was not found */
-                if ( appRootRegKey == null ) return string.Empty;
-
-                /* get root dir */
-                return (string) appRootRegKey.GetValue( keyName.ToUpper() );
+                    /* get root dir */
+                    return (string) appRootRegKey.GetValue( keyName.ToUpper() );
+                }
 
             }
             catch ( ObjectDisposedException ex )

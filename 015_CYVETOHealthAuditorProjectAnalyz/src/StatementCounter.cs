@@ -146,22 +146,24 @@ namespace CYVETO.HealthAuditor.ProjectAnalyzer
 
         private static string runIldasm(string analyzerExe, string workingDirectory, string commandLine)
         {
-            Process process = new Process();
-            ProcessStartInfo psInfo = new ProcessStartInfo(analyzerExe);
-            psInfo.WorkingDirectory = workingDirectory;
-            psInfo.Arguments = commandLine;
-            psInfo.UseShellExecute = false;
-            psInfo.RedirectStandardOutput = true;
-            psInfo.CreateNoWindow = true;
-            process.StartInfo = psInfo;
+            using (Process process = new Process())
+            {
+                ProcessStartInfo psInfo = new ProcessStartInfo(analyzerExe);
+                psInfo.WorkingDirectory = workingDirectory;
+                psInfo.Arguments = commandLine;
+                psInfo.UseShellExecute = false;
+                psInfo.RedirectStandardOutput = true;
+                psInfo.CreateNoWindow = true;
+                process.StartInfo = psInfo;
 
-            process.Start();
+                process.Start();
 
-            // Output is read fully before waiting, so ildasm cannot block on a full pipe.
-            string output = process.StandardOutput.ReadToEnd();
-            process.WaitForExit();
+                // Output is read fully before waiting, so ildasm cannot block on a full pipe.
+                string output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
 
-            return output;
+                return output;
+            }
         }
 
         private static void deleteGeneratedFiles(string tempFolder, string assemblyFileName)

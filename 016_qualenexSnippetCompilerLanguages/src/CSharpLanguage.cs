@@ -150,7 +150,9 @@ namespace qualenex.SnippetCompiler.Languages
 				{
 					Stream smallImageStream = Assembly.GetExecutingAssembly().
 						GetManifestResourceStream("qualenex.SnippetCompiler.Languages.Resources.Images.CSharpFile.png");
-					_image = Image.FromStream(smallImageStream);
+					Image loadedImage = Image.FromStream(smallImageStream);
+					_image = new Bitmap(loadedImage);
+					loadedImage.Dispose();
 					smallImageStream.Close();
 				}
 

@@ -143,7 +143,7 @@ namespace CYVETO.HealthAuditor.FxCopVSAddIn
 			StringBuilder fileNameList = new StringBuilder();
 
 			//reading values from dictionary object
-			int RulesOptions = int.Parse(options["RulesOptions"]);
+			int RulesOptions = string.IsNullOrEmpty(options["RulesOptions"]) ? (int)Rules.CYVETORecommendedRules : int.Parse(options["RulesOptions"]);
 			string RulesFolder = options["RulesFolder"];
 			string ReportPath = options["ReportPath"];
 
@@ -445,6 +445,7 @@ namespace CYVETO.HealthAuditor.FxCopVSAddIn
 			oProcess.WaitForExit();
 
 			int exitCode = oProcess.ExitCode;
+			oProcess.Dispose();
 
 			// Any non-negative exit code counts as success, so a positive code also leads Execute
 			// to read the report.
@@ -502,7 +503,9 @@ namespace CYVETO.HealthAuditor.FxCopVSAddIn
 					//Registry key is empty
 					return string.Empty;
 				}
-				return (string)subKeyObject.GetValue(keyName.ToUpper());
+				string value = (string)subKeyObject.GetValue(keyName.ToUpper());
+				subKeyObject.Close();
+				return value;
 			}
 			catch (ObjectDisposedException objectDisposedException)
 			{

@@ -263,7 +263,10 @@ namespace CYVETO.HealthAuditor.BaseVSAddIn
                     {
                         // For providers that pass the check above, the exception leaves StartAudit
                         // too, so the remaining providers, the ranking step and finishAudit are
-                        // skipped.
+                        // skipped, so the lists are cleared here instead.
+                        AuditResultHelper.ResultList.Clear();
+                        AuditResultHelper.ReportList.Clear();
+                        AuditResultHelper.VSOutputList.Clear();
                         throw;
                     }
                     else

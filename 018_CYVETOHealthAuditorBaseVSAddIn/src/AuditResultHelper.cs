@@ -104,7 +104,7 @@ namespace CYVETO.HealthAuditor.BaseVSAddIn
         {
             try
             {
-                RegistryKey httpKey = Registry.ClassesRoot.OpenSubKey(@"HTTP\shell\open\command");
+                using (RegistryKey httpKey = Registry.ClassesRoot.OpenSubKey(@"HTTP\shell\open\command"))
 
                 if (httpKey != null)
                 {

@@ -214,17 +214,35 @@ namespace CYVETO.HealthAuditor.BaseVSAddIn
 
             //Create or open Software\\Microsoft\\VisualStudio\\7.1\\Default Editors.
             regFilesKey = Registry.CurrentUser.CreateSubKey(registryKey);
-            //Create or open Software\\Microsoft\\VisualStudio\\7.1\\Default Editors\\".vb"
-            RegistryKey extensionRegKey = regFilesKey.CreateSubKey(projectFileExtension);
-            extensionRegKey.SetValue("Custom", programName);
-            extensionRegKey.SetValue("Type", 2);
+            try
+            {
+                //Create or open Software\\Microsoft\\VisualStudio\\7.1\\Default Editors\\".vb"
+                RegistryKey extensionRegKey = regFilesKey.CreateSubKey(projectFileExtension);
+                try
+                {
+                    extensionRegKey.SetValue("Custom", programName);
+                    extensionRegKey.SetValue("Type", 2);
+                }
+                finally
+                {
+                    extensionRegKey.Close();
+                }
 
-            //Create the subkey to the document/application association key.
-            extensionRegKey = regFilesKey.CreateSubKey(projectFileExtension + @"\" + programName);
-            extensionRegKey.SetValue("", programPath);
-
-            extensionRegKey.Close();
-            regFilesKey.Close();
+                //Create the subkey to the document/application association key.
+                extensionRegKey = regFilesKey.CreateSubKey(projectFileExtension + @"\" + programName);
+                try
+                {
+                    extensionRegKey.SetValue("", programPath);
+                }
+                finally
+                {
+                    extensionRegKey.Close();
+                }
+            }
+            finally
+            {
+                regFilesKey.Close();
+            }
         }
 
         /// <summary>

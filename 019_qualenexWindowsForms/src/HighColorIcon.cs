@@ -25,9 +25,11 @@ namespace qualenex.Windows.Forms
                 {
                     // This asks the icon for the image closest to the snapped size, so the drawn
                     // picture is one of the standard sizes rather than a stretched one.
-                    canvas.DrawIcon(
-                        new Icon(this._icon,
-                        base.Width, base.Height), base.ClientRectangle);
+                    using (Icon sized = new Icon(this._icon,
+                        base.Width, base.Height))
+                    {
+                        canvas.DrawIcon(sized, base.ClientRectangle);
+                    }
                 }
             }
         }

@@ -66,11 +66,18 @@ namespace CYVETO.HealthAuditor.VSAddInRegistration
 
 		static string getCodeAuditorPath()
 		{
-			RegistryKey codeAuditorKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\CYVETO\CYVETO Code Auditor", true);
+			RegistryKey codeAuditorKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\CYVETO\CYVETO Code Auditor", false);
 
 			if (codeAuditorKey != null)
 			{
-				return (string) codeAuditorKey.GetValue("InstallationLocation", string.Empty);
+				try
+				{
+					return (string) codeAuditorKey.GetValue("InstallationLocation", string.Empty);
+				}
+				finally
+				{
+					codeAuditorKey.Close();
+				}
 			}
 
 			return string.Empty;

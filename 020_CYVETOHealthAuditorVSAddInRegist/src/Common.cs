@@ -45,7 +45,8 @@ namespace CYVETO.HealthAuditor.VSAddInRegistration
 		/// </summary>
 		static bool checkVSIsInstalled(string vsSubKey)
 		{
-			RegistryKey keyVS = Registry.LocalMachine.OpenSubKey(vsSubKey);
+			using (RegistryKey keyVS = Registry.LocalMachine.OpenSubKey(vsSubKey))
+			{
 
 			if (keyVS != null && keyVS.GetValue("InstallDir") != null)
 			{
@@ -55,6 +56,8 @@ namespace CYVETO.HealthAuditor.VSAddInRegistration
 				{
 					return true;
 				}
+			}
+
 			}
 
 			return false;

@@ -60,12 +60,9 @@ namespace CYVETO.HealthAuditor.VSAddInRegistration
 		{
 			bool isSuccess = true;
 
-			// RegAsm /u runs only when the IDE is detected. Without the IDE, Uninstall reports
-			// success while still removing the add-in key and the companion link.
-			if (Common.IsVS2003Installed())
-			{
-				isSuccess = unregisterAddInDll();
-			}
+			// RegAsm /u runs whether or not the IDE is detected, matching Install, which
+			// always registers.
+			isSuccess = unregisterAddInDll();
 
 			unregisterVSAddIn();
 
@@ -157,8 +154,8 @@ namespace CYVETO.HealthAuditor.VSAddInRegistration
 			}
 			else
 			{
-				// The register flag only picks the wording of the error box. The box shows even in
-				// silent mode, because Common.IsSilentMode is not consulted here.
+				// The register flag only picks the wording of the error box. The box shows in silent
+				// mode too, as silent mode hides only success messages (see Startup).
 				if (register)
 				{
 					MessageBox.Show("An error has occurred when registering Health Auditor for Visual Studio .NET 2003.", Common.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -213,6 +210,7 @@ namespace CYVETO.HealthAuditor.VSAddInRegistration
 						assemblyGuidKey.DeleteSubKey(subKeyVersion);
 					}
 				}
+				assemblyGuidKey.Close();
 			}
 		}
 

@@ -116,7 +116,7 @@ namespace CYVETO.HealthAuditor.VS2003AddIn
 
             // During IDE shutdown the command bar is left in place. Otherwise it is deleted and
             // the static reference is cleared, so a later OnConnection starts with no bar.
-            if (isVSClosing == false)
+            if (isVSClosing == false && AddInToolbar.AddInCommandBar != null)
             {
                 AddInToolbar.AddInCommandBar.Delete();
                 AddInToolbar.AddInCommandBar = null;

@@ -255,6 +255,7 @@ namespace CYVETO.HealthAuditor.VS2003AddIn
 			// text is replaced.
 			VSObject.ExecuteCommand("File.SaveAll", "");
 			VSObject.Solution.Close(true);
+			bool backupCreated = false;
 
 			//add Solution Items to solution file
 			try
@@ -318,6 +319,7 @@ namespace CYVETO.HealthAuditor.VS2003AddIn
                 // The current file becomes the backup that the catch block moves back if a later
                 // step fails.
                 File.Move(solutionPath, solutionPath + ".bak");
+                backupCreated = true;
 
                 //write the new solution file
                 TextWriter solutionFileWriter = File.CreateText(solutionPath);
@@ -344,7 +346,7 @@ namespace CYVETO.HealthAuditor.VS2003AddIn
 			catch (Exception ex)
 			{
                 //restore the solution file if anything wrong
-                if (File.Exists(solutionPath + ".bak") == true)
+                if (backupCreated == true && File.Exists(solutionPath + ".bak") == true)
                 {
                     // Any solution file already present is cleared of attributes and removed so
                     // the backup can be moved back under the original name.

@@ -207,15 +207,26 @@ namespace CYVETO.CodeAuditor.WindowsUI
 				descriptionFont = new Font("Tahoma", 8.75F);
 				// Offsets are fixed pixels to the right of the large logo; the description starts
 				// two pixels further right than the title.
-				e.Graphics.DrawString(title, titleFont, new SolidBrush(Color.Black), 280, 26);
-				e.Graphics.DrawString(description, descriptionFont, new SolidBrush(Color.Black), 282, 54);
+				using (titleFont)
+				using (descriptionFont)
+				using (SolidBrush textBrush = new SolidBrush(Color.Black))
+				{
+					e.Graphics.DrawString(title, titleFont, textBrush, 280, 26);
+					e.Graphics.DrawString(description, descriptionFont, textBrush, 282, 54);
+				}
 			}
 			else if (m_style == Style.SmallHeader)
 			{
 				titleFont		= new Font("Tahoma", 13.25F, FontStyle.Regular);
 				descriptionFont = new Font("Tahoma", 8.75F);
-				e.Graphics.DrawString(title, titleFont, new SolidBrush(Color.Black), 100, 24);
-				e.Graphics.DrawString(description, descriptionFont, new SolidBrush(Color.FromArgb(98,98,98)), 102, 54);
+				using (titleFont)
+				using (descriptionFont)
+				using (SolidBrush titleBrush = new SolidBrush(Color.Black))
+				using (SolidBrush descriptionBrush = new SolidBrush(Color.FromArgb(98,98,98)))
+				{
+					e.Graphics.DrawString(title, titleFont, titleBrush, 100, 24);
+					e.Graphics.DrawString(description, descriptionFont, descriptionBrush, 102, 54);
+				}
 			}
 
 			// Draw the colour lines
@@ -226,8 +237,12 @@ namespace CYVETO.CodeAuditor.WindowsUI
 			// two-pixel strip: rows 0 and 1 at the top, and rows 98 and 99 for a 100-pixel-high
 			// bar.
 			LinearGradientBrush brushBottom = new LinearGradientBrush(new Point(0, Height-2), new Point(Width, Height), Color.FromArgb(255, 0, 0), Color.FromArgb(188, 3, 1));
-			e.Graphics.FillRectangle(brushTop, brushTop.Rectangle);
-			e.Graphics.FillRectangle(brushBottom, brushBottom.Rectangle);
+			using (brushTop)
+			using (brushBottom)
+			{
+				e.Graphics.FillRectangle(brushTop, brushTop.Rectangle);
+				e.Graphics.FillRectangle(brushBottom, brushBottom.Rectangle);
+			}
 		}
 
 		private void CodeAuditorHeaderBar_Resize(object sender, System.EventArgs e)

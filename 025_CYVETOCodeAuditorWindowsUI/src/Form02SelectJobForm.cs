@@ -465,7 +465,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
             // Record the chosen job name both in the application and in the first Args row of the
             // settings.
             CodeAuditorApplication.Instance.SelectedJob = Job.GetCurrentJob().JobName;
-            CodeAuditorConfiguration.CodeAuditorSettingDataSet.Args[0].Job = jobListView.SelectedItems[0].Text;
+            CodeAuditorConfiguration.CodeAuditorSettingDataSet.Args[0].Job = j.JobName;
         }
 
         #endregion
@@ -533,9 +533,9 @@ namespace CYVETO.CodeAuditor.WindowsUI
                 return;
             }
 
-            // The suffix test is case-sensitive, so "C:\data\audit.MDB" goes to the failure branch
-            // even if the file exists. The path check runs only when the suffix matches.
-            if (txtDbPath.Text.EndsWith(".mdb") && isDatabasePathValid())
+            // The suffix test ignores case, so "C:\data\audit.MDB" is accepted like ".mdb".
+            // The path check runs only when the suffix matches.
+            if (txtDbPath.Text.EndsWith(".mdb", StringComparison.OrdinalIgnoreCase) && isDatabasePathValid())
             {
                 if (isDatabaseValid())
                 {
@@ -612,12 +612,16 @@ namespace CYVETO.CodeAuditor.WindowsUI
                 if (!CodeAuditorApplication.Instance.ValidateDatabaseVersion(txtDbPath.Text, false))
                 {                    
                     errorp.SetError(txtDbPath, "The database is from an older version of Code Auditor and cannot be used with this version.");
+                    if (CodeAuditorConfiguration.Instance.DbPath != txtDbPath.Text)
+                        CodeAuditorApplication.Instance.ReloadDatabase(CodeAuditorConfiguration.Instance.DbPath);
                     return false;
                 }
             }
             catch (ApplicationException ex) 
             {
                 errorp.SetError(txtDbPath, ex.Message);
+                if (CodeAuditorConfiguration.Instance.DbPath != txtDbPath.Text)
+                    CodeAuditorApplication.Instance.ReloadDatabase(CodeAuditorConfiguration.Instance.DbPath);
                 return false;
             }
 
@@ -739,6 +743,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
                 jobListView.Items[jobListView.Items.Count - 1].Selected = true;
                 jobListView.Items[jobListView.Items.Count - 1].EnsureVisible();
             }
+            dt.Dispose();
         }
 
         private void jobListView_DoubleClick(object sender, EventArgs e)

@@ -1117,7 +1117,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
                     m_oCurrentPath.PathLocation = vsLocationTextBox.Text;
                     m_oCurrentPath.ShouldSearchSubfolders = false;
                     //only save selected project if file selected is sln
-                    if(vsLocationTextBox.Text.EndsWith(".sln"))
+                    if(vsLocationTextBox.Text.EndsWith(".sln", StringComparison.OrdinalIgnoreCase))
                     {
                         // Project rows are written only for .sln paths. For a project file, the
                         // rows already stored for this path are left as they are.
@@ -1132,11 +1132,16 @@ namespace CYVETO.CodeAuditor.WindowsUI
         /// <summary>
         /// Replaces this path's rows in the shared project table. Rows with a matching PathID are
         /// deleted, then one row per selected name is added with the path's id. If nothing was
-        /// picked in this session, every project in the solution is written, so a new solution
-        /// defaults to all of its projects.
+        /// picked in this session, an edited record keeps its stored projects; otherwise every
+        /// project in the solution is written, so a new solution defaults to all of its projects.
         /// </summary>
         private void saveSelectedProjects()
         {
+            if (selectedProjectList == null && m_bEditMode && !newSolutionSelectAll)
+            {
+                //keep the projects already stored for this path
+                selectedProjectList = getCurrentSelectedProjects();
+            }
             CodeAuditorDataSet.VSProjectDataTable vsProjects = CodeAuditorApplication.Instance.CodeAuditorDst.VSProject;
             foreach (CodeAuditorDataSet.VSProjectRow projectRow in vsProjects)
             {
@@ -1187,7 +1192,8 @@ namespace CYVETO.CodeAuditor.WindowsUI
         private bool validateTextBoxes()
         {
             // New entries are always checked, even when nothing has changed.
-            if (!dirtyChecker1.IsDirty && m_bEditMode)
+            if (!dirtyChecker1.IsDirty && m_bEditMode
+                && (comboBoxScanType.SelectedItem == null || (PathTypes)((ComboBoxItem)comboBoxScanType.SelectedItem).Value == m_oOrginalPathType))
             {
                 // Disable dirty checking in EditMode, since everything is loaded from db
                 return true;
@@ -1283,7 +1289,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
             }
             else
             {
-                errorp.SetError(urlTextBox, "");
+                errorp.SetError(urlLocationTextBox, "");
             }
         }
 
@@ -1340,6 +1346,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
             {
                 this.txtPathException.Text = RES.RegEx;
             }
+            RES.Dispose();
         }
 
         /// <summary>
@@ -1420,7 +1427,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
         private void newSolution()
         {
             errorp.SetError(vsLocationTextBox, "");
-            if (vsLocationTextBox.Text.EndsWith(".sln"))
+            if (vsLocationTextBox.Text.EndsWith(".sln", StringComparison.OrdinalIgnoreCase))
             {
                 selectedProjectList = null;
                 newSolutionSelectAll = true;
@@ -1447,7 +1454,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
         /// </summary>
         private void enableSelectProjects()
         {
-            if (vsLocationTextBox.Text.EndsWith(".sln"))
+            if (vsLocationTextBox.Text.EndsWith(".sln", StringComparison.OrdinalIgnoreCase))
             {
                 selectedProjectsTextBox.Visible = true;
                 selectProjectsButton.Visible = true;
@@ -1516,7 +1523,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
         /// </summary>
         private void selectProjectsButton_Click(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(vsLocationTextBox.Text) && !File.Exists(vsLocationTextBox.Text))
+            if (string.IsNullOrEmpty(vsLocationTextBox.Text) || !File.Exists(vsLocationTextBox.Text))
             {
                 return;
             }
@@ -1551,31 +1558,37 @@ namespace CYVETO.CodeAuditor.WindowsUI
                 enableSelectProjects();
                 selectedProjectList = frm.GetSelectedProjects();
             }
+            frm.Dispose();
         }
 
         /// <summary>
         /// Refreshes the count line only when the solution path validates; otherwise the line and
         /// its visibility are left unchanged. In edit mode, unless the select-all flag is set, it
-        /// counts the stored rows, so 2 stored rows in a 6-project solution show 2/6.
+        /// counts the projects picked in this session, or else the stored rows, so 2 stored rows
+        /// in a 6-project solution show 2/6.
         /// </summary>
         private void setselectedProjectsTextBox()
         {
             if (validateVSLocation())
             {
-                if (vsLocationTextBox.Text.EndsWith(".sln"))
+                if (vsLocationTextBox.Text.EndsWith(".sln", StringComparison.OrdinalIgnoreCase))
                 {
                     Form03SelectFilesSelectProjectsForm frm = new Form03SelectFilesSelectProjectsForm();
                     int totalProjects = frm.GetTotalProjectsCount(vsLocationTextBox.Text);
                     int totalSelected = 0;
-                    // Outside edit mode the flag is set on every call, so the line there always
-                    // reports all projects as selected.
-                    if (!m_bEditMode)
+                    // Outside edit mode the flag is set until projects are picked, so the line
+                    // there reports all projects as selected until then.
+                    if (!m_bEditMode && selectedProjectList == null)
                     {
                         newSolutionSelectAll = true;
                     }
                     if (newSolutionSelectAll)
                     {
                         totalSelected = totalProjects;
+                    }
+                    else if (selectedProjectList != null)
+                    {
+                        totalSelected = selectedProjectList.Count;
                     }
                     else
                     {

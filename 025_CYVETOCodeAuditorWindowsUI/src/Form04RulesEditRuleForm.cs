@@ -262,7 +262,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
 
             int strMili = (int)cevent.Value;
             TimeSpan ts = new TimeSpan(hour / 24, min / 60, sec / 60, Math.Abs(strMili / 1000), (int)Math.IEEERemainder(strMili, 1000));
-            cevent.Value = String.Format("{0}:{1}:{2}{3}", ts.Hours.ToString().PadLeft(2, '0'), ts.Minutes.ToString().PadLeft(2, '0'), ts.Seconds.ToString().PadLeft(2, '0'), " (hh:mm:ss)");
+            cevent.Value = String.Format("{0}:{1}:{2}{3}", ((int)ts.TotalHours).ToString().PadLeft(2, '0'), ts.Minutes.ToString().PadLeft(2, '0'), ts.Seconds.ToString().PadLeft(2, '0'), " (hh:mm:ss)");
         }
 
         /// <summary>
@@ -304,7 +304,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
             if (jobRule.RuleData is RegexRule)
             {
                 RegexRule rule = (RegexRule)jobRule.RuleData;
-                chkShouldReplace.Enabled = true;
+                chkShouldReplace.Enabled = !rule.ShouldExist;
                 searchForTextBox.Text = rule.SearchString;
                 searchForTextBox.Enabled = true;
 
@@ -319,6 +319,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
                 checkWhatComboBox.SelectedIndex = (int)rule.SearchType;
                 txtReplace.Text = rule.ReplaceString;
                 chkShouldReplace.Checked = rule.ShouldReplace;
+                shouldExistComboBox_SelectedIndexChanged(null, null);
                 shouldExistComboBox.Visible = true;
                 checkWhatComboBox.Visible = true;
                 btnAddTestCase.Enabled = true;
@@ -410,8 +411,17 @@ namespace CYVETO.CodeAuditor.WindowsUI
                 if (jobRule.RuleData is SnippetRule)
                 {
                     SnippetRule rule = (SnippetRule)jobRule.RuleData;
+                    string appliedSource = rule.SourceCode;
                     rule.SourceCode = searchForTextBox.Text;
-                    CompilerResults cr = rule.Compile();
+                    CompilerResults cr;
+                    try
+                    {
+                        cr = rule.Compile();
+                    }
+                    finally
+                    {
+                        rule.SourceCode = appliedSource;
+                    }
                     string error = string.Empty;
                     foreach (CompilerError err in cr.Errors)
                     {
@@ -727,6 +737,13 @@ namespace CYVETO.CodeAuditor.WindowsUI
                 searchForTextBox.Text = File.ReadAllText(this.snippetFilePath);
             }
 
+            File.Delete(this.snippetFilePath);
+            Process finishedProcess = sender as Process;
+            if (finishedProcess != null)
+            {
+                finishedProcess.Dispose();
+            }
+
             this.snippetFilePath = String.Empty;
 
             this.Enabled = true;
@@ -758,7 +775,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
 
             try
             {
-                new Regex(searchForTextBox.Text);
+                new Regex(GetSearchRegexPattern());
             }
             catch (ArgumentException)
             {
@@ -1003,7 +1020,8 @@ namespace CYVETO.CodeAuditor.WindowsUI
                     newEx.ExceptionName = fEditException.ExceptionName;
                     newEx.SearchString = fEditException.SearchString;
                     newEx.ShouldExist = fEditException.ShouldExist;
-                    newEx.IsModified = true;
+                    newEx.IsNew = re.IsNew;
+                    newEx.IsModified = !re.IsNew;
 
 
                     // The new copy is inserted at the row's index, which pushes the old entry down

@@ -450,6 +450,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
         private void DataBind(bool refreshFilesToScan)
         {
             // Unbinds first so the old table's rows are gone before the new table is built.
+            DatagridviewRules.SelectionChanged -= rulesListView_SelectedIndexChanged;
             DatagridviewRules.DataSource = null;
             DatagridviewRules.Rows.Clear();
             _jobRules = _job.JobRules;
@@ -547,9 +548,11 @@ namespace CYVETO.CodeAuditor.WindowsUI
             if (DatagridviewRules.SelectedRows.Count == 0 || editButton.Enabled == false) return;
             using (Form04RulesEditRuleForm f = new Form04RulesEditRuleForm())
             {
-                // The row index is passed as the rule's position, which holds because DataBind
-                // sorts _jobRules in the same order as the rows.
-                int jobRulePosition = DatagridviewRules.SelectedRows[0].Index;
+                // The rule's position in _jobRules is looked up by the selected row's RuleId, so
+                // it stays correct when the user has sorted the grid.
+                DataRowView selectedDrv = (DataRowView)DatagridviewRules.SelectedRows[0].DataBoundItem;
+                int selectedRuleId = ((DataTableJobRulesRow)selectedDrv.Row).RuleId;
+                int jobRulePosition = _jobRules.FindIndex(delegate(JobRule jr) { return jr.RuleId == selectedRuleId; });
                 f.JobRulePosition = jobRulePosition;
                 
                 f.ShowInTaskbar = false;
@@ -1099,7 +1102,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
 
         private void DatagridviewRules_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (e.RowIndex == -1) isClickingOnColumn = true;
+            isClickingOnColumn = e.RowIndex == -1;
         }
     }
 }

@@ -12,6 +12,7 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
+using System.Net;
 using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using CYVETO.CodeAuditor.Business;
@@ -136,8 +137,9 @@ namespace CYVETO.CodeAuditor.WindowsUI
 
 		#region SendEmail
 		/// <summary>
-		/// Sends one HTML message through the given host with no port or credentials set on the
-		/// client, so SmtpClient defaults apply. Only SmtpException is caught and reported here;
+		/// Sends one HTML message through the given host with no port set on the client, so
+		/// SmtpClient defaults apply; the entered credentials are set when either box has text, as
+		/// for the probe. Only SmtpException is caught and reported here;
 		/// other exceptions reach the caller.
 		/// </summary>
 		private void SendTestEmail(string server, string to, string from)
@@ -151,9 +153,15 @@ namespace CYVETO.CodeAuditor.WindowsUI
 					message.Subject = "CYVETO Code Auditor - Test Email";
 					message.BodyEncoding = Encoding.UTF8;
 					message.Body = GetTestEmailBody(from, to, "CYVETO Code Auditor - Test Email", server);
-					SmtpClient client = new SmtpClient();
-					client.Host = server;
-					client.Send(message);
+					using (SmtpClient client = new SmtpClient())
+					{
+						client.Host = server;
+						if ((this.txtSmtpUser.Text != "") || (this.txtSmtpPassword.Text != ""))
+						{
+							client.Credentials = new NetworkCredential(this.txtSmtpUser.Text, this.txtSmtpPassword.Text);
+						}
+						client.Send(message);
+					}
 				}
 				// Reached only when Send returned without throwing.
 				MessageBoxHelper.ShowInformation(null, "A test email has been sent to " + to + " successfully.");
@@ -580,6 +588,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
 					chkScheduleEnabled.Checked = false;
 				}
 
+				login.Dispose();
 				Enabled = true;
 				btnScheduleDelete.Enabled = m_job.HasSchedule;
 				this.Focus();

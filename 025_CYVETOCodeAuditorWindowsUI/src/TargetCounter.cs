@@ -71,7 +71,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
         /// <param name="j"></param>
         public void Start(Job j, CancelEventArgs e)
         {
-            // Any exception thrown below ends Start with no further events and nothing reported to
+            // Any exception thrown below ends Start with no further events and is passed on to
             // the caller.
             try
             {
@@ -141,7 +141,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
                     }
                 }
             }
-            catch { }
+            catch { throw; }
         }
     }
 }

@@ -34,9 +34,15 @@ namespace qualenex.SnippetCompiler.TypeCacheProxy
 			Assembly assembly = domain.Load("qualenex.SnippetCompiler.TypeCacheProxy"); 
 			ObjectHandle handle = domain.CreateInstance (assembly.FullName, typeof(TypeCacheProxy).FullName);
 			TypeCacheProxy proxy = (TypeCacheProxy)handle.Unwrap();
-			proxy.CreateTypeCachePrivate(assemblyFilenames, typeCacheFilename);
-			// Unloading the domain releases every assembly loaded by LoadFrom during the scan.
-			AppDomain.Unload(domain);
+			try
+			{
+				proxy.CreateTypeCachePrivate(assemblyFilenames, typeCacheFilename);
+			}
+			finally
+			{
+				// Unloading the domain releases every assembly loaded by LoadFrom during the scan.
+				AppDomain.Unload(domain);
+			}
 		}
 		
 		private void CreateTypeCachePrivate(string[] assemblyFilenames, string typeCacheFilename)
@@ -45,6 +51,7 @@ namespace qualenex.SnippetCompiler.TypeCacheProxy
 			doc.LoadXml("<types/>");
 			
 			ArrayList addedNodes = new ArrayList();
+			addedNodes.Add(doc.DocumentElement);
 			
 			StatusForm form = new StatusForm();
 			form.Label = "Creating type cache...";
@@ -61,9 +68,9 @@ namespace qualenex.SnippetCompiler.TypeCacheProxy
 			{
 				form.Value = prg++;
 				
-				Assembly assembly = Assembly.LoadFrom(fn);
 				try
 				{
+					Assembly assembly = Assembly.LoadFrom(fn);
 					Type[] assemblyTypes;
             		
             		try {
@@ -159,8 +166,9 @@ namespace qualenex.SnippetCompiler.TypeCacheProxy
 			try
 			{
 				// Save fails if the target folder is missing, so it is created first.
-				if (!Directory.Exists(Path.GetDirectoryName(typeCacheFilename)))
-					Directory.CreateDirectory(Path.GetDirectoryName(typeCacheFilename));
+				string dir = Path.GetDirectoryName(typeCacheFilename);
+				if (dir != null && dir.Length > 0 && !Directory.Exists(dir))
+					Directory.CreateDirectory(dir);
 					
 				doc.Save(typeCacheFilename);
 			}

@@ -132,6 +132,21 @@ namespace CYVETO.CodeAuditor.UnitTests
 		}
 
 		[Test]
+		public void NextWithNoJobRowSelectedGoesOnWithTheCurrentJob()
+		{
+			Form02SelectJobForm form = Form02SelectJobForm.GetForm02SelectJobForm;
+			form.Show();
+			Find<TextBox>(form, "txtDbPath").Text = DbFile;
+			ListView jobs = Find<ListView>(form, "jobListView");
+			jobs.Items[0].Selected = true;
+			// a click on the list's empty space leaves no row selected
+			jobs.SelectedItems.Clear();
+			Find<Button>(form, "btnNext").PerformClick();
+			Form03SelectFilesForm.GetForm03SelectFilesForm.Hide();
+			Assert.AreEqual(Job.GetCurrentJob().JobName, SettingsData.Args[0].Job);
+		}
+
+		[Test]
 		public void SaveAsAndOpenCarryThePickedDatabase()
 		{
 			string picked = Path.Combine(Folder, "Picked.mdb");

@@ -210,6 +210,33 @@ namespace CYVETO.CodeAuditor.UnitTests
 		}
 
 		[Test]
+		public void EditingASolutionPathKeepsItsChosenProjects()
+		{
+			Job job = NewCurrentJob("Projects");
+			string sln = Write("sln/App.sln", "Microsoft Visual Studio Solution File, Format Version 9.00\n" +
+				"Project(\"{FAE04EC0-301F-11D3-BF4B-00C04F79EFBC}\") = \"App\", \"App\\App.csproj\", \"{6D1B2C8E-3A41-4F7B-9E0C-2B7A54E1F0A1}\"\nEndProject\n" +
+				"Project(\"{FAE04EC0-301F-11D3-BF4B-00C04F79EFBC}\") = \"Lib\", \"Lib\\Lib.csproj\", \"{6D1B2C8E-3A41-4F7B-9E0C-2B7A54E1F0A2}\"\nEndProject\n");
+			Write("sln/App/App.csproj", "<Project />");
+			Write("sln/Lib/Lib.csproj", "<Project />");
+			CodeAuditorDataSet.VSProjectRow project = App.CodeAuditorDst.VSProject.NewVSProjectRow();
+			project.PathID = AddPath(job, PathTypes.VSFile, sln).PathId;
+			project.ProjectName = "Lib";
+			App.CodeAuditorDst.VSProject.AddVSProjectRow(project);
+			App.TrySave();
+
+			Form03SelectFilesForm form = Form03SelectFilesForm.GetForm03SelectFilesForm;
+			form.Show();
+			Find<ListView>(form, "pathsListView").Items[0].Selected = true;
+			using (new ModalAnswer("OK"))
+				Find<Button>(form, "editButton").PerformClick();
+			form.Hide();
+			ArrayList projects = new ArrayList();
+			foreach (CodeAuditorDataSet.VSProjectRow row in App.CodeAuditorDst.VSProject)
+				if (row.RowState != System.Data.DataRowState.Deleted && row.PathID == job.Paths[0].PathId) projects.Add(row.ProjectName);
+			CollectionAssert.AreEqual(new string[] { "Lib" }, projects);
+		}
+
+		[Test]
 		public void RegexWizardBuildsAnExclusionThatMatchesFilePaths()
 		{
 			using (RegularExpressionWizardForm wizard = new RegularExpressionWizardForm("", true))

@@ -276,6 +276,27 @@ namespace CYVETO.CodeAuditor.UnitTests
 		}
 
 		[Test]
+		public void EditOpensTheRuleSelectedInTheSortedGrid()
+		{
+			Job job = NewCurrentJob("Sorted");
+			foreach (CYVETO.CodeAuditor.Business.Rules.Rule rule in App.GetRules())
+				JobRule.CreateNew(job, rule);
+			App.TrySave();
+			Form04RulesForm form = Form04RulesForm.GetForm04RulesForm;
+			form.Show();
+			DataGridView grid = Find<DataGridView>(form, "DatagridviewRules");
+			grid.Sort(grid.Columns["ruleNameListDataGridViewTextBoxColumn"], System.ComponentModel.ListSortDirection.Descending);
+			grid.ClearSelection();
+			grid.Rows[0].Selected = true;
+			string selected = (string)grid.Rows[0].Cells["ruleNameListDataGridViewTextBoxColumn"].Value;
+			string opened = null;
+			using (new ModalAnswer("Cancel", dialog => opened = Find<TextBox>(dialog, "ruleNameTextBox").Text))
+				Find<Button>(form, "editButton").PerformClick();
+			form.Hide();
+			Assert.AreEqual(selected, opened);
+		}
+
+		[Test]
 		public void TestSampleSaysWhetherTheRulePatternFindsTheSample()
 		{
 			using (TestSampleForm sample = new TestSampleForm(@"catch\s*\{\s*\}"))

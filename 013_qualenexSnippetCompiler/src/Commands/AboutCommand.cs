@@ -24,7 +24,10 @@ namespace qualenex.SnippetCompiler.Commands
 
 		public override void Execute()
 		{
-			new AboutForm().ShowDialog((Form)Application);
+			using (AboutForm form = new AboutForm())
+			{
+				form.ShowDialog((Form)Application);
+			}
 		}
 	}
 }

@@ -1523,14 +1523,18 @@ namespace qualenex.SnippetCompiler.Forms
 
         void IApplication.ShowOptions()
         {
-            OptionsForm form = new OptionsForm();
-            form.ShowDialog();
+            using (OptionsForm form = new OptionsForm())
+            {
+                form.ShowDialog();
+            }
         }
 
         void IApplication.ShowOptions(string pageName)
         {
-            OptionsForm form = new OptionsForm();
-            form.ShowDialog(pageName);
+            using (OptionsForm form = new OptionsForm())
+            {
+                form.ShowDialog(pageName);
+            }
         }
 
         private void EditorContainer_FileLoaded(object sender, EditorEventArgs e)

@@ -60,6 +60,7 @@ namespace qualenex.SnippetCompiler
 				OptionsForm form = new OptionsForm();
 				form.StartPosition = FormStartPosition.CenterScreen;
 				form.ShowDialog("Files");
+				form.Dispose();
 			}
 
             IApplication app = ServiceManager.Application;

@@ -60,6 +60,7 @@ namespace qualenex.SnippetCompiler.Commands
 				Editor.Select(offset, 0, true);
 				Editor.ScrollToCaret();
 			}
+			form.Dispose();
 		}
 
 		public override string Text

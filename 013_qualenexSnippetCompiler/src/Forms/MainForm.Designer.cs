@@ -1139,6 +1139,7 @@ namespace qualenex.SnippetCompiler.Forms
                 }
                 else
                 {
+                    _runningProcess.SynchronizingObject = this;
                     _runningProcess.EnableRaisingEvents = true;
                     _runningProcess.Exited += new EventHandler(RunningProcess_Exited);
                     ServiceManager.CommandManager[typeof(KillProcessCommand)].Enabled = true;

@@ -33,10 +33,11 @@ namespace qualenex.SnippetCompiler
 		public static SnippetProject Open(FileInfo file)
 		{
 			XmlSerializer serializer = new XmlSerializer(typeof(SnippetProject));
-			StreamReader sr = new StreamReader(file.FullName, false);
-			SnippetProject project = (SnippetProject)serializer.Deserialize(sr);
-			sr.Close();
-			return project;
+			using (StreamReader sr = new StreamReader(file.FullName, false))
+			{
+				SnippetProject project = (SnippetProject)serializer.Deserialize(sr);
+				return project;
+			}
 		}
 	}
 }

@@ -330,6 +330,41 @@ namespace qualenex.SnippetCompiler.Tests
 		}
 
 		[Test]
+		public void ClosingOptionsDisposesEveryPage()
+		{
+			System.Collections.ArrayList pages = null;
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				OptionsForm form = Application.OpenForms.OfType<OptionsForm>().FirstOrDefault();
+				if (form != null && form.Modal)
+				{
+					timer.Stop();
+					pages = Field<System.Collections.ArrayList>(form, "_loadedControls");
+					form.DialogResult = DialogResult.Cancel;
+				}
+			};
+			timer.Start();
+			Run<ShowOptionsCommand>();
+
+			Assert.That(pages.Count, Is.GreaterThan(1));
+			Assert.That(pages.Cast<Control>().All(page => page.IsDisposed), Is.True);
+		}
+
+		[Test]
+		public void ARemovedCommandCanBeAddedAgain()
+		{
+			CommandManager manager = new CommandManager();
+			ICommand command = new AboutCommand();
+			manager.Add(command);
+
+			Assert.That(manager.Remove(typeof(AboutCommand)), Is.True);
+			Assert.Throws<System.Collections.Generic.KeyNotFoundException>(() => { ICommand unused = manager[command.Name]; });
+			Assert.That(manager.Add(command), Is.SameAs(command));
+		}
+
+		[Test]
 		public void FeedbackIsMailedToTheSmtpServer()
 		{
 			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);

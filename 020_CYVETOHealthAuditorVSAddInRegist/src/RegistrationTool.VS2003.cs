@@ -147,8 +147,10 @@ namespace CYVETO.HealthAuditor.VSAddInRegistration
 			process.Start();
 			// Blocks until RegAsm ends, since the exit code can only be read after that.
 			process.WaitForExit();
+			int exitCode = process.ExitCode;
+			process.Dispose();
 				
-			if (process.ExitCode == 0)
+			if (exitCode == 0)
 			{
 				return true;
 			}

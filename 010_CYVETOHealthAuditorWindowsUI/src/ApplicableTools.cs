@@ -784,11 +784,13 @@ namespace CYVETO.HealthAuditor.WindowsUI
             {             
                 RegistryKey r = baseRegistry;
                 // A missing subkey gives an empty string, which callers treat as not installed.
-                RegistryKey rSubKey = r.OpenSubKey(subKey);
-                if (rSubKey == null)
-                    return string.Empty;
-                else
-                    return (string)rSubKey.GetValue(keyName);
+                using (RegistryKey rSubKey = r.OpenSubKey(subKey))
+                {
+                    if (rSubKey == null)
+                        return string.Empty;
+                    else
+                        return (string)rSubKey.GetValue(keyName);
+                }
             }
             catch (ObjectDisposedException ex)
             {

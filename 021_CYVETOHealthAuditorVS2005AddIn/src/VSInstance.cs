@@ -299,6 +299,7 @@ namespace CYVETO.HealthAuditor.VS2005AddIn
             // read and rewritten on disk, so the edit starts from the current saved text.
             VSObject.ExecuteCommand("File.SaveAll", "");
             VSObject.Solution.Close(true);
+            bool backupCreated = false;
 
             try
             {
@@ -365,6 +366,7 @@ namespace CYVETO.HealthAuditor.VS2005AddIn
                 // The original is kept as .bak until the rewrite succeeds, and the catch below
                 // relies on it to restore the solution.
                 File.Move(solutionPath, solutionPath + ".bak");
+                backupCreated = true;
 
                 StreamWriter streamWriter = File.CreateText(solutionPath);
                 streamWriter.Write(newFileContent);
@@ -389,7 +391,7 @@ namespace CYVETO.HealthAuditor.VS2005AddIn
             {
                 // On any failure the .bak copy, if one was made, replaces whatever was written.
                 // The solution is reopened either way before the error is shown and published.
-                if (File.Exists(solutionPath + ".bak"))
+                if (backupCreated && File.Exists(solutionPath + ".bak"))
                 {
                     if (File.Exists(solutionPath))
                     {

@@ -76,6 +76,24 @@ namespace CYVETO.HealthAuditor.Tests
 		}
 
 		[Test]
+		public void FxCopRunsTheRecommendedRulesWhenItsOptionsWereNeverSaved()
+		{
+			seedTools();
+			Configuration.SolutionXmlFilename = Path.Combine(Temp, "SolutionSettings.config");
+			Business.Common.CreateEmptyXml(Configuration.SolutionXmlFilename);
+			FxCopAuditProvider fxcop = new FxCopAuditProvider();
+			Project common = new Project();
+			common.AssemblyFile = typeof(IAuditProvider).Assembly.Location;
+
+			// The options as an audit reads them from a solution whose FxCop tab was never saved.
+			ExecuteResult result = fxcop.Execute(Business.Common.GetAllOptionsItems(fxcop), new Project[] { common }, Path.Combine(Temp, "Sol.sln"));
+
+			Assert.IsTrue(result.ExecutedSuccessfully);
+			Assert.AreEqual(Path.Combine(Temp, "FxCop Report.xml"), result.GeneratedReportPath);
+			Assert.IsTrue(File.Exists(result.GeneratedReportPath));
+		}
+
+		[Test]
 		public void ProvidersWriteTheirProjectFiles()
 		{
 			seedTools();

@@ -69,5 +69,21 @@ namespace CYVETO.HealthAuditor.Tests
 			StringAssert.StartsWith("You may use this command line", run("/?")[0]);
 			StringAssert.StartsWith("Syntax error: /vs2008 is an unknown argument.", run("/VS2008")[0]);
 		}
+
+		[Test]
+		public void VS2003RemovalTakesTheComClassesAlsoWhereTheIdeIsGone()
+		{
+			SeedRegistry(Registry.LocalMachine, @"SOFTWARE\CYVETO\CYVETO Code Auditor", "InstallationLocation", null);
+			SeedRegistry(Registry.LocalMachine, @"SOFTWARE\Microsoft\VisualStudio\7.1", "InstallDir", null);
+			SeedRegistry(Registry.CurrentUser, VS2003AddInKey, "LoadBehavior", null);
+
+			Assert.That(run("/vs2003", "/s"), Is.Empty);
+			StringAssert.EndsWith("/CYVETO.HealthAuditor.VS2003AddIn.dll", (string)GetValue(Registry.ClassesRoot, ClsidKey + @"\InprocServer32", "CodeBase"));
+
+			Assert.That(run("/vs2003", "/u", "/s"), Is.Empty);
+			Assert.IsNull(Registry.CurrentUser.OpenSubKey(VS2003AddInKey));
+			Assert.IsNull(Registry.ClassesRoot.OpenSubKey(ClsidKey));
+			Assert.IsNull(Registry.ClassesRoot.OpenSubKey("CYVETOHealthAuditor.Connect"));
+		}
 	}
 }

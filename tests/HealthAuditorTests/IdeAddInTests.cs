@@ -120,6 +120,14 @@ namespace CYVETO.HealthAuditor.Tests
 		}
 
 		[Test]
+		public void ProviderPagesDisabledWithoutASolutionAreEditableOnceOneIsOpen()
+		{
+			Assert.That(runIde("OptionsWithoutThenWithSolution", "--addin " + Path.Combine(RepoBin, "CYVETO.HealthAuditor.VS2005AddIn.dll"), 0), Is.EqualTo(new[] {
+				"pages: Code Auditor (disabled), FxCop (disabled), NUnit (disabled)",
+				"pages: Code Auditor, FxCop, NUnit" }));
+		}
+
+		[Test]
 		public void AuditRunsTheProvidersWritesThePanesAndRanksTheSolution()
 		{
 			int port;
@@ -187,6 +195,8 @@ namespace CYVETO.HealthAuditor.Tests
 		const string BarName = "CYVETO Health Auditor Toolbar";
 		/// <summary>Whether the dialogs' links are clicked (and the tools list printed).</summary>
 		static bool clickLinks;
+		/// <summary>Whether the options window's provider pages are printed, each marked when disabled.</summary>
+		static bool printPages;
 
 		public static void LoadUnloadLoad(Ide ide, AddInHost host)
 		{
@@ -219,6 +229,17 @@ namespace CYVETO.HealthAuditor.Tests
 			print("solution: " + string.Join("; ", projects.ToArray()));
 			foreach (string dialog in click(host, "Audit"))
 				print(dialog);
+		}
+
+		public static void OptionsWithoutThenWithSolution(Ide ide, AddInHost host)
+		{
+			string solution = ide.Solution.FileName;
+			printPages = true;
+			ide.Solution.Close(false);
+			click(host, "Options");
+			ide.Solution.Open(solution);
+			click(host, "Options");
+			printPages = false;
 		}
 
 		public static void Audit(Ide ide, AddInHost host)
@@ -309,6 +330,15 @@ namespace CYVETO.HealthAuditor.Tests
 					foreach (ListViewItem item in ((ListView)control).Items)
 						tools.Add(item.Text + " " + item.SubItems[1].Text);
 					print("tools: " + string.Join(", ", tools.ToArray()));
+				}
+				if (printPages && control.Name == "mainTabControl")
+				{
+					TabControl tabControl = (TabControl)control;
+					List<string> pages = new List<string>();
+					// The provider pages lie between Projects To Scan and the Options and About tabs.
+					for (int i = 1; i < tabControl.TabCount - 2; i++)
+						pages.Add(tabControl.TabPages[i].Text + (tabControl.TabPages[i].Controls[0].Enabled ? "" : " (disabled)"));
+					print("pages: " + string.Join(", ", pages.ToArray()));
 				}
 				if (control is CheckBox && control.Parent is ListView)
 					((CheckBox)control).Checked = true;

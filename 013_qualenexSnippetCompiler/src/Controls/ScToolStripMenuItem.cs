@@ -77,6 +77,16 @@ namespace qualenex.SnippetCompiler.Controls
 			SetVisualState();
 		}
 
+		protected override void Dispose(bool disposing)
+		{
+			// A disposed item leaves its command, which lives on in the CommandManager.
+			if(disposing && _command != null)
+			{
+				_command.EnabledChanged -= new EventHandler(Command_EnabledChanged);
+			}
+			base.Dispose(disposing);
+		}
+
 		private void SetVisualState()
 		{
 			// EnabledChanged may be raised off the UI thread, so the call is re-entered through
@@ -241,7 +251,11 @@ namespace qualenex.SnippetCompiler.Controls
 		}
 		void IMenuCollection.Clear()
 		{
+			ToolStripItem[] items = new ToolStripItem[DropDownItems.Count];
+			DropDownItems.CopyTo(items, 0);
 			DropDownItems.Clear();
+			foreach(ToolStripItem item in items)
+				item.Dispose();
 		}
 
 		void IMenuCollection.Remove(IMenu menu)

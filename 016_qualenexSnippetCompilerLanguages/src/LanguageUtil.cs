@@ -13,7 +13,9 @@ namespace qualenex.SnippetCompiler.Languages
 		{
 			System.IO.Stream smallImageStream = Assembly.GetExecutingAssembly().
 				GetManifestResourceStream("qualenex.SnippetCompiler.Languages.Resources.Images." + name);
-			Image image = Image.FromStream(smallImageStream);
+			Image loadedImage = Image.FromStream(smallImageStream);
+			Image image = new Bitmap(loadedImage);
+			loadedImage.Dispose();
 			smallImageStream.Close();
 			return image;
 		}

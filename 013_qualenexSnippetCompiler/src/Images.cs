@@ -23,7 +23,9 @@ namespace qualenex.SnippetCompiler
         public static Image GetImage(String shortName) {
             Stream s = Assembly.GetExecutingAssembly().GetManifestResourceStream("qualenex.SnippetCompiler.Resources." + shortName);
 
-            Image img = Image.FromStream(s);
+            Image loaded = Image.FromStream(s);
+            Image img = new Bitmap(loaded);
+            loaded.Dispose();
             s.Close();
             return img;
         }

@@ -17,14 +17,16 @@ namespace qualenex.SnippetCompiler.Commands
 
 		public override void Execute()
 		{
-			SaveFileDialog dialog = new SaveFileDialog();
-			dialog.Filter = "HTML Files (*.html)|*.html|All Files (*.*)|*.*";
-			dialog.Title = "Export to HTML";
-			dialog.FileName = Path.ChangeExtension(Editor.FileInfo.Name, "html");
-
-			if (dialog.ShowDialog() == DialogResult.OK)
+			using (SaveFileDialog dialog = new SaveFileDialog())
 			{
-				Editor.ExportHtmlToFile(new FileInfo(dialog.FileName));
+				dialog.Filter = "HTML Files (*.html)|*.html|All Files (*.*)|*.*";
+				dialog.Title = "Export to HTML";
+				dialog.FileName = Path.ChangeExtension(Editor.FileInfo.Name, "html");
+
+				if (dialog.ShowDialog() == DialogResult.OK)
+				{
+					Editor.ExportHtmlToFile(new FileInfo(dialog.FileName));
+				}
 			}
 		}
 

@@ -17,14 +17,16 @@ namespace qualenex.SnippetCompiler.Commands
 
 		public override void Execute()
 		{
-			SaveFileDialog dialog = new SaveFileDialog();
-			dialog.Filter = "RTF Files (*.rtf)|*.rtf|All Files (*.*)|*.*";
-			dialog.Title = "Export to RTF";
-			dialog.FileName = Path.ChangeExtension(Editor.FileInfo.Name, "rtf");
-
-			if (dialog.ShowDialog() == DialogResult.OK)
+			using (SaveFileDialog dialog = new SaveFileDialog())
 			{
-				Editor.SaveAsRtf(dialog.FileName);
+				dialog.Filter = "RTF Files (*.rtf)|*.rtf|All Files (*.*)|*.*";
+				dialog.Title = "Export to RTF";
+				dialog.FileName = Path.ChangeExtension(Editor.FileInfo.Name, "rtf");
+
+				if (dialog.ShowDialog() == DialogResult.OK)
+				{
+					Editor.SaveAsRtf(dialog.FileName);
+				}
 			}
 		}
 

@@ -23,41 +23,43 @@ namespace qualenex.SnippetCompiler.Commands
 
 		public override void Execute()
 		{
-			OpenFileDialog dialog = new OpenFileDialog();
-			dialog.Filter = "C# Project Files (*.csproj)|*.csproj|VB.NET Project Files (*.vbproj)|*.vbproj|All Valid Project Files (*.vbproj, *.csproj)|*.vbproj;*.csproj";
-			dialog.Title = "Import Visual Studio.NET Project";
-
-			if (dialog.ShowDialog() == DialogResult.OK)
+			using (OpenFileDialog dialog = new OpenFileDialog())
 			{
-				int editorCount = EditorContainer.Count;
+				dialog.Filter = "C# Project Files (*.csproj)|*.csproj|VB.NET Project Files (*.vbproj)|*.vbproj|All Valid Project Files (*.vbproj, *.csproj)|*.vbproj;*.csproj";
+				dialog.Title = "Import Visual Studio.NET Project";
 
-				if (editorCount > 0)
+				if (dialog.ShowDialog() == DialogResult.OK)
 				{
-					string title = "Close snippets";
+					int editorCount = EditorContainer.Count;
 
-					// Adds the plural only for more than one editor: one open editor asks about
-					// the open snippet, three ask about the open snippets.
-					DialogResult result = MessageBox.Show("Would you like to close the open snippet" + (editorCount > 1 ? "s" : "") + "?", title, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question); 
+					if (editorCount > 0)
+					{
+						string title = "Close snippets";
+
+						// Adds the plural only for more than one editor: one open editor asks about
+						// the open snippet, three ask about the open snippets.
+						DialogResult result = MessageBox.Show("Would you like to close the open snippet" + (editorCount > 1 ? "s" : "") + "?", title, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question); 
 						
-					if (result == DialogResult.Yes)
-					{
-						ICommandManager commandManager = (ICommandManager)ServiceContainer.GetService(typeof(ICommandManager));
-						// Taken from the command manager so that the registered, already
-						// initialized instance runs.
-						CloseAllCommand command = (CloseAllCommand)commandManager[typeof(CloseAllCommand)];
-						command.Execute();
+						if (result == DialogResult.Yes)
+						{
+							ICommandManager commandManager = (ICommandManager)ServiceContainer.GetService(typeof(ICommandManager));
+							// Taken from the command manager so that the registered, already
+							// initialized instance runs.
+							CloseAllCommand command = (CloseAllCommand)commandManager[typeof(CloseAllCommand)];
+							command.Execute();
+						}
+						else if(result == DialogResult.Cancel)
+						{
+							return;
+						}
 					}
-					else if(result == DialogResult.Cancel)
+
+					FileInfo[] files = GetFilesFromCSharpProject(dialog.FileName);
+
+					foreach (FileInfo file in files)
 					{
-						return;
+						EditorContainer.LoadFile(file, false);
 					}
-				}
-
-				FileInfo[] files = GetFilesFromCSharpProject(dialog.FileName);
-
-				foreach (FileInfo file in files)
-				{
-					EditorContainer.LoadFile(file, false);
 				}
 			}
 		}

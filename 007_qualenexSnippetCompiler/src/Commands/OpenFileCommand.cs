@@ -47,17 +47,19 @@ namespace qualenex.SnippetCompiler.Commands
 
 			filter.Append("All Files (*.*)|*.*");
 
-			OpenFileDialog dialog = new OpenFileDialog();
-			dialog.Filter = filter.ToString();
-			dialog.FilterIndex = filterIndex;
-			dialog.InitialDirectory = settings.SavedSnippetsPath;
-
-			if (dialog.ShowDialog() == DialogResult.OK)
+			using (OpenFileDialog dialog = new OpenFileDialog())
 			{
-				// Multiselect is left at false, so FileNames holds the single chosen file.
-				foreach (string filename in dialog.FileNames)
+				dialog.Filter = filter.ToString();
+				dialog.FilterIndex = filterIndex;
+				dialog.InitialDirectory = settings.SavedSnippetsPath;
+
+				if (dialog.ShowDialog() == DialogResult.OK)
 				{
-					EditorContainer.LoadFile(new FileInfo(filename), false);
+					// Multiselect is left at false, so FileNames holds the single chosen file.
+					foreach (string filename in dialog.FileNames)
+					{
+						EditorContainer.LoadFile(new FileInfo(filename), false);
+					}
 				}
 			}
 		}

@@ -17,13 +17,15 @@ namespace qualenex.SnippetCompiler.Commands
 
 		public override void Execute()
 		{
-			OpenFileDialog dialog = new OpenFileDialog();
-			dialog.Filter = "Snippet Compiler Projects (*.scproj)|*.scproj";
-			dialog.Title = "Open Project";
-
-			if (dialog.ShowDialog() == DialogResult.OK)
+			using (OpenFileDialog dialog = new OpenFileDialog())
 			{
-				EditorContainer.LoadProject(new FileInfo(dialog.FileName));
+				dialog.Filter = "Snippet Compiler Projects (*.scproj)|*.scproj";
+				dialog.Title = "Open Project";
+
+				if (dialog.ShowDialog() == DialogResult.OK)
+				{
+					EditorContainer.LoadProject(new FileInfo(dialog.FileName));
+				}
 			}
 		}
 

@@ -18,24 +18,26 @@ namespace qualenex.SnippetCompiler.Commands
 
 		public override void Execute()
 		{
-			SaveFileDialog dialog = new SaveFileDialog();
-			dialog.Filter = "Snippet Compiler Projects (*.scproj)|*.scproj";
-			dialog.Title = "Save Project";
-
-			if (dialog.ShowDialog() == DialogResult.OK)
+			using (SaveFileDialog dialog = new SaveFileDialog())
 			{
-				SnippetProject project = new SnippetProject();
-				// IndexOf gives the current editor's place in container order, the same order in
-				// which the Infos are added below.
-				project.SelectedIndex = EditorContainer.IndexOf(Editor);
-				project.References.AddRange(Settings.References);
+				dialog.Filter = "Snippet Compiler Projects (*.scproj)|*.scproj";
+				dialog.Title = "Save Project";
 
-				foreach (IEditor editor in EditorContainer)
+				if (dialog.ShowDialog() == DialogResult.OK)
 				{
-					project.Infos.Add(new Configuration.SnippetInfo(editor.FileInfo.FullName));
-				}
+					SnippetProject project = new SnippetProject();
+					// IndexOf gives the current editor's place in container order, the same order in
+					// which the Infos are added below.
+					project.SelectedIndex = EditorContainer.IndexOf(Editor);
+					project.References.AddRange(Settings.References);
 
-				project.Save(dialog.FileName);
+					foreach (IEditor editor in EditorContainer)
+					{
+						project.Infos.Add(new Configuration.SnippetInfo(editor.FileInfo.FullName));
+					}
+
+					project.Save(dialog.FileName);
+				}
 			}
 		}
 

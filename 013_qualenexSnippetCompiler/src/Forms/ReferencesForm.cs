@@ -207,16 +207,18 @@ namespace qualenex.SnippetCompiler.Forms
 
 		private void cmdBrowse_Click(object sender, EventArgs e)
 		{
-			OpenFileDialog dialog = new OpenFileDialog();
-			dialog.Filter = "Assemblies (*.dll, *.exe)|*.dll;*.exe|All Files (*.*)|*.*";
-			dialog.Multiselect = true;
-			dialog.Title = "Add Reference";
-
-			if (dialog.ShowDialog(this) == DialogResult.OK)
+			using (OpenFileDialog dialog = new OpenFileDialog())
 			{
-				foreach (string filename in dialog.FileNames)
+				dialog.Filter = "Assemblies (*.dll, *.exe)|*.dll;*.exe|All Files (*.*)|*.*";
+				dialog.Multiselect = true;
+				dialog.Title = "Add Reference";
+
+				if (dialog.ShowDialog(this) == DialogResult.OK)
 				{
-					AddReference(filename);
+					foreach (string filename in dialog.FileNames)
+					{
+						AddReference(filename);
+					}
 				}
 			}
 		}

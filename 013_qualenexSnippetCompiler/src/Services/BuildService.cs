@@ -40,9 +40,7 @@ namespace qualenex.SnippetCompiler.Services
             CompileType compileType = CompileType.ConsoleExe;
             bool compileAll = all;
 
-            {
-                SaveFileDialog saveFileDialog = new SaveFileDialog();
-
+            using (SaveFileDialog saveFileDialog = new SaveFileDialog()) {
                 saveFileDialog.Filter = "Console EXE (*.exe)|*.exe|WinForms EXE (*.exe)|*.exe|Dynamic Link Library (*.dll)|*.dll";
                 saveFileDialog.Title = "Build";
                 saveFileDialog.FileName = Path.GetFileNameWithoutExtension(ServiceManager.Editor.FileInfo.Name);

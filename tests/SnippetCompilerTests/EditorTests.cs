@@ -348,6 +348,31 @@ namespace qualenex.SnippetCompiler.Tests
 		}
 
 		[Test]
+		public void AFileWithoutAnExtensionIsRefusedWithTheNoLanguageMessage()
+		{
+			string path = Path.Combine(Settings.Default.SavedSnippetsPath, "README");
+			File.WriteAllText(path, "notes");
+			Func<string> message = AnswerMessage();
+			Assert.That(ServiceManager.EditorContainer.LoadFile(new FileInfo(path), false), Is.Null);
+			Assert.That(message(), Is.EqualTo("No language is registered for files with the extension of ''."));
+		}
+
+		[Test]
+		public void OptionsOkKeepsAStoredFontThatTheFontsPageDoesNotList()
+		{
+			// A fractional size and a face that is not installed leave the page's lists unselected.
+			Settings.Default.EditorFontName = "No Such Font";
+			Settings.Default.EditorFontSize = 10.5f;
+			using (OptionsForm form = new OptionsForm())
+			{
+				form.Show();
+				Field<Button>(form, "cmdOK").PerformClick();
+			}
+			Assert.That(Settings.Default.EditorFontName, Is.EqualTo("No Such Font"));
+			Assert.That(Settings.Default.EditorFontSize, Is.EqualTo(10.5f));
+		}
+
+		[Test]
 		public void ChangedOptionsApplyToOpenEditorsAtOnce()
 		{
 			IEditor editor = OpenSnippet("Live.cs", "class Live { }");

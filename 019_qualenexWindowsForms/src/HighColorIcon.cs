@@ -21,15 +21,12 @@ namespace qualenex.Windows.Forms
             base.OnPaint(e);
             if (this._icon != null)
             {
-                using (Graphics canvas = CreateGraphics())
+                // This asks the icon for the image closest to the snapped size, so the drawn
+                // picture is one of the standard sizes rather than a stretched one.
+                using (Icon sized = new Icon(this._icon,
+                    base.Width, base.Height))
                 {
-                    // This asks the icon for the image closest to the snapped size, so the drawn
-                    // picture is one of the standard sizes rather than a stretched one.
-                    using (Icon sized = new Icon(this._icon,
-                        base.Width, base.Height))
-                    {
-                        canvas.DrawIcon(sized, base.ClientRectangle);
-                    }
+                    e.Graphics.DrawIcon(sized, base.ClientRectangle);
                 }
             }
         }

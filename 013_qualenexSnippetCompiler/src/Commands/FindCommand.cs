@@ -36,7 +36,8 @@ namespace qualenex.SnippetCompiler.Commands
 		{
 			// The search text is set before ShowFind so that the dialog opens already holding the
 			// selection.
-			ServiceManager.FindReplace.FindText = ServiceManager.Editor.SelectedText;
+			if (ServiceManager.Editor.SelectedText.Length > 0)
+				ServiceManager.FindReplace.FindText = ServiceManager.Editor.SelectedText;
 			ServiceManager.FindReplace.ShowFind();
 		}
 

@@ -18,7 +18,8 @@ namespace qualenex.SnippetCompiler.Commands
 
         public override void Execute() {
             // Set the associated find text to the current selection before showing the dialog
-            ServiceManager.FindReplace.FindText = ServiceManager.Editor.SelectedText;
+            if (ServiceManager.Editor.SelectedText.Length > 0)
+                ServiceManager.FindReplace.FindText = ServiceManager.Editor.SelectedText;
             ServiceManager.FindReplace.ShowReplace();
         }
     }

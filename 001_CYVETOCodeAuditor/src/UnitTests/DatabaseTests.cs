@@ -9,6 +9,7 @@ using System.IO;
 using NUnit.Framework;
 
 using CYVETO.CodeAuditor.Business;
+using CYVETO.CodeAuditor.Business.Rules;
 using Path = System.IO.Path;
 
 namespace CYVETO.CodeAuditor.UnitTests
@@ -58,6 +59,50 @@ namespace CYVETO.CodeAuditor.UnitTests
             Assert.IsTrue(App.ReloadDatabase(DbFile));
 
             Assert.AreEqual(new[] { "Sample Job", "Nightly" }, JobNames());
+        }
+
+        /// <summary>
+        /// What the wizard removes stays in its table as a deleted row until the next save; a job
+        /// rule, path, rule exception or rule test added after it gets an ID of its own.
+        /// </summary>
+        [Test]
+        public void AddsRowsAfterRemovingOthers()
+        {
+            Job job = JobCollection.GetJobList()[0];
+            Rule rule = App.GetRule(App.CodeAuditorDst.Rule.FindByRuleID(5));
+            RuleException.CreateNew(rule);
+            App.TrySave();
+
+            job.JobRules.Find(delegate(JobRule jr) { return jr.RuleId == 5; }).Delete();
+            JobRule.CreateNew(job, rule);
+            job.Paths[0].Delete();
+            AddPath(job, PathTypes.File, DbFile);
+            rule.Exceptions[0].Delete();
+            RuleException.CreateNew(rule).ExceptionName = "Generated";
+            RuleTest[] tests = RuleTest.GetRuleTestList(rule.RuleRow);
+            tests[tests.Length - 1].Delete();
+            RuleTest.CreateNew(rule).TestCaseName = "Added";
+            App.TrySave();
+            Assert.IsTrue(App.ReloadDatabase(DbFile));
+
+            job = JobCollection.GetJobList()[0];
+            rule = App.GetRule(App.CodeAuditorDst.Rule.FindByRuleID(5));
+            Assert.AreEqual(5, job.JobRules.Count);
+            Assert.AreEqual(DbFile, job.Paths[0].PathLocation);
+            Assert.AreEqual("Generated", rule.Exceptions[0].ExceptionName);
+            tests = RuleTest.GetRuleTestList(rule.RuleRow);
+            Assert.AreEqual(new[] { "Last line ends", "Added" }, Array.ConvertAll(tests, delegate(RuleTest t) { return t.TestCaseName; }));
+        }
+
+        /// <summary>
+        /// A new rule is named after its ID; a rule renamed to such a name with more after the
+        /// number does not stop the next one.
+        /// </summary>
+        [Test]
+        public void CreatesRuleBesideRenamedNewRule()
+        {
+            App.CreateNewRegexRule().RuleName = "New Rule 6 (draft)";
+            Assert.AreEqual("New Rule 7", App.CreateNewWildcardRule().RuleName);
         }
 
         private static List<string> JobNames()

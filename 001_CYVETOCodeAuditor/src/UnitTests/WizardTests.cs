@@ -132,6 +132,21 @@ namespace CYVETO.CodeAuditor.UnitTests
 		}
 
 		[Test]
+		public void NextWithNoJobRowSelectedGoesOnWithTheCurrentJob()
+		{
+			Form02SelectJobForm form = Form02SelectJobForm.GetForm02SelectJobForm;
+			form.Show();
+			Find<TextBox>(form, "txtDbPath").Text = DbFile;
+			ListView jobs = Find<ListView>(form, "jobListView");
+			jobs.Items[0].Selected = true;
+			// a click on the list's empty space leaves no row selected
+			jobs.SelectedItems.Clear();
+			Find<Button>(form, "btnNext").PerformClick();
+			Form03SelectFilesForm.GetForm03SelectFilesForm.Hide();
+			Assert.AreEqual(Job.GetCurrentJob().JobName, SettingsData.Args[0].Job);
+		}
+
+		[Test]
 		public void SaveAsAndOpenCarryThePickedDatabase()
 		{
 			string picked = Path.Combine(Folder, "Picked.mdb");
@@ -195,6 +210,33 @@ namespace CYVETO.CodeAuditor.UnitTests
 		}
 
 		[Test]
+		public void EditingASolutionPathKeepsItsChosenProjects()
+		{
+			Job job = NewCurrentJob("Projects");
+			string sln = Write("sln/App.sln", "Microsoft Visual Studio Solution File, Format Version 9.00\n" +
+				"Project(\"{FAE04EC0-301F-11D3-BF4B-00C04F79EFBC}\") = \"App\", \"App\\App.csproj\", \"{6D1B2C8E-3A41-4F7B-9E0C-2B7A54E1F0A1}\"\nEndProject\n" +
+				"Project(\"{FAE04EC0-301F-11D3-BF4B-00C04F79EFBC}\") = \"Lib\", \"Lib\\Lib.csproj\", \"{6D1B2C8E-3A41-4F7B-9E0C-2B7A54E1F0A2}\"\nEndProject\n");
+			Write("sln/App/App.csproj", "<Project />");
+			Write("sln/Lib/Lib.csproj", "<Project />");
+			CodeAuditorDataSet.VSProjectRow project = App.CodeAuditorDst.VSProject.NewVSProjectRow();
+			project.PathID = AddPath(job, PathTypes.VSFile, sln).PathId;
+			project.ProjectName = "Lib";
+			App.CodeAuditorDst.VSProject.AddVSProjectRow(project);
+			App.TrySave();
+
+			Form03SelectFilesForm form = Form03SelectFilesForm.GetForm03SelectFilesForm;
+			form.Show();
+			Find<ListView>(form, "pathsListView").Items[0].Selected = true;
+			using (new ModalAnswer("OK"))
+				Find<Button>(form, "editButton").PerformClick();
+			form.Hide();
+			ArrayList projects = new ArrayList();
+			foreach (CodeAuditorDataSet.VSProjectRow row in App.CodeAuditorDst.VSProject)
+				if (row.RowState != System.Data.DataRowState.Deleted && row.PathID == job.Paths[0].PathId) projects.Add(row.ProjectName);
+			CollectionAssert.AreEqual(new string[] { "Lib" }, projects);
+		}
+
+		[Test]
 		public void RegexWizardBuildsAnExclusionThatMatchesFilePaths()
 		{
 			using (RegularExpressionWizardForm wizard = new RegularExpressionWizardForm("", true))
@@ -231,6 +273,27 @@ namespace CYVETO.CodeAuditor.UnitTests
 				string filter = (string)row.Cells["searchInDataGridViewTextBoxColumn"].Value;
 				Assert.AreEqual(filter.Contains("*.cs") ? "1" : "0", row.Cells["NumberOfFiles"].Value, filter);
 			}
+		}
+
+		[Test]
+		public void EditOpensTheRuleSelectedInTheSortedGrid()
+		{
+			Job job = NewCurrentJob("Sorted");
+			foreach (CYVETO.CodeAuditor.Business.Rules.Rule rule in App.GetRules())
+				JobRule.CreateNew(job, rule);
+			App.TrySave();
+			Form04RulesForm form = Form04RulesForm.GetForm04RulesForm;
+			form.Show();
+			DataGridView grid = Find<DataGridView>(form, "DatagridviewRules");
+			grid.Sort(grid.Columns["ruleNameListDataGridViewTextBoxColumn"], System.ComponentModel.ListSortDirection.Descending);
+			grid.ClearSelection();
+			grid.Rows[0].Selected = true;
+			string selected = (string)grid.Rows[0].Cells["ruleNameListDataGridViewTextBoxColumn"].Value;
+			string opened = null;
+			using (new ModalAnswer("Cancel", dialog => opened = Find<TextBox>(dialog, "ruleNameTextBox").Text))
+				Find<Button>(form, "editButton").PerformClick();
+			form.Hide();
+			Assert.AreEqual(selected, opened);
 		}
 
 		[Test]

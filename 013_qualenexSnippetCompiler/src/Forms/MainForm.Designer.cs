@@ -1139,6 +1139,7 @@ namespace qualenex.SnippetCompiler.Forms
                 }
                 else
                 {
+                    _runningProcess.SynchronizingObject = this;
                     _runningProcess.EnableRaisingEvents = true;
                     _runningProcess.Exited += new EventHandler(RunningProcess_Exited);
                     ServiceManager.CommandManager[typeof(KillProcessCommand)].Enabled = true;
@@ -1523,14 +1524,18 @@ namespace qualenex.SnippetCompiler.Forms
 
         void IApplication.ShowOptions()
         {
-            OptionsForm form = new OptionsForm();
-            form.ShowDialog();
+            using (OptionsForm form = new OptionsForm())
+            {
+                form.ShowDialog();
+            }
         }
 
         void IApplication.ShowOptions(string pageName)
         {
-            OptionsForm form = new OptionsForm();
-            form.ShowDialog(pageName);
+            using (OptionsForm form = new OptionsForm())
+            {
+                form.ShowDialog(pageName);
+            }
         }
 
         private void EditorContainer_FileLoaded(object sender, EditorEventArgs e)

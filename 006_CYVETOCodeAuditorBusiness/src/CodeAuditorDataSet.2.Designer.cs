@@ -84,32 +84,32 @@ namespace CYVETO.CodeAuditor.Business {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.bi != null)) {
-                    this.bi(this, new RuleTestRowChangeEvent(((RuleTestRow)(e.Row)), e.Action));
+                if ((this.ruleTestRowChanged != null)) {
+                    this.ruleTestRowChanged(this, new RuleTestRowChangeEvent(((RuleTestRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.bh != null)) {
-                    this.bh(this, new RuleTestRowChangeEvent(((RuleTestRow)(e.Row)), e.Action));
+                if ((this.ruleTestRowChanging != null)) {
+                    this.ruleTestRowChanging(this, new RuleTestRowChangeEvent(((RuleTestRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.bk != null)) {
-                    this.bk(this, new RuleTestRowChangeEvent(((RuleTestRow)(e.Row)), e.Action));
+                if ((this.ruleTestRowDeleted != null)) {
+                    this.ruleTestRowDeleted(this, new RuleTestRowChangeEvent(((RuleTestRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.bj != null)) {
-                    this.bj(this, new RuleTestRowChangeEvent(((RuleTestRow)(e.Row)), e.Action));
+                if ((this.ruleTestRowDeleting != null)) {
+                    this.ruleTestRowDeleting(this, new RuleTestRowChangeEvent(((RuleTestRow)(e.Row)), e.Action));
                 }
             }
             

@@ -31,12 +31,12 @@ namespace CYVETO.CodeAuditor.Business {
                 [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.ai = ((RuleRowChangeEventHandler)(global::System.Delegate.Combine(this.ai, value)));
+                    this.ruleRowChanging = ((RuleRowChangeEventHandler)(global::System.Delegate.Combine(this.ruleRowChanging, value)));
                 }
                 [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.ai = ((RuleRowChangeEventHandler)(global::System.Delegate.Remove(this.ai, value)));
+                    this.ruleRowChanging = ((RuleRowChangeEventHandler)(global::System.Delegate.Remove(this.ruleRowChanging, value)));
                 }
             }
             
@@ -44,12 +44,12 @@ namespace CYVETO.CodeAuditor.Business {
                 [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.aj = ((RuleRowChangeEventHandler)(global::System.Delegate.Combine(this.aj, value)));
+                    this.ruleRowChanged = ((RuleRowChangeEventHandler)(global::System.Delegate.Combine(this.ruleRowChanged, value)));
                 }
                 [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.aj = ((RuleRowChangeEventHandler)(global::System.Delegate.Remove(this.aj, value)));
+                    this.ruleRowChanged = ((RuleRowChangeEventHandler)(global::System.Delegate.Remove(this.ruleRowChanged, value)));
                 }
             }
             
@@ -57,12 +57,12 @@ namespace CYVETO.CodeAuditor.Business {
                 [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.ak = ((RuleRowChangeEventHandler)(global::System.Delegate.Combine(this.ak, value)));
+                    this.ruleRowDeleting = ((RuleRowChangeEventHandler)(global::System.Delegate.Combine(this.ruleRowDeleting, value)));
                 }
                 [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.ak = ((RuleRowChangeEventHandler)(global::System.Delegate.Remove(this.ak, value)));
+                    this.ruleRowDeleting = ((RuleRowChangeEventHandler)(global::System.Delegate.Remove(this.ruleRowDeleting, value)));
                 }
             }
             
@@ -70,12 +70,12 @@ namespace CYVETO.CodeAuditor.Business {
                 [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.al = ((RuleRowChangeEventHandler)(global::System.Delegate.Combine(this.al, value)));
+                    this.ruleRowDeleted = ((RuleRowChangeEventHandler)(global::System.Delegate.Combine(this.ruleRowDeleted, value)));
                 }
                 [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.al = ((RuleRowChangeEventHandler)(global::System.Delegate.Remove(this.al, value)));
+                    this.ruleRowDeleted = ((RuleRowChangeEventHandler)(global::System.Delegate.Remove(this.ruleRowDeleted, value)));
                 }
             }
 
@@ -234,32 +234,32 @@ namespace CYVETO.CodeAuditor.Business {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.aj != null)) {
-                    this.aj(this, new RuleRowChangeEvent(((RuleRow)(e.Row)), e.Action));
+                if ((this.ruleRowChanged != null)) {
+                    this.ruleRowChanged(this, new RuleRowChangeEvent(((RuleRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.ai != null)) {
-                    this.ai(this, new RuleRowChangeEvent(((RuleRow)(e.Row)), e.Action));
+                if ((this.ruleRowChanging != null)) {
+                    this.ruleRowChanging(this, new RuleRowChangeEvent(((RuleRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.al != null)) {
-                    this.al(this, new RuleRowChangeEvent(((RuleRow)(e.Row)), e.Action));
+                if ((this.ruleRowDeleted != null)) {
+                    this.ruleRowDeleted(this, new RuleRowChangeEvent(((RuleRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.ak != null)) {
-                    this.ak(this, new RuleRowChangeEvent(((RuleRow)(e.Row)), e.Action));
+                if ((this.ruleRowDeleting != null)) {
+                    this.ruleRowDeleting(this, new RuleRowChangeEvent(((RuleRow)(e.Row)), e.Action));
                 }
             }
             

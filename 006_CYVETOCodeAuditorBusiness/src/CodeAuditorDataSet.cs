@@ -806,13 +806,13 @@ namespace CYVETO.CodeAuditor.Business {
 
             private global::System.Data.DataColumn columnErrorMessage;
 
-            private RuleRowChangeEventHandler ai;
+            private RuleRowChangeEventHandler ruleRowChanging;
 
-            private RuleRowChangeEventHandler aj;
+            private RuleRowChangeEventHandler ruleRowChanged;
 
-            private RuleRowChangeEventHandler ak;
+            private RuleRowChangeEventHandler ruleRowDeleting;
 
-            private RuleRowChangeEventHandler al;
+            private RuleRowChangeEventHandler ruleRowDeleted;
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public RuleDataTable() {
@@ -1792,13 +1792,13 @@ namespace CYVETO.CodeAuditor.Business {
 
             private global::System.Data.DataColumn columnEmpUpdated;
 
-            private RuleTestRowChangeEventHandler bh;
+            private RuleTestRowChangeEventHandler ruleTestRowChanging;
 
-            private RuleTestRowChangeEventHandler bi;
+            private RuleTestRowChangeEventHandler ruleTestRowChanged;
 
-            private RuleTestRowChangeEventHandler bj;
+            private RuleTestRowChangeEventHandler ruleTestRowDeleting;
 
-            private RuleTestRowChangeEventHandler bk;
+            private RuleTestRowChangeEventHandler ruleTestRowDeleted;
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public RuleTestDataTable() {

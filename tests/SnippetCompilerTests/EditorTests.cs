@@ -1,5 +1,5 @@
 /*
- * The Snippet Compiler's editor jobs (issue 5), each through the program's own commands and
+ * The Snippet Compiler's editor jobs, each through the program's own commands and
  * CodeTabPage as StartUp joins them; the same fixture and main window as SnippetCompilerTests.
  */
 using System;

@@ -61,9 +61,7 @@ namespace CYVETO.CodeAuditor.Business
 
         public Report GenerateReport()
         {
-            Report result = null;
-
-            return result;
+            return null;
         }
     }
 

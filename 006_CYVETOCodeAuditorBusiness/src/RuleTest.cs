@@ -31,9 +31,7 @@ namespace CYVETO.CodeAuditor.Business
         public CodeAuditorDataSet.RuleTestRow[] GetRuleTestDataTable(Rule rule)
         {
             // Get the RuleTest corresponding to this rule
-            CodeAuditorDataSet.RuleTestRow[] dr = rule.RuleRow.GetRuleTestRows();
-
-            return dr;
+            return rule.RuleRow.GetRuleTestRows();
         }
         public static RuleTest[] GetRuleTestList(CodeAuditorDataSet.RuleRow rule)
         {

@@ -213,8 +213,7 @@ namespace CYVETO.CodeAuditor.WindowsUI
 		{
 			byte[] buffer = new byte[bufferSize];
 			stream.Read(buffer, 0, bufferSize);
-			string response = System.Text.Encoding.ASCII.GetString(buffer, 0, bufferSize);
-			return response;
+			return System.Text.Encoding.ASCII.GetString(buffer, 0, bufferSize);
 		}
 
 		#region Email Address Parsing

@@ -81,7 +81,7 @@ namespace CYVETO.CodeAuditor.Business
                             cRow["PathType"] = PathTypes.VSFile;
                             // Add-in rows get IDs -10, -11, -12 for i = 0, 1, 2. Outside add-in
                             // mode, PathType and PathID stay at their column defaults.
-                            cRow["PathID"] = -10 - i;
+                            cRow["PathID"] = Constant.VSAddIn_PathID - i;
                         }
                         _codeAuditorData.Tables["Path"].Rows.Add(cRow);
                     }

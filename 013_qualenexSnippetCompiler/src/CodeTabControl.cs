@@ -143,7 +143,7 @@ namespace qualenex.SnippetCompiler
 		{
 			for (int i=0; i<TabPages.Count; ++i)
 			{
-				if (TabPages[i] == (TabPage) page)
+				if (TabPages[i] == page)
 				{
 					return i;
 				}

@@ -35,7 +35,7 @@ namespace qualenex.SnippetCompiler.Languages
 		{
 			// Keys are lowercase VB keywords and values are .NET type names, so "integer" maps to
 			// "Int32" and "date" maps to "DateTime".
-			AliasProvider aliasProvider = (AliasProvider)_aliasProvider;
+			AliasProvider aliasProvider = _aliasProvider;
 			aliasProvider.AddAlias("boolean", "Boolean");
 			aliasProvider.AddAlias("byte", "Byte");
 			aliasProvider.AddAlias("char", "Char");

@@ -620,7 +620,7 @@ namespace qualenex.SnippetCompiler.Controls {
 				ArrayList names = new ArrayList();
 				// Only static public members are gathered, so instance members never appear in
 				// this list.
-				ArrayList members = new ArrayList((MemberInfo[]) GetStaticPublicMethodsAndPropertiesForType(type));
+				ArrayList members = new ArrayList(GetStaticPublicMethodsAndPropertiesForType(type));
 				ArrayList items = new ArrayList(members.Count);
 
 				// Sorting happens before de-duplication, so for an overloaded name the member kept

@@ -45,7 +45,7 @@ namespace qualenex.SnippetCompiler.Controls
 		/// </summary>
 		IMenu	IMenu.AddMenu(string text) {
 			ScToolStripMenuItem newMenu = new ScToolStripMenuItem(text);
-			base.Items.Add((ToolStripItem)newMenu);
+			base.Items.Add(newMenu);
 			return newMenu;
 		}
 

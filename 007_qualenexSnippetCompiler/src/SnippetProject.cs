@@ -35,8 +35,7 @@ namespace qualenex.SnippetCompiler
 			XmlSerializer serializer = new XmlSerializer(typeof(SnippetProject));
 			using (StreamReader sr = new StreamReader(file.FullName, false))
 			{
-				SnippetProject project = (SnippetProject)serializer.Deserialize(sr);
-				return project;
+				return (SnippetProject)serializer.Deserialize(sr);
 			}
 		}
 	}

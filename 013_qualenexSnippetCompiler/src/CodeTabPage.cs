@@ -537,9 +537,7 @@ namespace qualenex.SnippetCompiler
 			editLocation = loc.Start;
 			editLocation.C -= 2;
 			EditLocationRange varLocRange = TextBox.GetWordLocationRange(editLocation);
-			string word = TextBox.GetString(varLocRange);
-
-			return word;
+			return TextBox.GetString(varLocRange);
 
 		}
 		#endregion

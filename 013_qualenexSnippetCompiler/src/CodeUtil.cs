@@ -43,10 +43,8 @@ namespace qualenex.SnippetCompiler
 			ArrayList namespaces = new ArrayList();
 			foreach( string line in code )
 			{
-				Match match;
-				foreach( Match imp in regEx.Matches( line ) )
+				foreach( Match match in regEx.Matches( line ) )
 				{
-					match = imp;
 					// Each match adds one entry and duplicates are kept; a regex without a group
 					// named 'namespace' adds empty strings.
 					namespaces.Add( match.Groups[ "namespace" ].Value );

@@ -25,8 +25,7 @@ namespace qualenex.SnippetCompiler
             long end = PerfUtil.QueryPerformanceCounter();
 
             // With a frequency of 10,000,000 and 25,000,000 ticks elapsed, this gives 2.5 seconds.
-            float elapsedSeconds = (float)(end - start) / _frequency;
-            return elapsedSeconds;
+            return (float)(end - start) / _frequency;
         }
 
         [DllImport("KERNEL32")]

@@ -65,8 +65,7 @@ namespace qualenex.SnippetCompiler
             // The second argument here is detectEncodingFromByteOrderMarks, not an append flag.
             using (StreamReader sr = new StreamReader(filename, false))
             {
-                SnippetProject project = (SnippetProject)serializer.Deserialize(sr);
-                return project;
+                return (SnippetProject)serializer.Deserialize(sr);
             }
         }
     }

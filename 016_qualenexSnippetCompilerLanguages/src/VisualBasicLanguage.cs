@@ -35,19 +35,18 @@ namespace qualenex.SnippetCompiler.Languages
 		{
 			// Keys are lowercase VB keywords and values are .NET type names, so "integer" maps to
 			// "Int32" and "date" maps to "DateTime".
-			AliasProvider aliasProvider = _aliasProvider;
-			aliasProvider.AddAlias("boolean", "Boolean");
-			aliasProvider.AddAlias("byte", "Byte");
-			aliasProvider.AddAlias("char", "Char");
-			aliasProvider.AddAlias("date", "DateTime");
-			aliasProvider.AddAlias("decimal", "Decimal");
-			aliasProvider.AddAlias("double", "Double");
-			aliasProvider.AddAlias("integer", "Int32");
-			aliasProvider.AddAlias("long", "Int64");
-			aliasProvider.AddAlias("object", "Object");
-			aliasProvider.AddAlias("short", "Int16");
-			aliasProvider.AddAlias("single", "Single");
-			aliasProvider.AddAlias("string", "String");
+			_aliasProvider.AddAlias("boolean", "Boolean");
+			_aliasProvider.AddAlias("byte", "Byte");
+			_aliasProvider.AddAlias("char", "Char");
+			_aliasProvider.AddAlias("date", "DateTime");
+			_aliasProvider.AddAlias("decimal", "Decimal");
+			_aliasProvider.AddAlias("double", "Double");
+			_aliasProvider.AddAlias("integer", "Int32");
+			_aliasProvider.AddAlias("long", "Int64");
+			_aliasProvider.AddAlias("object", "Object");
+			_aliasProvider.AddAlias("short", "Int16");
+			_aliasProvider.AddAlias("single", "Single");
+			_aliasProvider.AddAlias("string", "String");
 		}
 
 		public override string Name

@@ -92,9 +92,7 @@ namespace qualenex.SnippetCompiler.Build
 
 			// Compiles the files from disk by name, so each item's file must already be saved.
 			// Compile errors are reported in the results rather than thrown.
-			var results = compiler.CompileAssemblyFromFileBatch(compilerParams, (string[])files.ToArray(typeof(string)));
-
-			return results;
+			return compiler.CompileAssemblyFromFileBatch(compilerParams, (string[])files.ToArray(typeof(string)));
 		}
 	}
 }

@@ -1106,8 +1106,7 @@ namespace qualenex.SnippetCompiler.Controls {
 				Selection selection = _editor.SelectedView.Selection;
 				DocumentPosition startPosition = new DocumentPosition(selection.StartPosition.Line, selection.StartPosition.Character);
 				DocumentPosition endPosition = new DocumentPosition(selection.EndPosition.Line, selection.EndPosition.Character);
-				DocumentSelection documentSelection = new DocumentSelection(selection.StartOffset, startPosition, selection.EndOffset, endPosition);
-				return documentSelection;
+				return new DocumentSelection(selection.StartOffset, startPosition, selection.EndOffset, endPosition);
 			}
 		}
 		
@@ -1117,8 +1116,7 @@ namespace qualenex.SnippetCompiler.Controls {
 		DocumentPosition IEditor.Position {
 			get {
 				Selection selection = _editor.SelectedView.Selection;
-				DocumentPosition startPosition = new DocumentPosition(selection.StartPosition.Line, selection.StartPosition.Character);
-				return startPosition;
+				return new DocumentPosition(selection.StartPosition.Line, selection.StartPosition.Character);
 			}
 		}
 

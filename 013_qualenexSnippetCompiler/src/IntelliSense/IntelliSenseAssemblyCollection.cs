@@ -41,8 +41,7 @@ namespace qualenex.SnippetCompiler.IntelliSense
 				file = File.Open(_filename, FileMode.OpenOrCreate);
 				if(file.Length == 0) return new IntelliSenseAssemblyCollection();
 				XmlSerializer s = new XmlSerializer(typeof(IntelliSenseAssemblyCollection));
-				IntelliSenseAssemblyCollection col = (IntelliSenseAssemblyCollection) s.Deserialize(file);
-				return col;
+				return (IntelliSenseAssemblyCollection) s.Deserialize(file);
 			} 
 			catch(Exception ex) 
 			{

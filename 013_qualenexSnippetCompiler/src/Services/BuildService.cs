@@ -38,7 +38,6 @@ namespace qualenex.SnippetCompiler.Services
             // snippet goes into it.
             String fileName = "";
             CompileType compileType = CompileType.ConsoleExe;
-            bool compileAll = all;
 
             using (SaveFileDialog saveFileDialog = new SaveFileDialog()) {
                 saveFileDialog.Filter = "Console EXE (*.exe)|*.exe|WinForms EXE (*.exe)|*.exe|Dynamic Link Library (*.dll)|*.dll";
@@ -72,7 +71,7 @@ namespace qualenex.SnippetCompiler.Services
             }
 
             MainForm mainForm = (MainForm)ServiceManager.Application;
-            mainForm.CompileAndRun(compileAll, fileName, compileType, false);
+            mainForm.CompileAndRun(all, fileName, compileType, false);
         }
     }
 }

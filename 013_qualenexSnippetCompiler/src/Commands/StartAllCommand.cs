@@ -30,7 +30,7 @@ namespace qualenex.SnippetCompiler.Commands
             // The application service must be the MainForm, otherwise this cast throws an
             // InvalidCastException.
             MainForm mainWindow = (MainForm)ServiceManager.Application;
-            CompileType compileType = new CompileType();
+            CompileType compileType = CompileType.ConsoleExe;
             
             mainWindow.CompileAndRun(true, null, compileType, true);
         }

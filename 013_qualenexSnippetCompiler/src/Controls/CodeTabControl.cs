@@ -251,8 +251,8 @@ namespace qualenex.SnippetCompiler.Controls
 			// Drag coordinates arrive in screen space and must be made client-relative before they
 			// are tested against the tab rectangles.
 			point = PointToClient( point );
-			TabPage draggedTab = GetTabPageByTab( point );
-			if( draggedTab != null )
+			TabPage tabUnderPointer = GetTabPageByTab( point );
+			if( tabUnderPointer != null )
 			{
 				if( e.Data.GetDataPresent( typeof(CodeTabPage) ) )
 				{
@@ -262,7 +262,7 @@ namespace qualenex.SnippetCompiler.Controls
 					// the pointer. Dragging tab 0 over tab 2 turns A,B,C into C,B,A, after which
 					// both indexes match and nothing swaps until the pointer reaches another tab.
 					int targetIndex = FindIndex( data );
-					int currentIndex = FindIndex( draggedTab );
+					int currentIndex = FindIndex( tabUnderPointer );
 					if( targetIndex != currentIndex )
 					{
 						TabPage targetTab = TabPages[ targetIndex ];

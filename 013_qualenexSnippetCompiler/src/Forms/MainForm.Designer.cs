@@ -686,16 +686,16 @@ namespace qualenex.SnippetCompiler.Forms
             fileMenu.AddSeparator();
             fileMenu.AddMenuItem(importVSProjectCommand);
 
-            ICommand exportRtfToFileCommand = commandManager[typeof(ExportHtmlToFileCommand)];
-            ICommand exportRtfToClipboardCommand = commandManager[typeof(ExportHtmlToClipboardCommand)];
-            ICommand exportHtmlToFileCommand = commandManager[typeof(ExportRtfToFileCommand)];
-            ICommand exportHtmlToClipboardCommand = commandManager[typeof(ExportRtfToClipboardCommand)];
+            ICommand exportHtmlToFileCommand = commandManager[typeof(ExportHtmlToFileCommand)];
+            ICommand exportHtmlToClipboardCommand = commandManager[typeof(ExportHtmlToClipboardCommand)];
+            ICommand exportRtfToFileCommand = commandManager[typeof(ExportRtfToFileCommand)];
+            ICommand exportRtfToClipboardCommand = commandManager[typeof(ExportRtfToClipboardCommand)];
 
             IMenu exportMenu = fileMenu.AddMenu("Expo&rt");
-            exportMenu.AddMenuItem(exportRtfToFileCommand);
-            exportMenu.AddMenuItem(exportRtfToClipboardCommand);
             exportMenu.AddMenuItem(exportHtmlToFileCommand);
             exportMenu.AddMenuItem(exportHtmlToClipboardCommand);
+            exportMenu.AddMenuItem(exportRtfToFileCommand);
+            exportMenu.AddMenuItem(exportRtfToClipboardCommand);
             fileMenu.AddSeparator();
 
             ICommand printCommand = commandManager[typeof(PrintCommand)];

@@ -1412,8 +1412,8 @@ namespace qualenex.SnippetCompiler.Controls {
 		/// Runs while a language loads and hands it the semantic parser from _language; a parser
 		/// that is not a SemanticParser becomes null.
 		/// </summary>
-		private void TextBox_SyntaxLanguageLoading(object sender, SyntaxLanguageEventArgs E) {
-			E.Language.SemanticParser = _language.SemanticParser as SemanticParser;
+		private void TextBox_SyntaxLanguageLoading(object sender, SyntaxLanguageEventArgs e) {
+			e.Language.SemanticParser = _language.SemanticParser as SemanticParser;
 		}
 		
 		#endregion

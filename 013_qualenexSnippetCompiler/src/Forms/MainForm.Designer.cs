@@ -539,8 +539,8 @@ namespace qualenex.SnippetCompiler.Forms
 
         private void SetUpSimpleEventHandlers()
         {
-            openNotifyIconMenuItem.Click += delegate(object e, EventArgs g) { ShowForm(); };
-            exitNotifyIconMenuItem.Click += delegate(object e, EventArgs g) { Close(); };
+            openNotifyIconMenuItem.Click += delegate(object sender, EventArgs e) { ShowForm(); };
+            exitNotifyIconMenuItem.Click += delegate(object sender, EventArgs e) { Close(); };
 
             // Hook in the event listener for the UserSettings changed
             ServiceManager.Settings.PropertyChanged += delegate(object sender, PropertyChangedEventArgs propChangedEventArgs) { HandleChangedSetting(propChangedEventArgs.PropertyName); };

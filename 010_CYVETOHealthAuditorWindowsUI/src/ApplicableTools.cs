@@ -814,10 +814,10 @@ namespace CYVETO.HealthAuditor.WindowsUI
             webReq.PreAuthenticate = true;
             webReq.Credentials = System.Net.CredentialCache.DefaultCredentials;
             System.Net.WebResponse webResp = webReq.GetResponse();
-            System.IO.Stream petStream = webResp.GetResponseStream();
+            System.IO.Stream responseStream = webResp.GetResponseStream();
             // The reader wraps the response stream, and callers dispose it through their using
             // blocks.
-            return new System.IO.StreamReader(petStream);
+            return new System.IO.StreamReader(responseStream);
         }
 
         private string getVersionInfo(string filePath, bool getBuildNumber)

@@ -614,7 +614,7 @@ namespace CYVETO.HealthAuditor.WindowsUI
             if (optionsPage.Length == 1)
             {
                 optionsPage[0].Dock = DockStyle.Fill;
-                tabPage.Controls.Add((Control)optionsPage[0]);
+                tabPage.Controls.Add(optionsPage[0]);
             }
             else
             {

@@ -225,9 +225,9 @@ namespace CYVETO.HealthAuditor.Business
             // The page's Options and the provider name are passed to
             // Configuration.LoadTabSettings, and that same dictionary object is returned. The name
             // is used as given, unlike GetAllOptionsItems, which removes spaces first.
-            StringDictionary history = pageBase.Options;
-            Configuration.LoadTabSettings(auditProviderName, history);
-            return history;
+            StringDictionary options = pageBase.Options;
+            Configuration.LoadTabSettings(auditProviderName, options);
+            return options;
         }
 
         /// <summary>

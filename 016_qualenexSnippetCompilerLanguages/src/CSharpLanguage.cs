@@ -148,12 +148,7 @@ namespace qualenex.SnippetCompiler.Languages
 				// calls.
 				if (_image == null)
 				{
-					Stream smallImageStream = Assembly.GetExecutingAssembly().
-						GetManifestResourceStream("qualenex.SnippetCompiler.Languages.Resources.Images.CSharpFile.png");
-					Image loadedImage = Image.FromStream(smallImageStream);
-					_image = new Bitmap(loadedImage);
-					loadedImage.Dispose();
-					smallImageStream.Close();
+					_image = LanguageUtil.GetImage("CSharpFile.png");
 				}
 
 				return _image;

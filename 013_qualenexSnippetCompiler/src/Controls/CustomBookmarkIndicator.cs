@@ -31,12 +31,7 @@ namespace qualenex.SnippetCompiler.Controls
 		{
 			if(_image == null)
 			{
-				Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("qualenex.SnippetCompiler.Resources.Images.BookmarkIndicator.png");
-				using(Image loaded = Image.FromStream(stream))
-				{
-					_image = new Bitmap(loaded);
-				}
-				stream.Close();
+				_image = Images.GetImage("Images.BookmarkIndicator.png");
 			}
 			// The image is drawn at its natural size from the top-left corner of the bounds,
 			// without scaling.

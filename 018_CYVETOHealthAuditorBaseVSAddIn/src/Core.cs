@@ -217,26 +217,16 @@ namespace CYVETO.HealthAuditor.BaseVSAddIn
             try
             {
                 //Create or open Software\\Microsoft\\VisualStudio\\7.1\\Default Editors\\".vb"
-                RegistryKey extensionRegKey = regFilesKey.CreateSubKey(projectFileExtension);
-                try
+                using (RegistryKey extensionRegKey = regFilesKey.CreateSubKey(projectFileExtension))
                 {
                     extensionRegKey.SetValue("Custom", programName);
                     extensionRegKey.SetValue("Type", 2);
                 }
-                finally
-                {
-                    extensionRegKey.Close();
-                }
 
                 //Create the subkey to the document/application association key.
-                extensionRegKey = regFilesKey.CreateSubKey(projectFileExtension + @"\" + programName);
-                try
+                using (RegistryKey extensionRegKey = regFilesKey.CreateSubKey(projectFileExtension + @"\" + programName))
                 {
                     extensionRegKey.SetValue("", programPath);
-                }
-                finally
-                {
-                    extensionRegKey.Close();
                 }
             }
             finally

@@ -333,19 +333,11 @@ namespace qualenex.SnippetCompiler.Tests
 		public void ClosingOptionsDisposesEveryPage()
 		{
 			System.Collections.ArrayList pages = null;
-			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-			timer.Interval = 100;
-			timer.Tick += delegate
+			OnDialog(f => f is OptionsForm, f =>
 			{
-				OptionsForm form = Application.OpenForms.OfType<OptionsForm>().FirstOrDefault();
-				if (form != null && form.Modal)
-				{
-					timer.Stop();
-					pages = Field<System.Collections.ArrayList>(form, "_loadedControls");
-					form.DialogResult = DialogResult.Cancel;
-				}
-			};
-			timer.Start();
+				pages = Field<System.Collections.ArrayList>(f, "_loadedControls");
+				f.DialogResult = DialogResult.Cancel;
+			});
 			Run<ShowOptionsCommand>();
 
 			Assert.That(pages.Count, Is.GreaterThan(1));

@@ -138,10 +138,12 @@ namespace CYVETO.CodeAuditor.Business
             CodeAuditorDataSet.JobDataTable dt = CodeAuditorApplication.Instance.CodeAuditorDst.Job;
             Match match;
             // Example: rows named "New Job 2" and "New Job 5" with JobIDs 3 and 7 give index 6 and
-            // max 8. The name match ignores case.
+            // max 8. The name match ignores case. A job deleted but not yet saved has no name to
+            // read and keeps its ID in its original version.
             foreach (CodeAuditorDataSet.JobRow row in dt.Rows)
             {
-                match = rgx.Match(row.JobName);
+                bool deleted = row.RowState == DataRowState.Deleted;
+                match = rgx.Match(deleted ? string.Empty : row.JobName);
                 if (match.Success)
                 {
                     int i = int.Parse(match.Groups[1].Value);
@@ -151,8 +153,9 @@ namespace CYVETO.CodeAuditor.Business
 
                 // The max == 0 test lets the first row set max even when its JobID is 0. Row order
                 // does not matter: IDs 7 then 3 still end at 8.
-                if (max == 0 || max <= row.JobID)
-                    max = row.JobID + 1;
+                int jobID = deleted ? (int)row[dt.JobIDColumn, DataRowVersion.Original] : row.JobID;
+                if (max == 0 || max <= jobID)
+                    max = jobID + 1;
             }
 
             CodeAuditorDataSet.JobRow job = dt.NewJobRow();
@@ -171,8 +174,8 @@ namespace CYVETO.CodeAuditor.Business
 
         /// <summary>
         /// Trims the candidate and compares it exactly, case included, with the names of every
-        /// other row in the job's table. It throws on an empty or duplicate name and otherwise
-        /// returns true.
+        /// other row in the job's table that is not deleted. It throws on an empty or duplicate
+        /// name and otherwise returns true.
         /// </summary>
         public static bool CheckJobName(Job job, string sJobName)
         {
@@ -180,7 +183,7 @@ namespace CYVETO.CodeAuditor.Business
             if (sJobName.Length == 0)
                 throw new ArgumentException("Job name can not be empty.");
             foreach (CodeAuditorDataSet.JobRow row in job._jobRow.Table.Rows)
-                if (row != job._jobRow)
+                if (row != job._jobRow && row.RowState != DataRowState.Deleted)
                 {
                     if (row.JobName == sJobName)
                     {

@@ -62,8 +62,9 @@ namespace CYVETO.CodeAuditor.UnitTests
         }
 
         /// <summary>
-        /// What the wizard removes stays in its table as a deleted row until the next save; a job
-        /// rule, path, rule exception or rule test added after it gets an ID of its own.
+        /// What the wizard removes stays in its table as a deleted row until the next save; a job,
+        /// job rule, path, rule exception or rule test added after it gets an ID of its own, and a
+        /// job is named beside a deleted one.
         /// </summary>
         [Test]
         public void AddsRowsAfterRemovingOthers()
@@ -71,6 +72,7 @@ namespace CYVETO.CodeAuditor.UnitTests
             Job job = JobCollection.GetJobList()[0];
             Rule rule = App.GetRule(App.CodeAuditorDst.Rule.FindByRuleID(5));
             RuleException.CreateNew(rule);
+            Job.CreateNew();
             App.TrySave();
 
             job.JobRules.Find(delegate(JobRule jr) { return jr.RuleId == 5; }).Delete();
@@ -82,9 +84,12 @@ namespace CYVETO.CodeAuditor.UnitTests
             RuleTest[] tests = RuleTest.GetRuleTestList(rule.RuleRow);
             tests[tests.Length - 1].Delete();
             RuleTest.CreateNew(rule).TestCaseName = "Added";
+            JobCollection.GetJobList()[1].Delete();
+            Job.CreateNew().JobName = "Nightly";
             App.TrySave();
             Assert.IsTrue(App.ReloadDatabase(DbFile));
 
+            Assert.AreEqual(new[] { "Sample Job", "Nightly" }, JobNames());
             job = JobCollection.GetJobList()[0];
             rule = App.GetRule(App.CodeAuditorDst.Rule.FindByRuleID(5));
             Assert.AreEqual(5, job.JobRules.Count);

@@ -459,14 +459,14 @@ namespace CYVETO.CodeAuditor.Business
         }
 
         /// <summary>
-        /// The first line is the executable path plus ReRunArguments. The second line holds the
-        /// fixed apostrophe-led text.
+        /// The first line is the quoted executable path plus ReRunArguments. The second line holds
+        /// the fixed apostrophe-led text.
         /// </summary>
         public string ReRunBatchFile
         {
             get
             {
-                string link = "{0} {1}\n" + @"' run explorer on the report";
+                string link = "\"{0}\" {1}\n" + @"' run explorer on the report";
                 return string.Format(link, Application.ExecutablePath, this.ReRunArguments);
             }
         }

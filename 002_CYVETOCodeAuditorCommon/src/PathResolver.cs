@@ -1,7 +1,8 @@
 /*
- * Holds replacement texts that a regular expression applies to paths. Each match whose text is a
- * key is swapped for its value, and other matches are left unchanged. The shared Default instance
- * is filled with every special folder's name and its current path on this machine.
+ * Holds replacement texts that a regular expression applies to paths. Each match whose name (the
+ * pattern's first group, as in ${Desktop}) is a key is swapped for its value, and other matches
+ * are left unchanged. The shared Default instance is filled with every special folder's name and
+ * its current path on this machine.
  */
 using System;
 using System.Collections.Generic;
@@ -29,7 +30,7 @@ namespace CYVETO.CodeAuditor.Common
 
         public PathResolver()
 		{
-            Initialize("${(0)}");
+            Initialize(@"\$\{(.+?)\}");
 		}
 
         public PathResolver(string pattern)
@@ -50,9 +51,9 @@ namespace CYVETO.CodeAuditor.Common
 	
         protected virtual string ReplaceGroup(Match m)
         {
-            // Groups always holds at least the whole match, so the key is the full matched text,
-            // including any delimiters the pattern matches.
-            string groupKey = (m.Groups.Count > 0) ? m.Groups[0].Value : m.Value;
+            // The key is the pattern's first group, "Desktop" for "${Desktop}"; a pattern without
+            // a group uses the full matched text.
+            string groupKey = (m.Groups.Count > 1) ? m.Groups[1].Value : m.Value;
             string result;
             if (!TryGetValue(groupKey, out result))
             { result = m.Value; }

@@ -191,10 +191,9 @@ namespace CYVETO.CodeAuditor.WindowsUI
 
 				if (headerImage != null)
 				{
-					// The picture is stretched into a fixed 190 by 96 box, but its left edge comes
-					// from its own width, so a 190-wide image sits flush right; a 100-wide image
-					// on a 584-wide bar starts at x 484.
-					e.Graphics.DrawImage(headerImage, this.Width-headerImage.Width, 2, 190, 96);
+					// The picture is stretched into a fixed 190 by 96 box that sits flush right, so
+					// on a 584-wide bar it starts at x 394 whatever the image's own width.
+					e.Graphics.DrawImage(headerImage, this.Width-190, 2, 190, 96);
 				}
 			}
 

@@ -105,5 +105,26 @@ namespace CYVETO.CodeAuditor.UnitTests
             }
             Assert.IsTrue(Form09FinishedForm.GetForm09FinishedForm.Visible, "The wizard closed although the user answered No.");
         }
+
+        /// <summary>
+        /// The wizard pages' small header stretches its picture into a 190 by 96 box at the bar's
+        /// right edge, so a narrower picture is shown whole.
+        /// </summary>
+        [Test]
+        public void SmallHeaderShowsANarrowPictureWithinTheBar()
+        {
+            using (CodeAuditorHeaderBar bar = new CodeAuditorHeaderBar())
+            using (System.Drawing.Bitmap picture = new System.Drawing.Bitmap(100, 96))
+            using (System.Drawing.Bitmap shot = new System.Drawing.Bitmap(584, 100))
+            {
+                using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(picture))
+                    g.Clear(System.Drawing.Color.Red);
+                bar.HeaderStyle = CodeAuditorHeaderBar.Style.SmallHeader;
+                bar.Size = new System.Drawing.Size(584, 100);
+                bar.HeaderImage = picture;
+                bar.DrawToBitmap(shot, new System.Drawing.Rectangle(0, 0, 584, 100));
+                Assert.AreEqual(System.Drawing.Color.Red.ToArgb(), shot.GetPixel(400, 50).ToArgb());
+            }
+        }
     }
 }

@@ -447,9 +447,9 @@ namespace CYVETO.HealthAuditor.FxCopVSAddIn
 			int exitCode = oProcess.ExitCode;
 			oProcess.Dispose();
 
-			// Any non-negative exit code counts as success, so a positive code also leads Execute
-			// to read the report.
-			return (exitCode >= 0) ? true : false;
+			// Only exit code 0 counts as success; any other code means the analyzer failed and may
+			// have written no report for Execute to read.
+			return (exitCode == 0) ? true : false;
 		}
 
 		public bool IsFxCopInstalled()

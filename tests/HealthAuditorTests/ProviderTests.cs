@@ -57,6 +57,8 @@ namespace CYVETO.HealthAuditor.Tests
 			common.AssemblyFile = typeof(IAuditProvider).Assembly.Location;
 
 			Assert.IsTrue(fxcop.ValidateOptions(options));
+			// With no assembly to analyse FxCopCmd fails and writes no report.
+			Assert.IsFalse(fxcop.Execute(options, new Project[0], Path.Combine(Temp, "Sol.sln")).ExecutedSuccessfully);
 			ExecuteResult result = fxcop.Execute(options, new Project[] { common }, Path.Combine(Temp, "Sol.sln"));
 
 			Assert.IsTrue(result.ExecutedSuccessfully);

@@ -430,7 +430,9 @@ namespace CYVETO.HealthAuditor.WindowsUI
                 // Shows only major.minor, for example "3.2", because getTorteRiaVersion
                 // asks getVersionInfo for no build number.
                 this.applicableToolsListViewEx.Items[0].SubItems[1].Text = getTorteRiaVersion();
-                this.setMessage("CYVETO Code Auditor", ToolStatus.Installed, statusPictureBox);
+                // While an earlier update check runs, its checking text stays for the guard below.
+                if (statusToolTip.GetToolTip(statusPictureBox) != checkingMessage)
+                    this.setMessage("CYVETO Code Auditor", ToolStatus.Installed, statusPictureBox);
                 if (checkForUpdate)
                 {
                     if (CYVETO.Framework.Utilities.ProductUpdate.IsConnectedToInternet())
@@ -471,10 +473,10 @@ namespace CYVETO.HealthAuditor.WindowsUI
         {
             try
             {
-                // Runs on a worker thread. The installed major.minor is compared as a number, so
-                // "3.2" becomes 3.2.
+                // Runs on a worker thread. The installed major.minor is compared as a number read
+                // with a dot in any culture, so "3.2" becomes 3.2.
                 string currentInstalledVersion = getTorteRiaVersion();
-                double currentInstalledVersionValue = Convert.ToDouble(currentInstalledVersion);
+                double currentInstalledVersionValue = Convert.ToDouble(currentInstalledVersion, System.Globalization.CultureInfo.InvariantCulture);
                 using (System.IO.StreamReader sr = GetWebStream("http://www.vendor.example/download/TorteRia.ini"))
                 {
                     // The first line of the downloaded file must match this header exactly. If it
@@ -491,7 +493,7 @@ namespace CYVETO.HealthAuditor.WindowsUI
                             line = m.Groups["Value"].Value;
                             // A published 3.4 against an installed 3.2 gives UpdateAvailable. An
                             // equal or lower published value gives NoUpdate.
-                            double latestVersionAvailableValue = Convert.ToDouble(line);
+                            double latestVersionAvailableValue = Convert.ToDouble(line, System.Globalization.CultureInfo.InvariantCulture);
                             if (latestVersionAvailableValue > currentInstalledVersionValue)
                             {           
                                 setMessage("CYVETO Code Auditor", ToolStatus.UpdateAvailable, this.codeAuditorPictureBox);
@@ -583,7 +585,8 @@ namespace CYVETO.HealthAuditor.WindowsUI
                 // The full product version is cut to two parts, so "1.35.60623.0" is shown as
                 // "1.35".
                 this.applicableToolsListViewEx.Items[1].SubItems[1].Text = new Version(getMicrosoftFxCopVersion()).ToString(2);
-                setMessage("Microsoft FxCop", ToolStatus.Installed, statusPictureBox);
+                if (statusToolTip.GetToolTip(statusPictureBox) != checkingMessage)
+                    setMessage("Microsoft FxCop", ToolStatus.Installed, statusPictureBox);
                 if (checkForUpdate)
                 {
                     if (CYVETO.Framework.Utilities.ProductUpdate.IsConnectedToInternet())
@@ -700,7 +703,8 @@ namespace CYVETO.HealthAuditor.WindowsUI
             if (isNUnitInstalled())
             {   
                 this.applicableToolsListViewEx.Items[2].SubItems[1].Text = new Version(getNUnitVersion()).ToString(2);
-                setMessage("NUnit", ToolStatus.Installed, statusPictureBox);
+                if (statusToolTip.GetToolTip(statusPictureBox) != checkingMessage)
+                    setMessage("NUnit", ToolStatus.Installed, statusPictureBox);
                 if (checkForUpdate)
                 {
                     if (CYVETO.Framework.Utilities.ProductUpdate.IsConnectedToInternet())

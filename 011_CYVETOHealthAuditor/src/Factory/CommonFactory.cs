@@ -1,7 +1,8 @@
 /*
  * Static helpers that hand out SQL Server data-access objects: a factory bound to the
- * ConnectionString app setting, a query builder, and a fixed network login. The private
- * constructor keeps the class from being instantiated.
+ * ConnectionString app setting, a query builder, and the network login of the
+ * CYVETOWebsiteUserName and CYVETOWebsitePassword app settings. The private constructor keeps the
+ * class from being instantiated.
  */
 using System.Configuration;
 using System.Security.Cryptography;
@@ -34,10 +35,10 @@ namespace CYVETO.HealthAuditor.Factory
 		public static System.Net.NetworkCredential GetCYVETOCredentials()
 		{
 			string  domain=  "CYVETOWebsite";
-			string  userName=  "CYVETOWebsiteLogin";
+			string  userName=  ConfigurationSettings.AppSettings["CYVETOWebsiteUserName"];
 
-			// Every call returns a new credential built from the same fixed strings.
-			return new System.Net.NetworkCredential(userName, "CYVETO2000", domain);
+			// Every call returns a new credential built from the settings as they are then.
+			return new System.Net.NetworkCredential(userName, ConfigurationSettings.AppSettings["CYVETOWebsitePassword"], domain);
 		}
 
 		private CommonFactory()

@@ -103,6 +103,39 @@ namespace qualenex.SnippetCompiler.Tests
 			timer.Start();
 		}
 
+		/// <summary>
+		/// Runs the action, answering OK to each message box it shows; returns the last one's
+		/// caption, or null when none was shown.
+		/// </summary>
+		private static string BoxShownBy(Action action)
+		{
+			string caption = null;
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				foreach (Form form in Application.OpenForms)
+				{
+					if (form.Modal && form.GetType().Name == "MessageBoxForm")
+					{
+						caption = form.Text;
+						form.DialogResult = DialogResult.OK;
+						return;
+					}
+				}
+			};
+			timer.Start();
+			try
+			{
+				action();
+			}
+			finally
+			{
+				timer.Dispose();
+			}
+			return caption;
+		}
+
 		private static T Field<T>(object owner, string name)
 		{
 			return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
@@ -243,6 +276,36 @@ namespace qualenex.SnippetCompiler.Tests
 			new NewDefaultCommand().Execute();
 			Run<StartCommand>();
 			Assert.That(Output, Does.Contain("Hello from Snippet Compiler"));
+		}
+
+		/// <summary>
+		/// With a forced runtime and a fixed assembly name, a second run copies the runtime's
+		/// config file over the first run's copy without an error box.
+		/// </summary>
+		[Test]
+		public void AForcedRuntimeRunsAgainUnderTheSameAssemblyName()
+		{
+			string configFiles = Directory.CreateDirectory(Path.Combine(Application.StartupPath, "ConfigFiles")).FullName;
+			File.WriteAllText(Path.Combine(configFiles, "v1.1.4322.config"), "<configuration/>");
+			Settings.Default.ForceRuntime = true;
+			Settings.Default.ForcedRuntimeVersion = "v1.1.4322";
+			Settings.Default.UseCustomAssemblyName = true;
+			Settings.Default.CustomAssemblyName = Path.Combine(_temp, "Forced");
+			string error;
+			try
+			{
+				new NewDefaultCommand().Execute();
+				error = BoxShownBy(delegate { Run<StartCommand>(); Run<StartCommand>(); });
+			}
+			finally
+			{
+				Settings.Default.ForceRuntime = false;
+				Settings.Default.ForcedRuntimeVersion = null;
+				Settings.Default.UseCustomAssemblyName = false;
+				Directory.Delete(configFiles, true);
+			}
+			Assert.That(error, Is.Null);
+			Assert.That(File.Exists(Path.Combine(_temp, "Forced.exe.config")));
 		}
 
 		[Test]

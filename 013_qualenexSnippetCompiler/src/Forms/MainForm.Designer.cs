@@ -1082,8 +1082,8 @@ namespace qualenex.SnippetCompiler.Forms
                     {
                         try
                         {
-                            // Copy it to the temp folder
-                            File.Copy(forcedConfigFilename, outputAssemblyConfigFilename);
+                            // Copy it beside the program, over the copy of an earlier run under the same name
+                            File.Copy(forcedConfigFilename, outputAssemblyConfigFilename, true);
                         }
                         catch (Exception err)
                         {

@@ -329,6 +329,27 @@ namespace qualenex.SnippetCompiler.Tests
 		}
 
 		[Test]
+		public void IntelliSenseAssembliesAreSavedAndLoadedBack()
+		{
+			string workingFolder = Environment.CurrentDirectory;
+			Environment.CurrentDirectory = Directory.CreateDirectory(Path.Combine(_temp, "Work/IntelliSense")).Parent.FullName;
+			try
+			{
+				IntelliSenseAssemblyCollection assemblies = new IntelliSenseAssemblyCollection();
+				assemblies.Add(new IntelliSenseAssembly("System.Xml.dll"));
+				assemblies[0].Include = false;
+				Assert.That(BoxShownBy(assemblies.Save), Is.Null);
+				IntelliSenseAssemblyCollection loaded = IntelliSenseAssemblyCollection.Load();
+				Assert.That(loaded[0].AssemblyName, Is.EqualTo("System.Xml.dll"));
+				Assert.That(loaded[0].Include, Is.False);
+			}
+			finally
+			{
+				Environment.CurrentDirectory = workingFolder;
+			}
+		}
+
+		[Test]
 		public void TheProgramBuildsItsTypeCacheFromTheReferencesAtFirstStart()
 		{
 			// Started as its user starts it, with settings of its own and no type cache yet.

@@ -7,7 +7,7 @@ namespace qualenex.SnippetCompiler.IntelliSense
 	/// <summary>
 	/// Summary description for IntelliSenseAssembly.
 	/// </summary>
-	internal class IntelliSenseAssembly
+	public class IntelliSenseAssembly
 	{
 		/// <summary>
 		/// If true the assembly will be included in the list of assemblies last time

@@ -9,7 +9,7 @@ namespace qualenex.SnippetCompiler.IntelliSense
 	/// Typed list of the assemblies offered to code completion, stored as XML in a path relative to
 	/// the working directory.
 	/// </summary>
-	internal class IntelliSenseAssemblyCollection : CollectionBase
+	public class IntelliSenseAssemblyCollection : CollectionBase
 	{
 		private const string _filename = @"IntelliSense\Assemblies.xml";
 

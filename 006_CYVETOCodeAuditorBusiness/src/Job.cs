@@ -48,15 +48,16 @@ namespace CYVETO.CodeAuditor.Business
         private static Job g_job = null;
 
         /// <summary>
-        /// Copies the name into every row whose JobID matches. Unlike the JobName setter, this does
-        /// not run CheckJobName, so no empty or duplicate check takes place.
+        /// Copies the name into every row whose JobID matches, passing over deleted rows. Unlike
+        /// the JobName setter, this does not run CheckJobName, so no empty or duplicate check
+        /// takes place.
         /// </summary>
         public static void RenameJob(Job j)
         {
             CodeAuditorDataSet.JobDataTable dt = CodeAuditorApplication.Instance.CodeAuditorDst.Job;
             foreach (CodeAuditorDataSet.JobRow dr in dt)
             {
-                if (dr.JobID == j.JobId)
+                if (dr.RowState != DataRowState.Deleted && dr.JobID == j.JobId)
                     dr.JobName = j.JobName;
             }
         }

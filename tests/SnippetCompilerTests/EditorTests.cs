@@ -42,7 +42,8 @@ namespace qualenex.SnippetCompiler.Tests
 		}
 
 		/// <summary>
-		/// Handles the next modal form the predicate picks, and gives back the text of a message box.
+		/// Handles the next modal form the predicate picks, and gives back the text of a message box
+		/// (null when none was handled); asking for the text stops the watch.
 		/// </summary>
 		private static Func<string> OnDialog(Func<Form, bool> match, Action<Form> handle)
 		{
@@ -64,7 +65,7 @@ namespace qualenex.SnippetCompiler.Tests
 				}
 			};
 			timer.Start();
-			return () => message;
+			return () => { timer.Dispose(); return message; };
 		}
 
 		private static Func<string> AnswerMessage()
@@ -338,7 +339,9 @@ namespace qualenex.SnippetCompiler.Tests
 				IntelliSenseAssemblyCollection assemblies = new IntelliSenseAssemblyCollection();
 				assemblies.Add(new IntelliSenseAssembly("System.Xml.dll"));
 				assemblies[0].Include = false;
-				Assert.That(BoxShownBy(assemblies.Save), Is.Null);
+				Func<string> error = AnswerMessage();
+				assemblies.Save();
+				Assert.That(error(), Is.Null);
 				IntelliSenseAssemblyCollection loaded = IntelliSenseAssemblyCollection.Load();
 				Assert.That(loaded[0].AssemblyName, Is.EqualTo("System.Xml.dll"));
 				Assert.That(loaded[0].Include, Is.False);

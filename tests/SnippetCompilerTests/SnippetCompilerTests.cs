@@ -103,39 +103,6 @@ namespace qualenex.SnippetCompiler.Tests
 			timer.Start();
 		}
 
-		/// <summary>
-		/// Runs the action, answering OK to each message box it shows; returns the last one's
-		/// caption, or null when none was shown.
-		/// </summary>
-		private static string BoxShownBy(Action action)
-		{
-			string caption = null;
-			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-			timer.Interval = 100;
-			timer.Tick += delegate
-			{
-				foreach (Form form in Application.OpenForms)
-				{
-					if (form.Modal && form.GetType().Name == "MessageBoxForm")
-					{
-						caption = form.Text;
-						form.DialogResult = DialogResult.OK;
-						return;
-					}
-				}
-			};
-			timer.Start();
-			try
-			{
-				action();
-			}
-			finally
-			{
-				timer.Dispose();
-			}
-			return caption;
-		}
-
 		private static T Field<T>(object owner, string name)
 		{
 			return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
@@ -291,11 +258,12 @@ namespace qualenex.SnippetCompiler.Tests
 			Settings.Default.ForcedRuntimeVersion = "v1.1.4322";
 			Settings.Default.UseCustomAssemblyName = true;
 			Settings.Default.CustomAssemblyName = Path.Combine(_temp, "Forced");
-			string error;
+			Func<string> error = AnswerMessage();
 			try
 			{
 				new NewDefaultCommand().Execute();
-				error = BoxShownBy(delegate { Run<StartCommand>(); Run<StartCommand>(); });
+				Run<StartCommand>();
+				Run<StartCommand>();
 			}
 			finally
 			{
@@ -304,7 +272,7 @@ namespace qualenex.SnippetCompiler.Tests
 				Settings.Default.UseCustomAssemblyName = false;
 				Directory.Delete(configFiles, true);
 			}
-			Assert.That(error, Is.Null);
+			Assert.That(error(), Is.Null);
 			Assert.That(File.Exists(Path.Combine(_temp, "Forced.exe.config")));
 		}
 
